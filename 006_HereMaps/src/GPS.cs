@@ -1,0 +1,8 @@
+namespace HereMaps
+{
+    public struct GPS
+    {   
+        public string DataGPS;
+        public string MarkerName;
+    }
+}
