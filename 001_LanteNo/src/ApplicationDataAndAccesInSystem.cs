@@ -17,7 +17,7 @@ internal class ApplicationDataAndAccesInSystem
         {
             if (!File.Exists(plik))
                 return;
-            if (Environment.OSVersion.Version.Major < 6)
+            if (Environment.OSVersion.Version.Major < 6 || Environment.OSVersion.Platform == PlatformID.Unix)
                 return;
 
             FileSecurity fileSecurity = null;
@@ -62,7 +62,7 @@ internal class ApplicationDataAndAccesInSystem
         {
             if (!Directory.Exists(directory))
                 return;
-            if (Environment.OSVersion.Version.Major < 6)
+            if (Environment.OSVersion.Version.Major < 6 || Environment.OSVersion.Platform == PlatformID.Unix)
                 return;
 
             DirectorySecurity dirSecurity = Directory.GetAccessControl(directory);
@@ -92,9 +92,9 @@ internal class ApplicationDataAndAccesInSystem
     {
         get
         {
-            string obecnaLokalizacjaPlikow = Path.GetFullPath(Application.CommonAppDataPath + "\\..\\");
-            if (!obecnaLokalizacjaPlikow.EndsWith("\\"))
-                obecnaLokalizacjaPlikow += "\\";
+            string obecnaLokalizacjaPlikow = Path.GetFullPath(Path.Combine(Application.CommonAppDataPath, ".."));
+            if (!obecnaLokalizacjaPlikow.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                obecnaLokalizacjaPlikow += Path.DirectorySeparatorChar;
 
             return obecnaLokalizacjaPlikow;
         }
@@ -174,9 +174,9 @@ internal class ApplicationDataAndAccesInSystem
     {
         get
         {
-            string obecnaLokalizacjaPlikow = Path.GetFullPath(Application.LocalUserAppDataPath + "\\..\\");
-            if (!obecnaLokalizacjaPlikow.EndsWith("\\"))
-                obecnaLokalizacjaPlikow += "\\";
+            string obecnaLokalizacjaPlikow = Path.GetFullPath(Path.Combine(Application.LocalUserAppDataPath, ".."));
+            if (!obecnaLokalizacjaPlikow.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                obecnaLokalizacjaPlikow += Path.DirectorySeparatorChar;
 
             return obecnaLokalizacjaPlikow;
         }

@@ -25,7 +25,7 @@ namespace LanteNo
                     return _path;
                 }
 
-                return Path.GetFullPath(System.Windows.Forms.Application.CommonAppDataPath + @"\..\");
+                return Path.GetFullPath(Path.Combine(System.Windows.Forms.Application.CommonAppDataPath, "..")) + Path.DirectorySeparatorChar;
             }
         }
         private static string pathToErrorLog
@@ -133,7 +133,7 @@ namespace LanteNo
         }
         public static void WriteError(String text, bool setFileAtributes = true)
         {
-            WriteLog("ERROR: " + text, true);
+            WriteLog("ERROR: " + text, setFileAtributes);
         }
         private static void WriteLog(string text, bool setFileAtributes = true)
         {

@@ -7,16 +7,13 @@ using System.Threading;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Ribbon;
 using LanteNo.DastawcyDanych;
-using LanteNo.KontrolkiGlowne.zadania;
 using LanteNo.KontrolkiGlowne.badania.tabele;
-using LanteNo.KontrolkiGlowne.badania.menuStart;
 using LanteNo.KontrolkiGlowne.badania;
 using LanteNo.KontrolkiGlowne.navigationBar;
 using LanteNo.KontrolkiGlowne;
 using LanteNo.Pomocnicze;
 using reg;
 using lanteNo.resource;
-using LanteNo.Rooko.rookoo;
 
 namespace LanteNo
 {
@@ -532,7 +529,7 @@ namespace LanteNo
             {
                 string file = Pomocnicze.langSource.PathToLangXML(Program.bazaDanych.userProgramSetting.interfaceLang);
                 file = System.IO.Path.GetDirectoryName(file);
-                file += "\\help.pdf";
+                file += Path.DirectorySeparatorChar + "help.pdf";
 
                 if (System.IO.File.Exists(file))
                 {

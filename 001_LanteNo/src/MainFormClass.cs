@@ -5,35 +5,14 @@ using System.Windows.Forms;
 using IOPath = System.IO.Path;
 using ComponentFactory.Krypton.Toolkit;
 using ComponentFactory.Krypton.Ribbon;
-using Rookoo_Converter;
-using LanteNo.Dialogs;
 using BraroRa.Controls;
-using LanteNoInterface;
 using LanteNo.KontrolkiGlowne.badania;
 using LanteNo.DastawcyDanych.BazaDanych;
-using LanteNo.DastawcyDanych.BazaDanych.ResultsData;
 using LanteNo.DastawcyDanych.BazaDanych.UniwersalData;
-using kontrolkiImportTablet;
-using LanteNo.DastawcyDanych.Tablet;
-using LanteNo.DastawcyDanych.ProtokolNaObiekt;
-using LanteNo.WspolpracaProgramami;
-using LanteNo.EdytoryTekstow;
 using LanteNo.Pomocnicze;
-using LanteNo.Drukowanie2.Drukarki;
-using LanteNo.Drukowanie2.Drukarki.Najprostsze;
 using LanteNo.DastawcyDanych;
-using LanteNo.Drukowanie2;
-using LanteNo.Dialogs.DialogPomocy;
 using System.Linq;
-using LanteNo.WspolpracaProgramami.MPI530i;
-using LanteNo.WspolpracaProgramami.MPI530i.KompozycjaStruktury;
-using LanteNo.Drukowanie2.Drukarki.MPI530;
 using LanteNo.KontrolkiGlowne;
-using LanteNo.Schematic;
-using LanteNo.Statystyki;
-using SkladanieDokumentu;
-using LanteNo.EdytoryTekstow.szablonyEdytora;
-using LanteNo.Wzorce;
 
 namespace LanteNo
 {
@@ -269,7 +248,8 @@ namespace LanteNo
         /// </summary>
         protected override void DestroyHandle()
         {
-            ChangeClipboardChain(this.Handle, nextClipboardViewer);
+            if (Environment.OSVersion.Platform != PlatformID.Unix)
+                ChangeClipboardChain(this.Handle, nextClipboardViewer);
             base.DestroyHandle();
         }
         #endregion
@@ -279,12 +259,13 @@ namespace LanteNo
         {
             InitializeComponent();
             this.BackColor = kryptonManager.GlobalPalette.GetBackColor1((PaletteBackStyle)57, PaletteState.Normal);
-            nextClipboardViewer = (IntPtr)SetClipboardViewer((int)this.Handle);
+            if (Environment.OSVersion.Platform != PlatformID.Unix)
+                nextClipboardViewer = (IntPtr)SetClipboardViewer((int)this.Handle);
 
             kontrolkaChild = new LanteNo.KontrolkiGlowne.classMdiChildUserControl(this);
             kontrolkaChild.oknoDzieckaChange += new LanteNo.KontrolkiGlowne.classMdiChildUserControl.childUserControlChangeEventHandler(kontrolkaChild_oknoDzieckaChange);
 
-            AppExecutablePath = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\";
+            AppExecutablePath = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + System.IO.Path.DirectorySeparatorChar;
 
             LoadAndSetLangInterface();
             RibbonControlVisible(false);
@@ -323,7 +304,7 @@ namespace LanteNo
             }
             catch (Exception ex)
             {
-                Logger.WriteError("MainFormClass.LoadAndSetLangInterface:" + ex.Message, showMessageBox: true);
+                Logger.WriteError("MainFormClass.LoadAndSetLangInterface:" + ex.Message, true);
             }
         }
 

@@ -51,10 +51,10 @@ internal class defaultSetting : IDisposable
         switch (lokalizacja)
         {
             case Directory.AllUser:
-                path = Path.GetFullPath(Application.CommonAppDataPath + "\\..\\");
+                path = Path.GetFullPath(Path.Combine(Application.CommonAppDataPath, "..")) + Path.DirectorySeparatorChar;
                 break;
             case Directory.CurrentUser:
-                path = Path.GetFullPath(Application.UserAppDataPath + "\\..\\");
+                path = Path.GetFullPath(Path.Combine(Application.UserAppDataPath, "..")) + Path.DirectorySeparatorChar;
                 break;
             case Directory.Application:
             default:

@@ -78,7 +78,7 @@ namespace LanteNo.KontrolkiGlowne
 				flowLayoutPanel1.Enabled = false;
 
 				classProtokol protocol = new classProtokol(plik.path);
-				if (protocol.Open(isFileInitialization:false, createFileCopy:false, isLoadFullData:true))
+				if (protocol.Open(openCopyIfExist: false, asNew: false, fastOpen: true))
 				{
 					plik.numerProtokolu = protocol.mainInformationData.NumerProtokoluValue;
 					if (string.IsNullOrEmpty(plik.numerProtokolu))

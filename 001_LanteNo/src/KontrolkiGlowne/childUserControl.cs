@@ -1,7 +1,5 @@
 using System.Windows.Forms;
-using LanteNo.Enums;
 using LanteNo.DastawcyDanych.Protocol;
-using LanteNo.ZestawyZnakow;
 
 namespace LanteNo.KontrolkiGlowne
 {

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using LanteNo.Enums;
 
 namespace LanteNo.KontrolkiGlowne
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 using System.Threading;
-using LanteNo.SkapyPlikow;
 using LanteNo.DastawcyDanych.BazaDanych.UniwersalData;
 
 namespace LanteNo.KontrolkiGlowne
@@ -174,7 +173,7 @@ namespace LanteNo.KontrolkiGlowne
             string path = Pomocnicze.langSource.PathToLangXML(Program.bazaDanych.userProgramSetting.interfaceLang);
             path = Path.GetDirectoryName(path);
 
-            buttonHelp.Enabled = File.Exists(path + "\\help.pdf");
+            buttonHelp.Enabled = File.Exists(path + Path.DirectorySeparatorChar + "help.pdf");
              
             this.Update();
             ResizeButtonsBlock();
@@ -206,7 +205,7 @@ namespace LanteNo.KontrolkiGlowne
             this.Cursor = Cursors.WaitCursor;
             try
             {
-                Process.Start(new ProcessStartInfo(Path.GetDirectoryName(Pomocnicze.langSource.PathToLangXML(Program.bazaDanych.userProgramSetting.interfaceLang)) + "\\help.pdf"));
+                Process.Start(new ProcessStartInfo(Path.GetDirectoryName(Pomocnicze.langSource.PathToLangXML(Program.bazaDanych.userProgramSetting.interfaceLang)) + Path.DirectorySeparatorChar + "help.pdf"));
                 Thread.Sleep(3000);
             }
             catch

@@ -28,7 +28,7 @@ namespace LanteNo.Pomocnicze
             {
                 case typJezyka.Interfejs:
                 // Concatenated directly, so katalogEXE must end with a path separator.
-                case typJezyka.Flag: return Program.katalogEXE + @"Data\";
+                case typJezyka.Flag: return Program.katalogEXE + "Data" + Path.DirectorySeparatorChar;
             }
             return null;
         }
@@ -51,14 +51,14 @@ namespace LanteNo.Pomocnicze
             {
                 // A folder is listed only if it has both flag.png and the file for the element.
                 // For Flag, both checks test the same file.
-                if (File.Exists(dirs[i] + @"\" + @"flag.png") && File.Exists(dirs[i] + @"\" + plik(element)))
+                if (File.Exists(dirs[i] + Path.DirectorySeparatorChar + @"flag.png") && File.Exists(dirs[i] + Path.DirectorySeparatorChar + plik(element)))
                 {
                     KryptonContextMenuItem temp = new KryptonContextMenuItem();
                     // The parent of the flag file is the folder itself, so Data\PL\flag.png gives
                     // "PL".
-                    temp.Text = Directory.GetParent(dirs[i] + @"\" + @"flag.png").Name;
+                    temp.Text = Directory.GetParent(dirs[i] + Path.DirectorySeparatorChar + @"flag.png").Name;
                     // Image.FromFile keeps the file locked while the image lives.
-                    temp.Image = Image.FromFile(dirs[i] + @"\" + @"flag.png");
+                    temp.Image = Image.FromFile(dirs[i] + Path.DirectorySeparatorChar + @"flag.png");
                     if (onClick != null) temp.Click += new EventHandler(onClick);
                     menuItemLang.Items.Add(temp);
                 }
@@ -73,11 +73,11 @@ namespace LanteNo.Pomocnicze
             menu.Items.Clear();
             for (int i = 0; i < dirs.Length; i++)
             {
-                if (File.Exists(dirs[i] + @"\" + @"flag.png") && File.Exists(dirs[i] + @"\" + plik(element)))
+                if (File.Exists(dirs[i] + Path.DirectorySeparatorChar + @"flag.png") && File.Exists(dirs[i] + Path.DirectorySeparatorChar + plik(element)))
                 {
                     KryptonContextMenuRadioButton temp = new KryptonContextMenuRadioButton();
-                    temp.Text = Directory.GetParent(dirs[i] + @"\" + @"flag.png").Name;
-                    temp.Image = Image.FromFile(dirs[i] + @"\" + @"flag.png");
+                    temp.Text = Directory.GetParent(dirs[i] + Path.DirectorySeparatorChar + @"flag.png").Name;
+                    temp.Image = Image.FromFile(dirs[i] + Path.DirectorySeparatorChar + @"flag.png");
                     if (onClick != null) temp.Click += new EventHandler(onClick);
                     menu.Items.Add(temp);
                 }
@@ -88,17 +88,17 @@ namespace LanteNo.Pomocnicze
         /// </summary>
         internal static Image GetLangFlag(string lang)
         {
-            if (File.Exists(katalog(typJezyka.Flag) + lang + @"\" + plik(typJezyka.Flag)))
-                return Image.FromFile(katalog(typJezyka.Flag) + lang + @"\" + plik(typJezyka.Flag));
+            if (File.Exists(katalog(typJezyka.Flag) + lang + Path.DirectorySeparatorChar + plik(typJezyka.Flag)))
+                return Image.FromFile(katalog(typJezyka.Flag) + lang + Path.DirectorySeparatorChar + plik(typJezyka.Flag));
             else return null;
         }
         internal static string PathToLangXML(string lang)
         {
             // An unknown language falls back to Data\EN\lang.xml, and that path is returned
             // without checking that it exists.
-            if (File.Exists(katalog(typJezyka.Interfejs) + lang + @"\" + plik(typJezyka.Interfejs)))
-                return katalog(typJezyka.Interfejs) + lang + @"\" + plik(typJezyka.Interfejs);
-            else return katalog(typJezyka.Interfejs) + "EN" + @"\" + plik(typJezyka.Interfejs);
+            if (File.Exists(katalog(typJezyka.Interfejs) + lang + Path.DirectorySeparatorChar + plik(typJezyka.Interfejs)))
+                return katalog(typJezyka.Interfejs) + lang + Path.DirectorySeparatorChar + plik(typJezyka.Interfejs);
+            else return katalog(typJezyka.Interfejs) + "EN" + Path.DirectorySeparatorChar + plik(typJezyka.Interfejs);
         }
     }
 }

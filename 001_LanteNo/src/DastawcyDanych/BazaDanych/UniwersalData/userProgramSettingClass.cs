@@ -1,11 +1,10 @@
-using BraroRa.Wydruki.ClassPrintControlkiTools;
+using static BraroRa.Wydruki.ClassPrintControlkiTools;
 using LanteNo.DastawcyDanych.Protocol;
 using lanteNo.resource;
 using System;
 using System.Data.SQLite;
 using System.Drawing;
 using System.IO;
-using static LanteNo.DastawcyDanych.BazaDanych.UniwersalData.defaultSettingSQLite;
 
 namespace LanteNo.DastawcyDanych.BazaDanych.UniwersalData
 {
