@@ -62,6 +62,11 @@ public class Lang
         return null;
     }
 
+    public string ReadString(string section, string name)
+    {
+        return ReadString(section, name, name);
+    }
+
     public string ReadStringFromValue(string section, string name, string valueName, string defaultValue)
     {
         string x = langfile.ReadStringExactValue(section, name, valueName, defaultValue);

@@ -1,6 +1,7 @@
 using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Toolkit;
 using LanteNo.DastawcyDanych.BazaDanych;
+using BazaDanych = LanteNo.DastawcyDanych.BazaDanych;
 using LanteNo.DastawcyDanych.Protocol;
 using LanteNo.KontrolkiGlowne.badania.tabele;
 using System;

@@ -582,7 +582,7 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
             return lista;
         }
 
-        internal virtual Dictionary<string, object> DictionaryForTitleRowOnEnd(Dictionary<string, object> dane)
+        internal virtual Dictionary<string, object> DictionaryForTitleRowOnEnd(Dictionary<string, object> dane = null)
         {
             if (dane == null)
                 dane = new Dictionary<string, object>();
@@ -614,7 +614,7 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
             return dane;
         }
 
-        internal void AddDataRowToEnd(List<Dictionary<string, object>> listaWierszyDanych, string undoString)
+        internal void AddDataRowToEnd(List<Dictionary<string, object>> listaWierszyDanych, string undoString = null)
         {
             CalculateField(-1, listaWierszyDanych);
             Program.protokol.TableAndProtocolElements.AddRow(TREk_1_ID, TypProtokolu, listaWierszyDanych, undoString);

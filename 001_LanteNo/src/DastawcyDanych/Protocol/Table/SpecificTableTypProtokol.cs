@@ -223,7 +223,7 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
                return pierwszyWiersz[columnName];
             return null;
         }        
-        internal override void ValuePush(int rows, String columnName, object value, String undoString)//Ustawia wartość wybranej komórki
+        internal override void ValuePush(int rows, String columnName, object value, String undoString = null)//Ustawia wartość wybranej komórki
         {
             if (pierwszyWiersz.ContainsKey(columnName))
                 pierwszyWiersz.Remove(columnName);

@@ -447,7 +447,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                 bool isempty = true;
                 foreach (var propertyDictionary in item)
                 {
-                    if (skipProperties.AsSpan().IndexOf(propertyDictionary.Key) <= -1)
+                    if (Array.IndexOf(skipProperties, propertyDictionary.Key) <= -1)
                     {
                         if(!String.IsNullOrEmpty(propertyDictionary.Value?.ToString()))
                         {

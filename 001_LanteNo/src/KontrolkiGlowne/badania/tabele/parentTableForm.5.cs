@@ -1,4 +1,5 @@
 using LanteNo.DastawcyDanych;
+using BazaDanych = LanteNo.DastawcyDanych.BazaDanych;
 using LanteNo.DastawcyDanych.Protocol;
 using LanteNo.DastawcyDanych.Protocol.Table;
 using System;

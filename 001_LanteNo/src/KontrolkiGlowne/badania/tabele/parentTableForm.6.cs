@@ -250,7 +250,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                         //przypadek gdy kolejne wiersze równe "1" (wiersz tabelki danych)
                         string value = dane.tabela.Rows[i][protocolTable.SpecyficzneKolumny.ColumnNameRowTyp].ToString();
 
-                        if (value == ((int)DastawcyDanych.Protocol.Table.ProtocolTableBase.rowType.OtherDataRow).ToString()) counter++;
+                        if (value == ((int)DastawcyDanych.Protocol.Table.ProtocolTableBase.rowType.DataRow).ToString()) counter++;
                         if (value == ((int)DastawcyDanych.Protocol.Table.ProtocolTableBase.rowType.TitleRow).ToString() || i == dane.tabela.Rows.Count - 1)//przypadek gdy wiersz w schowku ma TableRow=2
                         {
                             if (counter > 0)

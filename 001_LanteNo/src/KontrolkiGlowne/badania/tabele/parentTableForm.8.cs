@@ -4,14 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using LanteNo.maski;
-using LanteNo.Modbus;
 using System.Data;
 using System.Data.Common;
-using static LanteNo.RecordDataGridBase;
-using LanteNo.prog;
-using LanteNo.Resources;
-using LanteNo.RecordEdit;
 
 namespace LanteNo.KontrolkiGlowne.badania.tabele
 {
@@ -24,9 +18,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
         public event TableFormRowChangeEventHandler eventRowChange;
         public event TableFormCellMouseClickEventHandler eventKryptonDataGridView1CellMouseClick;
         public event TableFormSizeChange eventTableFormSizeChange;
-        public RecordDataGridBase recordDataGridBase;
         protected DataTable table;
-        protected DataGridViewPE5 dataGridView;
         protected int FactorHeight = 13;
         protected bool SelectAfterYChangeInTable = true;
         protected bool BlockCellValueNeeded = false;
@@ -59,16 +51,6 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
         bool Mniej = false;
         bool Wiecej = false;
 
-
-        public parentTableForm()
-        {
-            InitializeComponent();
-
-            this.DoubleBuffered = true;
-            
-            //przyciski na górze
-            GorneButtonyZResource();
-        }
 
         private void InitializeComponent()
         {

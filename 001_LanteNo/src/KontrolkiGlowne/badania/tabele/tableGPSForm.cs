@@ -1009,7 +1009,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                         {
                                             if (BraroraUnit.ParseToDefaultUnit(data.Substring(1), out val))
                                             {
-                                                data = ">" + BraroraUnit.ConvertFromTo(val, DastawcyDanych.Protocol.EnumPrefix.NaN, protocolTable.columnOptions[item.Key].prefix, protocolTable.columnOptions[item.Key].round);
+                                                data = ">" + BraroraUnit.ConvertFromTo(val, EnumPrefix.NaN, protocolTable.columnOptions[item.Key].prefix, protocolTable.columnOptions[item.Key].round);
                                             }
                                         }
                                         insert[i].Add(item.Key, data);

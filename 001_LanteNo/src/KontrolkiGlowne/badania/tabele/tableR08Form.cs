@@ -119,11 +119,11 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 					value = 0;
 				}
 				comboBoxUnitOffset.SelectedIndex = value;
-				checkBoxFillName.Checked = Program.bazaDanych.userProgramSetting.GetValue(userProgramSettingClass.settingElement.FazaGeneratorFillName, value: true);
-				checkBoxAddAsNewRow.Checked = Program.bazaDanych.userProgramSetting.GetValue(userProgramSettingClass.settingElement.FazaGeneratorAddAsNewRow, value: true);
+				checkBoxFillName.Checked = Program.bazaDanych.userProgramSetting.GetValue(userProgramSettingClass.settingElement.FazaGeneratorFillName, defaultValue: true);
+				checkBoxAddAsNewRow.Checked = Program.bazaDanych.userProgramSetting.GetValue(userProgramSettingClass.settingElement.FazaGeneratorAddAsNewRow, defaultValue: true);
 				checkBoxAddAsNewRow_CheckedChanged(null, null);
 				numericUpDownIlosc.Value = Program.bazaDanych.userProgramSetting.GetValue(userProgramSettingClass.settingElement.FazaGeneratorAddCount, 1);
-				checkBoxAddOnEnd.Checked = Program.bazaDanych.userProgramSetting.GetValue(userProgramSettingClass.settingElement.FazaGeneratorAddOnEnd, value: true);
+				checkBoxAddOnEnd.Checked = Program.bazaDanych.userProgramSetting.GetValue(userProgramSettingClass.settingElement.FazaGeneratorAddOnEnd, defaultValue: true);
 			}
 			catch (Exception ex)
 			{
@@ -602,7 +602,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 				BraroraUnit.ParseToDefaultUnit(text, out d);
 				text = fillFazaDeltaValue.ToString();
 				text = ((fillFazaDeltaUnit != null) ? (text + fillFazaDeltaUnit) : (text + columnSetup.getUnit));
-				BraroraUnit.ParseToDefaultUnit(text, out var temp);
+				BraroraUnit.ParseToDefaultUnit(text, out decimal temp);
 				temp = temp * 2m * Convert.ToDecimal(generator.NextDouble()) - temp;
 				d += temp;
 				BraroraUnit.ParseToDefaultUnit(BraroraUnit.ConvertString(d.ToString() + columnSetup.unit.ToString(), columnSetup.prefix, columnSetup.round, ""), out d);
@@ -789,7 +789,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 			for (int k = 0; k < list.Count; k++)
 			{
 				Dictionary<string, object> data = GenerateDaneFazowe(faza, 1)[0];
-				protocolTable.UpdateDataRow(list[k], data, updateElementProtocolu: false, null, opis);
+				protocolTable.UpdateDataRow(list[k], data, updateOnlyEmpty: false, null, opis);
 				opis = null;
 			}
 			dataGridView.Refresh();

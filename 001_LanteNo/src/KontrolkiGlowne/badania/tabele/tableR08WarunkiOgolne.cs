@@ -86,13 +86,13 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
         {
             if(wiersz.Cells["TAB_Ra"].Value is decimal)
             {
-                textBoxRa.Text = LanteNo.KontrolkiGlowne.badania.BraroraUnit.ConvertFromTo((decimal)wiersz.Cells["TAB_Ra"].Value,
+                textBoxRa.Text = BraroraUnit.ConvertFromTo((decimal)wiersz.Cells["TAB_Ra"].Value,
                     EnumPrefix.NaN, ((ColumnSetup)labelRa.Tag).prefix, ((ColumnSetup)labelRa.Tag).round);
             }
 
             if(wiersz.Cells["TAB_Uiso"].Value is decimal)
             {
-                textBoxUiso.Text = LanteNo.KontrolkiGlowne.badania.BraroraUnit.ConvertFromTo((decimal)wiersz.Cells["TAB_Uiso"].Value,
+                textBoxUiso.Text = BraroraUnit.ConvertFromTo((decimal)wiersz.Cells["TAB_Uiso"].Value,
                     EnumPrefix.NaN, ((ColumnSetup)labelUiso.Tag).prefix, ((ColumnSetup)labelUiso.Tag).round);
             }
 

@@ -634,7 +634,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             }
             catch (Exception e)
             {
-                DastawcyDanych.Logger.WriteError("ParentTableForm.NadpiszPomiarClick:" + e.Message, true);
+                Logger.WriteError("ParentTableForm.NadpiszPomiarClick:" + e.Message, true);
             }
         }
 

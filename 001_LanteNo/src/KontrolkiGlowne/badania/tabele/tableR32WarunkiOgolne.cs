@@ -86,13 +86,13 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
         {
             if(wiersz.Cells["TAB_RaPV"].Value is decimal)
             {
-                textBoxRa.Text = LanteNo.KontrolkiGlowne.badania.BraroraUnit.ConvertFromTo((decimal)wiersz.Cells["TAB_RaPV"].Value, EnumPrefix.NaN,
+                textBoxRa.Text = BraroraUnit.ConvertFromTo((decimal)wiersz.Cells["TAB_RaPV"].Value, EnumPrefix.NaN,
                     ((ColumnSetup)labelRaPV.Tag).prefix, ((ColumnSetup)labelRaPV.Tag).round);
             }
 
             if(wiersz.Cells["TAB_Uiso"].Value is decimal)
             {
-                textBoxUiso.Text = LanteNo.KontrolkiGlowne.badania.BraroraUnit.ConvertFromTo((decimal)wiersz.Cells["TAB_Uiso"].Value, EnumPrefix.NaN,
+                textBoxUiso.Text = BraroraUnit.ConvertFromTo((decimal)wiersz.Cells["TAB_Uiso"].Value, EnumPrefix.NaN,
                     ((ColumnSetup)labelUiso.Tag).prefix, ((ColumnSetup)labelUiso.Tag).round);
             }
 

@@ -24,6 +24,16 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
         }
 
         /// <summary>
+        /// Ta sama zwykła tabela dla innego protokołu (R34 nie ma własnego formularza).
+        /// </summary>
+        internal tableR33Form(DastawcyDanych.Protocol.Table.ProtocolTableBase table) : this()
+        {
+            this.protocolTable = table;
+            initialiseControl();
+            ReloadLang();
+        }
+
+        /// <summary>
         /// Clean up any resources being used.
         /// </summary>
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
