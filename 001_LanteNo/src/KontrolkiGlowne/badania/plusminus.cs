@@ -1,10 +1,5 @@
 using LanteNo.DastawcyDanych.BazaDanych;
 using LanteNo.DastawcyDanych.Protocol;
-using LanteNo.KlasyWykresow;
-using LanteNo.KontrolkiGlowne.ArkPolaczen.DanePolaczenia;
-using LanteNo.KontrolkiGlowne.badania.DaneBadania;
-using LanteNo.resource.Protokol;
-using LanteNo.UstawieniaWizualne;
 using System.Windows.Forms;
 
 namespace LanteNo.KontrolkiGlowne.badania

@@ -9,12 +9,7 @@ using LanteNo.DastawcyDanych.Protocol.Table;
 using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Toolkit;
 using BraroRa;
-using LanteNo.KontrolkiGlowne.statusStrip;
-using LanteNo.KontrolkiGlowne.ribbon;
-using LanteNo.DastawcyDanych.Wydruki.HTML;
-using LanteNo.Wspolne;
 using BraroRa.Controls;
-using LanteNo.KontrolkiGlowne.badania.tabele.subFormularzy;
 
 namespace LanteNo.KontrolkiGlowne.badania.tabele {
     partial class parentTableForm : childUserControl {

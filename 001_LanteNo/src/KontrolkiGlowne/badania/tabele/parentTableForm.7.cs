@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using LanteNo.DastawcyDanych.Protocol;
 using LanteNo.DastawcyDanych.Protocol.Table;
 using BraroRa.Controls.MessageBoxEx;
-using lanteNo.KontrolkiGlowne.badania.tabele;
 
 
 

@@ -6,16 +6,6 @@ using ComponentFactory.Krypton.Ribbon;
 using Newtonsoft.Json;
 using LanteNo.DastawcyDanych;
 using LanteNo.DastawcyDanych.Protocol;
-using LanteNo.DastawcyDanych.SQLite.cSterownik;
-using LanteNo.FunkcjeStatyczne;
-using LanteNo.Klasy;
-using LanteNo.KontrolkiGlowne.badania.dane;
-using LanteNo.KontrolkiGlowne.badania.pomiary;
-using LanteNo.KontrolkiGlowne.badania.strony;
-using LanteNo.KontrolkiGlowne.menu_boczne;
-using LanteNo.KontrolkiGlowne.menu_ikonowe;
-using LanteNo.Kreatory.tabele;
-using LanteNo.Qualifyable;
 
 namespace LanteNo.KontrolkiGlowne.badania.tabele {
     ///<summary>

@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using WURDtoCSV;
 using reg;
 using System.Drawing;
 using LanteNo.DastawcyDanych.Protocol;
 using ComponentFactory.Krypton.Ribbon;
 using System.Text;
-using LanteNo.DastawcyDanych.BraroRaTools;
 using HereMaps;
 using Reader5;
 

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using LanteNo.DastawcyDanych.BazaDanych;
 using LanteNo.DastawcyDanych.BazaDanych.PunktyPomiarowe;
 using LanteNo.DastawcyDanych.Protocol.Table;
-using LanteNo.KontrolkiGlowne.PunktyPomiarowe;
-using LanteNo.Zmienne;
 
 
 namespace LanteNo.KontrolkiGlowne.badania.tabele

@@ -1,7 +1,6 @@
 using ComponentFactory.Krypton.Toolkit;
 using HereMaps;
 using Reader5;
-using LanteNo.MetodyInne;
 using System;
 using System.Collections.Generic;
 using System.Text;

@@ -1,4 +1,3 @@
-using LanteNo.Common;
 using LanteNo.DastawcyDanych.BazaDanych;
 using LanteNo.DastawcyDanych.BazaDanych.UniwersalData;
 using LanteNo.DastawcyDanych.Protocol;

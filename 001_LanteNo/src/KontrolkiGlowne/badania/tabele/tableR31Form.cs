@@ -6,17 +6,12 @@ using LanteNo.DastawcyDanych.BazaDanych.PunktyPomiarowe;
 using LanteNo.DastawcyDanych.Protocol.Table;
 using Reader5;
 using LanteNo.DastawcyDanych.BazaDanych;
-using LanteNo.DastawcyDanych.Protocol.Table.classErrorTaskTable;
 using LanteNo.DastawcyDanych.Protocol;
 using LanteNo.DastawcyDanych.BazaDanych.Bezpieczniki;
 using System.Text;
 using System.Drawing;
-using LanteNo.KontrolkiGlowne.badania.tabele.R53;
 using ComponentFactory.Krypton.Toolkit;
 using System.Security.Policy;
-using LanteNo.DastawcyDanych.BazaDanych.Metadata.XmlClasses.templatesTablesTokensMetadata;
-using LanteNo.DastawcyDanych.BazaDanych.DatabaseManager.SchemaState;
-using LanteNo.Controls;
 
 namespace LanteNo.KontrolkiGlowne.badania.tabele
 {

@@ -1,10 +1,8 @@
 using ComponentFactory.Krypton.Toolkit;
 using Reader5;
 using LanteNo.DastawcyDanych.BazaDanych.UniwersalData;
-using LanteNo.DastawcyDanych.Interfejs;
 using LanteNo.DastawcyDanych.Protocol;
 using LanteNo.DastawcyDanych.Protocol.Table;
-using LanteNo.OknaProgramu.badania;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

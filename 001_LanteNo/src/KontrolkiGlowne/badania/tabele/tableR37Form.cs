@@ -1,4 +1,3 @@
-using LanteNo.KontrolkiGlowne.badania.eventArgs;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -7,7 +6,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using LanteNo.Code;
 using LanteNo.DastawcyDanych.Protocol;
 using LanteNo.DastawcyDanych.BazaDanych.PunktyPomiarowe;
 using Reader5;

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using LanteNo.DastawcyDanych.Badania;
 using LanteNo.DastawcyDanych.BazaDanych.UniwersalData;
-using LanteNo.DastawcyDanych.ListaBadania;
-using LanteNo.DastawcyDanych.NumerObiektu;
 using LanteNo.DastawcyDanych.Protocol;
 using ComponentFactory.Krypton.Toolkit;
 

@@ -3,12 +3,7 @@ using ComponentFactory.Krypton.Toolkit;
 using ComponentFactory.Krypton.Ribbon;
 
 using LanteNo.DastawcyDanych.BazaDanych.PunktyPomiarowe;
-using LanteNo.DastawcyDanych.Ogolne;
-using LanteNo.DastawcyDanych.Protocol.Badania;
 using LanteNo.DastawcyDanych.Protocol.Table;
-using LanteNo.Wspolne.Findownia;
-using LanteNo.Wspolne.Ogolne;
-using LanteNo.Wspolne.Protocol;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
