@@ -446,4 +446,19 @@ class defaultSettingSQLite1 : IDisposable
         _connection.Dispose();
         _connection = null;
     }
+
+    public void CloseSQLConnection()
+    {
+        if (_connection.State != ConnectionState.Closed)
+        {
+            _connection.Close();
+        }
+    }
+    public void OpenSQLConnection()
+    {
+        if (_connection.State == ConnectionState.Closed)
+        {
+            _connection.Open();
+        }
+    }
 }

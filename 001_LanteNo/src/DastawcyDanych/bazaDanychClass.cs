@@ -120,7 +120,7 @@ namespace LanteNo.DastawcyDanych
         {
             get
             {
-                return Program.katalogEXE + "DATA" + Path.DirectorySeparatorChar;
+                return Program.katalogEXE + "Data" + Path.DirectorySeparatorChar;
             }
         }
 
@@ -323,8 +323,8 @@ namespace LanteNo.DastawcyDanych
                 ApplicationDataAndAccesInSystem.SetDirectoryAttributes(katalogDanychLang);
             }
             defaultProtocolSetting = new BazaDanych.LangData.userLangProgramSettingClass(katalogDanychLang,defaultSetting);
-            PunktyPomiarowe = new BazaDanych.PunktyPomiarowe.classPunktyPomiarowe(katalogDanychLang, Program.katalogEXE + "DATA" + Path.DirectorySeparatorChar + Program.interfaceLang.WczytajJezyk());
-           FalirueCode = new BazaDanych.FalirueCode.classFalirueCode(katalogDanychLang, Program.katalogEXE + "DATA" + Path.DirectorySeparatorChar + Program.interfaceLang.WczytajJezyk());
+            PunktyPomiarowe = new BazaDanych.PunktyPomiarowe.classPunktyPomiarowe(katalogDanychLang, Program.katalogEXE + "Data" + Path.DirectorySeparatorChar + Program.interfaceLang.WczytajJezyk());
+           FalirueCode = new BazaDanych.FalirueCode.classFalirueCode(katalogDanychLang, Program.katalogEXE + "Data" + Path.DirectorySeparatorChar + Program.interfaceLang.WczytajJezyk());
           slowniki = new BazaDanych.Slowniki.classSlowniki(katalogDanychLang);
         }
 

@@ -69,7 +69,7 @@ namespace LanteNo.DastawcyDanych.Protocol
                 else
                 {
                     string _unit = unit.ToString();
-                    if (prefix!=EnumPrefix.nan)
+                    if (prefix!=EnumPrefix.NaN)
                     {
                         _unit = prefix.ToString() + _unit;
                     }

@@ -1,6 +1,4 @@
 using BraroRa;
-using BraroRa.Reader5.Reader5;
-using PopupControl.KWK_Color_lib;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -8,12 +6,9 @@ using System.Data;
 using System.Data.SQLite;
 
 using System.Text;
-using ZedGraph;
 using LanteNo.DastawcyDanych.BazaDanych;
 using System.Windows.Forms;
 using LanteNo.DastawcyDanych.Protocol.Table;
-using OperationResult;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Linq;
 namespace LanteNo.DastawcyDanych.Protocol
 {
@@ -29,6 +24,22 @@ namespace LanteNo.DastawcyDanych.Protocol
         /// </summary>
         internal System.Collections.Generic.SortedDictionary<int, Group> grupyPomiarow;
 
+        /// <summary>
+        /// Typ wiersza tabeli statystyk (TAB_RowTyp): wiersz danych = 1, wiersz tytułowy = 2
+        /// </summary>
+        internal static class TabelaRowTyp
+        {
+            internal const int Header = 1, ValueRow = 2, Data = 1, OkladkaReklamacja = 2;
+        }
+
+        /// <summary>
+        /// Rodzaj informacji w tabeli statystyk (TAB_InfoTyp)
+        /// </summary>
+        internal static class TabelaStatystykaRowTyp
+        {
+            internal const int Prop1 = 2, Prop2 = 3, Prop3 = 4, Prop4 = 5, IloscObiektow = 6, IloscPomiarow1f = 7, IloscPomiarow3f = 8;
+        }
+
         internal static string TableName(TableAndElements element)
         {
             return Enum.GetName(typeof(TableAndElements), element);
@@ -41,7 +52,6 @@ namespace LanteNo.DastawcyDanych.Protocol
             {
                 if (item != TableAndElements.DEFINITION &&
                     item != TableAndElements.MainInfo &&
-                    item != TableAndElements.UNDO &&
                     item != TableAndElements.ZalacznikA &&
                     item != TableAndElements.ZalacznikB &&
                     item != TableAndElements.ZalacznikC &&
@@ -631,7 +641,7 @@ namespace LanteNo.DastawcyDanych.Protocol
             if (((ColumnSetup)kolumna.Tag).unit != EnumUnit.NaN)
             {
                 unit += " [";
-                if (((ColumnSetup)kolumna.Tag).prefix != EnumPrefix.none)
+                if (((ColumnSetup)kolumna.Tag).prefix != EnumPrefix.NaN)
                 {
                     unit += ((ColumnSetup)kolumna.Tag).prefix.ToString();
                 }
@@ -655,7 +665,7 @@ namespace LanteNo.DastawcyDanych.Protocol
             if (kolumna.unit != EnumUnit.NaN)
             {
                 unit += " [";
-                if (kolumna.prefix != EnumPrefix.none)
+                if (kolumna.prefix != EnumPrefix.NaN)
                 {
                     unit += kolumna.prefix.ToString();
                 }

@@ -1,5 +1,4 @@
 using ComponentFactory.Krypton.Toolkit;
-using LanteNo.ProcessModels;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;

@@ -73,7 +73,7 @@ namespace LanteNo.DastawcyDanych.Protocol
             }
         }
 
-        internal ProtocolZasoby(LanteNo.DastawcyDanych.classProtokol _owner)
+        internal ProtocolZasoby(classProtokol _owner)
         {
             owner = _owner;
             CreateTable();

@@ -1,5 +1,4 @@
 using LanteNo.KontrolkiGlowne;
-using LanteNo.resource;
 
 namespace LanteNo.DastawcyDanych.Protocol
 {

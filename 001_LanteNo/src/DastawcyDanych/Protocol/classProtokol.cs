@@ -924,6 +924,10 @@ namespace LanteNo.DastawcyDanych.Protocol
         {
             return WykonajPolecenie(cmd, transacrionLabel, out object odp);
         }
+        internal bool WykonajPolecenie(SQLiteCommand cmd)
+        {
+            return WykonajPolecenie(cmd, null);
+        }
 
         internal object ExecuteScalar(SQLiteCommand cmd)
         {
@@ -1191,6 +1195,10 @@ namespace LanteNo.DastawcyDanych.Protocol
         /// Jeśli w klauzli like jest % itd to LIKE a inaczej =
         /// 
         /// </summary>
+        public bool SettingShortStringExistKey(string key)
+        {
+            return SettingShortStringExistKey(key, key?.Contains("%") == true);
+        }
         public bool SettingShortStringExistKey(string key, bool like)
         {
             bool ret = false;
@@ -1268,6 +1276,11 @@ namespace LanteNo.DastawcyDanych.Protocol
                 retret = false;
             }
             return retret;
+        }
+
+        public Dictionary<string, string> LoadToDictionaryWithKeySettingShort(string key)
+        {
+            return LoadToDictionaryWithKeySettingShort(key, key?.Contains("%") == true);
         }
 
         public Dictionary<string, string> LoadToDictionaryWithKeySettingShort(string key, bool like)

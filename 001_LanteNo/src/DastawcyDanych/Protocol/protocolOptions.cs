@@ -730,7 +730,7 @@ namespace LanteNo.DastawcyDanych.Protocol
             SQLiteCommand cmd = new SQLiteCommand();
             try
             {
-                cmd.CommandText = "DELETE FROM `Settings` WHERE `SET_Key` LIKE @SET_Key";
+                cmd.CommandText = "DELETE FROM `Settings_SrePlus` WHERE `SET_Key` LIKE @SET_Key";
                 cmd.Parameters.Add("@SET_Key", DbType.String); cmd.Parameters["@SET_Key"].Value = tableName.ToString() + ".%";
                 bool reverse = owner.ExecuteNonQuery(cmd);
                 if (reverse == false)
@@ -738,7 +738,7 @@ namespace LanteNo.DastawcyDanych.Protocol
                     throw new Exception();
                 }
                 cmd.Parameters.Clear();
-                cmd.CommandText = "INSERT INTO `Settings` (`SET_Key`,`SET_Value`) VALUES (@SET_Key,@SET_Value)";
+                cmd.CommandText = "INSERT INTO `Settings_SrePlus` (`SET_Key`,`SET_Value`) VALUES (@SET_Key,@SET_Value)";
                 cmd.Parameters.Add("@SET_Key", DbType.String);
                 cmd.Parameters.Add("@SET_Value", DbType.String);
                 for (int i = 0; i < progSetting.Rows.Count; i++)
@@ -798,7 +798,7 @@ namespace LanteNo.DastawcyDanych.Protocol
                 try
                 {
                     SQLiteCommand cmd = new SQLiteCommand();
-                    cmd.CommandText = "SELECT COUNT(*) FROM `Settings` WHERE (`SET_Key` LIKE @SET_Key)";
+                    cmd.CommandText = "SELECT COUNT(*) FROM `Settings_SrePlus` WHERE (`SET_Key` LIKE @SET_Key)";
                     cmd.Parameters.Add("@SET_Key", DbType.String); cmd.Parameters["@SET_Key"].Value = nameData;
                     object czyIstnieje = owner.ExecuteScalar(cmd);
                     cmd.Dispose();

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Microsoft.Kiota.Abstractions.Extensions;
-using LanteNo.DastawcyDanych.AnalizaProtokoluPomiarowego;
 using LanteNo.DastawcyDanych.BazaDanych;
-using LanteNo.DastawcyDanych.Protocol.TableList;
 
 namespace LanteNo.DastawcyDanych.Protocol.Table
 {
@@ -13,7 +10,7 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
     {
         internal long TREk_1_ID => _TREk_1_ID;
 
-        internal ProtocolClassTableAndElements.TableAndElements TypProtokolu;
+        internal TableAndElements TypProtokolu;
         protected SpecificColumnNameClass specyficzneKolumny;
         internal Dictionary<string, ColumnSetup> columnOptions;
         protected DataTable tabelaPowiazan;
@@ -35,99 +32,99 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
 
         internal string ProtocolTitle => Program.protokol.TableAndProtocolElements.TableAndObjectElements_Title(TypProtokolu);
 
-        internal static ProtocolTableBase CreateProtocolTable(ProtocolClassTableAndElements.TableAndElements typ, long TREk_1_ID)
+        internal static ProtocolTableBase CreateProtocolTable(TableAndElements typ, long TREk_1_ID)
         {
             switch (typ)
             {
-                case ProtocolClassTableAndElements.TableAndElements.TableH:
+                case TableAndElements.TableH:
                     return new ProtocolTableH(TREk_1_ID);
 
-                case ProtocolClassTableAndElements.TableAndElements.TableGPS:
+                case TableAndElements.TableGPS:
                     return new ProtocolTableGPS(TREk_1_ID);
 
-                case ProtocolClassTableAndElements.TableAndElements.TableCount:
+                case TableAndElements.TableCount:
                     return new ProtocolTableCount(TREk_1_ID);
 
-                case ProtocolClassTableAndElements.TableAndElements.TableGroundRes:
+                case TableAndElements.TableGroundRes:
                     return new protocolTableGroundResistivity(TREk_1_ID);
 
-                case ProtocolClassTableAndElements.TableAndElements.TableR08:
+                case TableAndElements.TableR08:
                     return new ProtocolTableR08(TREk_1_ID);
 
-                case ProtocolClassTableAndElements.TableAndElements.TableR30:
+                case TableAndElements.TableR30:
                     return new ProtocolTableR30(TREk_1_ID);
 
-                case ProtocolClassTableAndElements.TableAndElements.TableR31:
+                case TableAndElements.TableR31:
                     return new ProtocolTableR31(TREk_1_ID);
 
-                case ProtocolClassTableAndElements.TableAndElements.TableR32:
+                case TableAndElements.TableR32:
                     return new ProtocolTableR32(TREk_1_ID);
 
-                case ProtocolClassTableAndElements.TableAndElements.TableR33:
+                case TableAndElements.TableR33:
                     return new ProtocolTableR33(TREk_1_ID);
 
-                case ProtocolClassTableAndElements.TableAndElements.TableR34:
+                case TableAndElements.TableR34:
                     return new ProtocolTableR34(TREk_1_ID);
 
-                case ProtocolClassTableAndElements.TableAndElements.TableR35:
+                case TableAndElements.TableR35:
                     return new ProtocolTableR35(TREk_1_ID);
 
-                case ProtocolClassTableAndElements.TableAndElements.TableR36:
+                case TableAndElements.TableR36:
                     return new ProtocolTableR36(TREk_1_ID);
 
-                case ProtocolClassTableAndElements.TableAndElements.TableR37:
+                case TableAndElements.TableR37:
                     return new ProtocolTableR37(TREk_1_ID);
 
-                case ProtocolClassTableAndElements.TableAndElements.TableR38:
+                case TableAndElements.TableR38:
                     return new ProtocolTableR38(TREk_1_ID);
 
-                case ProtocolClassTableAndElements.TableAndElements.TableR39:
+                case TableAndElements.TableR39:
                     return new ProtocolTableR39(TREk_1_ID);
 
-                case ProtocolClassTableAndElements.TableAndElements.TableR40:
+                case TableAndElements.TableR40:
                     return new ProtocolTableR40(TREk_1_ID);
 
-                case ProtocolClassTableAndElements.TableAndElements.TableR41:
+                case TableAndElements.TableR41:
                     return new ProtocolTableR41(TREk_1_ID);
 
-                case ProtocolClassTableAndElements.TableAndElements.TableR42:
+                case TableAndElements.TableR42:
                     return new ProtocolTableR42(TREk_1_ID);
 
-                case ProtocolClassTableAndElements.TableAndElements.TableR43:
+                case TableAndElements.TableR43:
                     return new ProtocolTableR43(TREk_1_ID);
 
-                case ProtocolClassTableAndElements.TableAndElements.TableR44:
+                case TableAndElements.TableR44:
                     return new ProtocolTableR44(TREk_1_ID);
             }
 
             return null;
         }
 
-        internal static LanteNo.KontrolkiGlowne.badania.tabele.warunkiOgolne CreateProtocolTableWarunki(ProtocolClassTableAndElements.TableAndElements typ)
+        internal static LanteNo.KontrolkiGlowne.badania.tabele.warunkiOgolne CreateProtocolTableWarunki(TableAndElements typ)
         {
             switch (typ)
             {
-                case ProtocolClassTableAndElements.TableAndElements.TableH:
+                case TableAndElements.TableH:
 
                     return null;
 
-                case ProtocolClassTableAndElements.TableAndElements.TableR08:
+                case TableAndElements.TableR08:
 
                     return new KontrolkiGlowne.badania.tabele.tableR08WarunkiOgolne();
 
-                case ProtocolClassTableAndElements.TableAndElements.TableR30:
+                case TableAndElements.TableR30:
 
                     return new KontrolkiGlowne.badania.tabele.tableR30WarunkiOgolne();
 
-                case ProtocolClassTableAndElements.TableAndElements.TableR31:
+                case TableAndElements.TableR31:
 
                     return new KontrolkiGlowne.badania.tabele.tableR31WarunkiOgolne();
 
-                case ProtocolClassTableAndElements.TableAndElements.TableR32:
+                case TableAndElements.TableR32:
 
                     return new KontrolkiGlowne.badania.tabele.tableR32WarunkiOgolne();
 
-                case ProtocolClassTableAndElements.TableAndElements.TableR37:
+                case TableAndElements.TableR37:
 
                     return new KontrolkiGlowne.badania.tabele.tableR37WarunkiOgolne();
             }
@@ -769,7 +766,7 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
             }
         }
 
-        internal virtual void UpdateDataRow(int updateRowIndex, Dictionary<string, object> noweDaneWiersza, bool updateOnlyEmpty, List<string> updateIfNoEmpty, string undoString)
+        internal virtual void UpdateDataRow(int updateRowIndex, Dictionary<string, object> noweDaneWiersza, bool updateOnlyEmpty = false, List<string> updateIfNoEmpty = null, string undoString = null)
         {
             if (updateOnlyEmpty)
             {
@@ -873,7 +870,7 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
                 else
                 {
                     foreach (var keyValue in transformData[a])
-                        step2[step2.Count - 1].AddOrReplace(keyValue.Key, keyValue.Value);
+                        step2[step2.Count - 1][keyValue.Key] = keyValue.Value;
                     oneOrMore = true;
                 }
             }
@@ -903,7 +900,7 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
             try
             {
                 string key = string.Empty;
-                bool isR34 = TypProtokolu == ProtocolClassTableAndElements.TableAndElements.TableR34;
+                bool isR34 = TypProtokolu == TableAndElements.TableR34;
                 foreach (var kv in data)
                 {
                     string test = kv.Key.ToUpperInvariant();
@@ -1412,7 +1409,7 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
 
         #region Statistic
 
-        internal static void FillStatisticForFactura(ProtocolClassTableAndElements.TableAndElements typ, DataTable tabela)
+        internal static void FillStatisticForFactura(TableAndElements typ, DataTable tabela)
         {
             SpecificColumnNameClass s = new SpecificColumnNameClass(typ);
             System.Data.SQLite.SQLiteCommand command = new System.Data.SQLite.SQLiteCommand();
@@ -1446,7 +1443,7 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
             }
         }
 
-        internal static void FillStatisticProtocol(ProtocolClassTableAndElements.TableAndElements typ, DataTable tabela)
+        internal static void FillStatisticProtocol(TableAndElements typ, DataTable tabela)
         {
             SpecificColumnNameClass s = new SpecificColumnNameClass(typ);
             System.Data.SQLite.SQLiteCommand command = new System.Data.SQLite.SQLiteCommand();

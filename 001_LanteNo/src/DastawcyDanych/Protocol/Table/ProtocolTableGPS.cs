@@ -1,4 +1,3 @@
-using LanteNo.DastawcyDanych.Functions;
 using System;
 using System.Windows.Forms;
 

@@ -1,5 +1,4 @@
 using Microsoft.Win32;
-using LanteNo.DastawcyDanych.Functions;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

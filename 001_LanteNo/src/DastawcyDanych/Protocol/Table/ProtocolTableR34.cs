@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using static LanteNo.TableAndElements;
+using static LanteNo.DastawcyDanych.Protocol.ProtocolClassTableAndElements;
 
 namespace LanteNo.DastawcyDanych.Protocol.Table
 {

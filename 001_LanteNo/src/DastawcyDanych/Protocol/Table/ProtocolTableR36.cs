@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LanteNo.DastawcyDanych.Protocol;
-using LanteNo.Forms.ProtocolView;
-using LanteNo.Functions;
-using LanteNo.Utils;
 
 namespace LanteNo.DastawcyDanych.Protocol.Table
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using LanteNo.DastawcyDanych.BazaDanych;
 using LanteNo.DastawcyDanych.BazaDanych.UniwersalData;
-using LanteNo.Styl.helpers;
 
 
 namespace LanteNo.DastawcyDanych.Protocol.Table

@@ -1,4 +1,3 @@
-using LanteNo.Dlg;
 using System;
 using System.Collections.Generic;
 
