@@ -9,8 +9,8 @@ namespace LanteNo.DastawcyDanych.BazaDanych.LangData
 {
     /// <summary>
     /// Domyślne ustawienia protokołu dla wybranego języka (plik setting[exe].db w katalogu języka, tabela Settings_SrePlus).
-    /// Wypełniane z sekcji ProtocolDefault pliku programSetting.xml: &lt;Tabela title=""&gt;&lt;Kolumna typ="" visible="" width="" .../&gt;&lt;/Tabela&gt;
-    /// daje klucze Tabela.Kolumna.atrybut, Tabela..ColumnList (kolumny w kolejności) i TableAndElements.Tabela.Title.
+    /// Wypełniane z sekcji ProtocolDefault pliku programSetting.xml: &lt;Tabela&gt;&lt;Kolumna typ="" visible="" width="" .../&gt;&lt;/Tabela&gt;
+    /// daje klucze Tabela.Kolumna.atrybut i Tabela..ColumnList (kolumny w kolejności wyświetlania).
     /// </summary>
     internal class userLangProgramSettingClass : defaultSettingSQLite1
     {
@@ -81,8 +81,6 @@ namespace LanteNo.DastawcyDanych.BazaDanych.LangData
                         AddValue(tabela.Name + "." + kolumna.Name + "." + atrybut.Name, atrybut.Value);
                 }
                 AddValue(tabela.Name + "..ColumnList", string.Join("\n", kolumny));
-                if (tabela.Attributes["title"] != null)
-                    AddValue("TableAndElements." + tabela.Name + ".Title", tabela.Attributes["title"].Value);
             }
             SetValue(versionKey, WersjaWzorca().ToString());
             TransactionStop();
