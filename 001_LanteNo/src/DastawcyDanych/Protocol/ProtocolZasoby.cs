@@ -702,8 +702,8 @@ namespace LanteNo.DastawcyDanych.Protocol
                     #region Import do zalacznik
 
                     if (string.IsNullOrEmpty(exportToFile) || !Directory.Exists(Path.GetDirectoryName(exportToFile)))
-                        exportToFile = Path.GetTempPath() + "\\";
-                    string directory = Path.GetDirectoryName(exportToFile) + "\\";
+                        exportToFile = Path.GetTempPath() + Path.DirectorySeparatorChar;
+                    string directory = Path.GetDirectoryName(exportToFile) + Path.DirectorySeparatorChar;
                     string fileName = Path.GetFileName(exportToFile);
                     string ext = Path.GetExtension(exportToFile);
                     if (zalacznik.typ == optionsEnum.Image)
