@@ -12,7 +12,6 @@ using Reader5;
 using LanteNo.DastawcyDanych.Protocol.Table;
 using LanteNo.DastawcyDanych.BazaDanych;
 using ComponentFactory.Krypton.Toolkit;
-using static LanteNo.BraroraUnitControl;
 
 namespace LanteNo.KontrolkiGlowne.badania.tabele
 {
