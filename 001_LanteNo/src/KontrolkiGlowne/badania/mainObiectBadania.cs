@@ -146,7 +146,7 @@ namespace LanteNo.KontrolkiGlowne.badania
         /// </summary>
         internal static bool MaFormularz(TableAndElements t)
         {
-            return t == TableAndElements.TableH || t == TableAndElements.TableGPS || t == TableAndElements.TableGroundRes
+            return t == TableAndElements.NoTableTyp || t == TableAndElements.TableH || t == TableAndElements.TableGPS || t == TableAndElements.TableCount || t == TableAndElements.TableGroundRes
                 || (t >= TableAndElements.TableR08 && t <= TableAndElements.TableR44 && t != TableAndElements.PVM_Cat2);
         }
 
@@ -157,15 +157,18 @@ namespace LanteNo.KontrolkiGlowne.badania
         {
             switch (t)
             {
+                // tabela próby izolacji (ProtocolTableIsolationTest) nie ma własnego typu: NoTableTyp
+                case TableAndElements.NoTableTyp: return new tableIsolationTestForm(TREk_1_ID);
                 case TableAndElements.TableH: return new tableHForm(TREk_1_ID);
                 case TableAndElements.TableGPS: return new tableGPSForm(TREk_1_ID);
+                // tabele bez własnego formularza: zwykła tabela jak R33, R35 i R36
+                case TableAndElements.TableCount: return new tableR33Form(new ProtocolTableCount(TREk_1_ID));
                 case TableAndElements.TableGroundRes: return new tableGroundResistivityForm(TREk_1_ID);
                 case TableAndElements.TableR08: return new tableR08Form(TREk_1_ID);
                 case TableAndElements.TableR30: return new tableR30Form(TREk_1_ID);
                 case TableAndElements.TableR31: return new tableR31Form(TREk_1_ID);
                 case TableAndElements.TableR32: return new tableR32Form(TREk_1_ID);
                 case TableAndElements.TableR33: return new tableR33Form(TREk_1_ID);
-                // R34 nie ma własnego formularza: jak R33, R35 i R36 jest zwykłą tabelą.
                 case TableAndElements.TableR34: return new tableR33Form(new ProtocolTableR34(TREk_1_ID));
                 case TableAndElements.TableR35: return new tableR35Form(TREk_1_ID);
                 case TableAndElements.TableR36: return new tableR36Form(TREk_1_ID);
