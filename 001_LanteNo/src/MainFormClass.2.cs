@@ -15,6 +15,7 @@ using LanteNo.KontrolkiGlowne;
 using LanteNo.DastawcyDanych.Protocol;
 using System.Data.Common;
 using LanteNo.DastawcyDanych;
+using LanteNo.Forms;
 
 namespace LanteNo
 {

@@ -196,7 +196,7 @@ namespace LanteNo
         /// </summary>
         private void buttonSendStructureToMPI530_Click(object sender, EventArgs e)
         {
-            TelbetorPE5.KontrolkiGlowne.frmSelectMeterToExport form = new TelbetorPE5.KontrolkiGlowne.frmSelectMeterToExport();
+            LanteNo.KontrolkiGlowne.frmSelectMeterToExport form = new LanteNo.KontrolkiGlowne.frmSelectMeterToExport();
             if (form.ShowDialog(this)== DialogResult.OK)
             {
                 switch (form.MeterModel)

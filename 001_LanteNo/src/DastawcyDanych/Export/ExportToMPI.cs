@@ -1,7 +1,6 @@
 using Reader5.SendStructure;
 using LanteNo.DastawcyDanych.Export;
-using LanteNo.DastawcyDanych.Protocol.classProtokol;
-using LanteNo.LacznoscZKomputeremWMM;
+using static LanteNo.DastawcyDanych.Protocol.classProtokol;
 using System;
 using System.Collections.Generic;
 using System.Data;
