@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using RibbonAbout;
 
 namespace About
 {
@@ -45,6 +46,10 @@ namespace About
             GMSTServer,
             TelbetorProtocols2,
             TelbetorPE6,
+            Multimetr,
+            Stacja,
+            ReportPlusPlus,
+            SRPlus = ReportPlusPlus,
         };
 
         public delegate void DelegateCallbackDetectNewVerision();

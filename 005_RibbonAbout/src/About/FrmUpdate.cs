@@ -1,3 +1,6 @@
+using RibbonAbout;
+using static About.About;
+
 namespace About
 {
     using System;
@@ -34,8 +37,8 @@ namespace About
         /// </summary>
         public bool CzyZamknac;
 
-        /// <summary>Adres do aktualizacji</summary>
-        public static string domainName = "http://www.updates.example/";
+        /// <summary>Adres do aktualizacji (zmienna środowiskowa LANTENO_UPDATE_SERVER zastępuje domyślny, np. http://127.0.0.1:8765/)</summary>
+        public static string domainName = Environment.GetEnvironmentVariable("LANTENO_UPDATE_SERVER") ?? "http://www.updates.example/";
 
         /// <summary>Link z ostatniej próby sprawdzania aktualizacji</summary>
         public static string lastURL = "";
@@ -70,13 +73,14 @@ namespace About
 
         /// <summary>
         /// Check Internet is ON.
-        /// (True when the google host name resolves)
+        /// (True when the google host name resolves, or the update server is on this machine)
         /// </summary>
         /// <returns> CzyJestNet. </returns>
         public static bool CzyJestNet()
         {
             try
             {
+                if (new Uri(domainName).IsLoopback) return true;
                 IPHostEntry isIP = Dns.GetHostEntry("www.google.com");
 
                 return isIP != null;
@@ -108,6 +112,7 @@ namespace About
                     {
                         adresPom.Append(odpowiedz.ReadLine());
                     }
+                    odpowiedz.Close(); // frees the connection for the next request (two per server)
 
                     adres = adresPom.ToString();
                     break;

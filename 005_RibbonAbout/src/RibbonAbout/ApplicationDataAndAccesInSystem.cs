@@ -11,8 +11,8 @@ namespace RibbonAbout
 
         /// <summary>
         /// Adds a FullControl allow rule for every account already named on the file, so all local
-        /// users may write it. Does nothing for a missing file or on Windows before major version
-        /// 6. Errors are logged, never thrown.
+        /// users may write it. Does nothing for a missing file, on Unix (no Windows ACLs) or on Windows
+        /// before major version 6. Errors are logged, never thrown.
         /// </summary>
         internal static void SetFileAttributes(string plik)
         {
@@ -21,7 +21,7 @@ namespace RibbonAbout
                 if (!File.Exists(plik))
                     return;
 
-                if (Environment.OSVersion.Version.Major < 6) return;
+                if (Environment.OSVersion.Version.Major < 6 || Environment.OSVersion.Platform == PlatformID.Unix) return;
 
                 FileSecurity tmp = null;
                 AuthorizationRuleCollection rules = null;
@@ -75,7 +75,7 @@ namespace RibbonAbout
                 if (!Directory.Exists(directory))
                     return;
 
-                if (Environment.OSVersion.Version.Major < 6) return;
+                if (Environment.OSVersion.Version.Major < 6 || Environment.OSVersion.Platform == PlatformID.Unix) return;
 
                 DirectorySecurity dSecurity = Directory.GetAccessControl(directory);
                 AuthorizationRuleCollection rules = dSecurity.GetAccessRules(false, true, Type.GetType("System.Security.Principal.NTAccount"));

@@ -12,9 +12,9 @@ namespace RibbonAbout
         private static string pathToErrorCatalog
         {
             // With no path set, the log goes one level above Application.CommonAppDataPath. The
-            // trailing "\..\" keeps a separator on the result, so the file name can be appended
+            // trailing separator stays on the result, so the file name can be appended
             // directly.
-            get { return  string.IsNullOrEmpty(_path) ? Path.GetFullPath(Application.CommonAppDataPath + @"\..\") : _path; }
+            get { return  string.IsNullOrEmpty(_path) ? Path.GetFullPath(Path.Combine(Application.CommonAppDataPath, "..") + Path.DirectorySeparatorChar) : _path; }
         }
 
         private static string pathToErrorLog
@@ -135,7 +135,7 @@ namespace RibbonAbout
 
         public static void WriteError(string text, bool setFileAtributes = true)
         {
-            WriteLog("ERROR: " + text);
+            WriteLog("ERROR: " + text, setFileAtributes);
         }
 
         /// <summary>
