@@ -6,16 +6,12 @@ using System.Windows.Forms;
 using BraroRa.Controls.MessageBoxEx;
 using System.IO;
 using HereMaps;
-using BraroRa.MiscFunction;
-using LanteNo.ConnectToNetwork;
 using System.Threading;
 using LanteNo.DastawcyDanych.BazaDanych;
 using System.Drawing.Printing;
 using BraroRa.Wydruki;
 using System.Drawing;
-using BraroRa.Wydruki.Controls;
-using BraroRa.Wydruki.Etykieta_A4_F4_A5;
-using static LanteNo.DastawcyDanych.BazaDanych.UniwersalData;
+using LanteNo.DastawcyDanych.BazaDanych.UniwersalData;
 
 
 namespace LanteNo
