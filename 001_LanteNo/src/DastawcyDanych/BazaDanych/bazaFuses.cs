@@ -79,7 +79,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych
 
         public bazaFuses(string katalogDanych)
         {
-            plikWorcowy = Program.katalogEXE + @"Data\Fuses.db5";
+            plikWorcowy = Path.Combine(Program.katalogEXE, "Data", nazwaPliku);
             _PlikBazyFuses = katalogDanych + nazwaPliku;
             OpenDatabase();
         }

@@ -28,8 +28,8 @@ namespace LanteNo.DastawcyDanych.BazaDanych.FalirueCode
         public classFalirueCode(string dataBaseLocalisation, string wzorzecPath)
         {
 
-            if (!dataBaseLocalisation.EndsWith("\\")) dataBaseLocalisation += "\\";
-            if (!wzorzecPath.EndsWith("\\")) wzorzecPath += "\\";
+            if (!dataBaseLocalisation.EndsWith(Path.DirectorySeparatorChar.ToString())) dataBaseLocalisation += Path.DirectorySeparatorChar;
+            if (!wzorzecPath.EndsWith(Path.DirectorySeparatorChar.ToString())) wzorzecPath += Path.DirectorySeparatorChar;
             _PlikBazyFalirueCode = dataBaseLocalisation + nazwaPliku;
             plikWorcowy = wzorzecPath + nazwaPliku;
             bool nowy = false;

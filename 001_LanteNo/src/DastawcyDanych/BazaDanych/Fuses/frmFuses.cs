@@ -728,7 +728,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.Fuses
 
             foreach (bazaFuses.taValueEnum itemSortBy in Enum.GetValues(typeof(bazaFuses.taValueEnum)))
             {
-                if (itemSortBy == bazaFuses.taValueEnum.NaN)
+                if (itemSortBy == bazaFuses.taValueEnum.taValue_NaN)
                     continue;
                 string value;
 

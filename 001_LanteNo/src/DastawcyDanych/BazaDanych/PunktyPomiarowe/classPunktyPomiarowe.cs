@@ -31,8 +31,8 @@ namespace LanteNo.DastawcyDanych.BazaDanych.PunktyPomiarowe
 
         public classPunktyPomiarowe(string dataBaseLocalisation, string wzorzecPath)
         {
-            if (!dataBaseLocalisation.EndsWith("\\")) dataBaseLocalisation += "\\";
-            if (!wzorzecPath.EndsWith("\\")) wzorzecPath += "\\";
+            if (!dataBaseLocalisation.EndsWith(Path.DirectorySeparatorChar.ToString())) dataBaseLocalisation += Path.DirectorySeparatorChar;
+            if (!wzorzecPath.EndsWith(Path.DirectorySeparatorChar.ToString())) wzorzecPath += Path.DirectorySeparatorChar;
 
             _PlikBazyPunktow = dataBaseLocalisation + nazwaPliku;
             plikWorcowy = wzorzecPath + nazwaPliku;
@@ -43,7 +43,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.PunktyPomiarowe
                 if (File.Exists(plikWorcowy))
                 {
                     File.Copy(plikWorcowy, _PlikBazyPunktow, true);
-                    LanteNo.ApplicationDataAndAccesInSystem.SetFileAttributes(_PlikBazyPunktow);
+                    ApplicationDataAndAccesInSystem.SetFileAttributes(_PlikBazyPunktow);
                 }
                 else
                 {
@@ -73,7 +73,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.PunktyPomiarowe
                 this._connection.Close();
                 Thread.Sleep(100);
                 Application.DoEvents();
-                LanteNo.ApplicationDataAndAccesInSystem.SetFileAttributes(_PlikBazyPunktow);
+                ApplicationDataAndAccesInSystem.SetFileAttributes(_PlikBazyPunktow);
                 Thread.Sleep(100);
                 Application.DoEvents();
 

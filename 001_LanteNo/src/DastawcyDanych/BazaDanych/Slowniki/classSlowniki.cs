@@ -40,8 +40,8 @@ namespace LanteNo.DastawcyDanych.BazaDanych.Slowniki
         internal classSlowniki(string katalog)
         {
             bool _newFile = false;
-            if (!katalog.EndsWith("\\"))
-                katalog += "\\";
+            if (!katalog.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                katalog += Path.DirectorySeparatorChar;
             _PlikSlownika = katalog + nazwaPliku;
 
             if (!File.Exists(_PlikSlownika))
@@ -93,7 +93,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.Slowniki
 
         internal void RestoreFabrical(string section)
         {
-            String dicXMLPatch = Program.katalogEXE + @"Data\" + Program.interfaceLang.WczytajJezyk() + @"\dictionary.xml";
+            String dicXMLPatch = Path.Combine(Program.katalogEXE, "Data", Program.interfaceLang.WczytajJezyk(), "dictionary.xml");
             if (File.Exists(dicXMLPatch))
             {
                 Napisy nap = new Napisy(dicXMLPatch, false);
@@ -124,7 +124,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.Slowniki
             BeginTransaction();
             ClearAll();
 
-            String dicXMLPatch = Program.katalogEXE + @"Data\" + Program.interfaceLang.WczytajJezyk() + @"\dictionary.xml";
+            String dicXMLPatch = Path.Combine(Program.katalogEXE, "Data", Program.interfaceLang.WczytajJezyk(), "dictionary.xml");
             if (File.Exists(dicXMLPatch))
             {
                 Napisy nap = new Napisy(dicXMLPatch, false);
@@ -370,7 +370,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.Slowniki
             }
 
 
-            String dicXMLPatch = Program.katalogEXE + @"Data\" + Program.interfaceLang.WczytajJezyk() + @"\dictionary.xml";
+            String dicXMLPatch = Path.Combine(Program.katalogEXE, "Data", Program.interfaceLang.WczytajJezyk(), "dictionary.xml");
             if (File.Exists(dicXMLPatch))
             {
                 Napisy nap = new Napisy(dicXMLPatch, false);
@@ -404,7 +404,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.Slowniki
                 #region "Update do xml wersja 3"
                 if (xmlVersion == 3 && currentVersion <= 2)
                 {
-                    String dicXMLPatch = Program.katalogEXE + @"Data\" + Program.interfaceLang.WczytajJezyk() + @"\dictionary.xml";
+                    String dicXMLPatch = Path.Combine(Program.katalogEXE, "Data", Program.interfaceLang.WczytajJezyk(), "dictionary.xml");
                     if (File.Exists(dicXMLPatch))
                     {
                         Napisy nap = new Napisy(dicXMLPatch, false);
@@ -432,7 +432,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.Slowniki
                 #region "Update do xml wersja 4"
                 if (xmlVersion == 4 && currentVersion <= 3)
                 {
-                    String dicXMLPatch = Program.katalogEXE + @"Data\" + Program.interfaceLang.WczytajJezyk() + @"\dictionary.xml";
+                    String dicXMLPatch = Path.Combine(Program.katalogEXE, "Data", Program.interfaceLang.WczytajJezyk(), "dictionary.xml");
                     if (File.Exists(dicXMLPatch))
                     {
                         Napisy nap = new Napisy(dicXMLPatch, false);
@@ -480,7 +480,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.Slowniki
                 #region "Update do xml wersja 5"
                 if (xmlVersion == 5 && currentVersion <= 4)
                 {
-                    String dicXMLPatch = Program.katalogEXE + @"Data\" + Program.interfaceLang.WczytajJezyk() + @"\dictionary.xml";
+                    String dicXMLPatch = Path.Combine(Program.katalogEXE, "Data", Program.interfaceLang.WczytajJezyk(), "dictionary.xml");
                     if (File.Exists(dicXMLPatch))
                     {
                         Napisy nap = new Napisy(dicXMLPatch, false);

@@ -38,7 +38,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.UniwersalData
         /// <param name="katalogDanych">Katalog gdzie ma być baza danych</param>
         public classUniwersalDataBase(string katalogDanych)
         {
-            plikWorcowy = Program.katalogEXE + "Data\\" + nazwaPliku;
+            plikWorcowy = Path.Combine(Program.katalogEXE, "Data", nazwaPliku);
             _PlikBazyDanych = katalogDanych + nazwaPliku;
             bool tworzenieBazyPierwszyRaz = false;
             if ((!File.Exists(_PlikBazyDanych)) && (File.Exists(plikWorcowy)))
@@ -108,7 +108,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.UniwersalData
             command.CommandText = @"INSERT INTO `Config` (`CON_Key`,`CON_Value`) VALUES ('Version','" + thisFileVersion.ToString() + "')";
             command.ExecuteNonQuery();
 
-            tmp = "CREATE TABLE IF NOT EXISTS `Wlasciciele` (WLAk_1_ID INTEGER PRIMARY KEY,WLA_Nazwa TEXT,WLA_ShortNazwa TEXT,WLA_Adres TEXT,WLA_MiastoIKod TEXT,WLA_Telefon TEXT,WLA_FAX TEXT,WLA_Email TEXT,WLA_WWW TEXT,WLA_Opis TEXT);";
+            tmp = "CREATE TABLE IF NOT EXISTS `Wlasciciele` (WLAk_1_ID INTEGER PRIMARY KEY,WLA_Nazwa TEXT,WLA_ShortNazwa TEXT,WLA_Adres TEXT,WLA_MiastoIKod TEXT,WLA_Telefon TEXT,WLA_FAX TEXT,WLA_Email TEXT,WLA_WWW TEXT,WLA_Opis TEXT,WLA_NIP TEXT);";
             var command0 = new SQLiteCommand(_connection);
             command0.CommandText = tmp;
             command0.ExecuteNonQuery();

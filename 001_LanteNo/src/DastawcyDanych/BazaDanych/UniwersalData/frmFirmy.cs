@@ -100,7 +100,7 @@ public class frmFirmy : KryptonForm
 	public frmFirmy()
 	{
 		InitializeComponent();
-		Program.interfaceLang.WczytajAutoDlaKontenera(base.Controls, bLabele: true, Name);
+		Program.interfaceLang.WczytajAutoDlaKontenera(base.Controls, CzyToForma: true, Name);
 		buttonClearFiltrName.Click += buttonClearFiltrName_Click;
 		WczytajFirmy();
 	}

@@ -9,7 +9,6 @@ using ComponentFactory.Krypton.Toolkit;
 
 using ZedGraph;
 
-using lanteNoLang;
 
 namespace LanteNo.DastawcyDanych.BazaDanych.UniwersalData.Fuses
 {

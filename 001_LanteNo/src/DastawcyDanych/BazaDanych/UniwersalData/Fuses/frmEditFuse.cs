@@ -10,7 +10,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.UniwersalData.Fuses
 {
     public partial class frmEditFuse : KryptonForm
     {
-        private BazaSQLite.Fuses.FuseType currentFuse;
+        private FuseType currentFuse;
 		internal string oldName;
 		private DataTable dostepneCharakterystyki = null;
 
@@ -22,7 +22,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.UniwersalData.Fuses
 		/// <returns>Nazwa bezpiecznika lub null jeśli nie udało się dodać</returns>
 		internal static string AddNew(
 			Form forma,
-			BazaSQLite.Fuses.FuseType typ)
+			FuseType typ)
 		{
 			string result = null;
 			frmEditFuse fedit = new frmEditFuse();
@@ -57,7 +57,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.UniwersalData.Fuses
 		/// <returns>TRUE-udana edycja</returns>
 		internal static bool EditFuse(
 			Form forma,
-			BazaSQLite.Fuses.FuseType typ,
+			FuseType typ,
 			ref string name,
 			Int64 id)
 		{
@@ -93,7 +93,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.UniwersalData.Fuses
 			return result;
 		}
 
-		internal void SetFuseTyp(BazaSQLite.Fuses.FuseType typ)
+		internal void SetFuseTyp(FuseType typ)
 		{
 			currentFuse = typ;
 			fuseTyp.Text = Program.bazaDanych.Bezpieczniki.FuseTypToString(currentFuse);

@@ -103,7 +103,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.UniwersalData.Fuses
 			InitializeComponent();
 			BackColor = Program.kryptonManager.GlobalPalette.GetBackColor1(PaletteBackStyle.ControlRibbon, PaletteState.Normal);
 			tableLayoutPanel1.BackColor = Program.kryptonManager.GlobalPalette.GetBackColor1(PaletteBackStyle.PanelAlternate, PaletteState.Normal);
-			Program.Lang.WczytajAutoDlaKontenera(base.Controls, addObserwator: true, base.Name);
+			Program.Lang.WczytajAutoDlaKontenera(base.Controls, CzyToForma: true, base.Name);
 		}
 
 		private void frmNameCharacteristicEdit_Shown(object sender, EventArgs e)
