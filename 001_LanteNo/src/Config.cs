@@ -616,7 +616,7 @@ namespace LanteNo
         {
             wspułczynnik_X_DPItoMM = double.NaN;
             wspułczynnik_Y_DPItoMM = double.NaN;
-            using (System.Drawing.Graphics gg = System.Drawing.Graphics.FromHdc(GetDC(IntPtr.Zero)))
+            using (System.Drawing.Graphics gg = Environment.OSVersion.Platform == PlatformID.Unix ? System.Drawing.Graphics.FromImage(new System.Drawing.Bitmap(1, 1)) : System.Drawing.Graphics.FromHdc(GetDC(IntPtr.Zero)))
             {
                 wspułczynnik_X_DPItoMM = gg.DpiX / MM_PER_INCH;
                 wspułczynnik_Y_DPItoMM = gg.DpiY / MM_PER_INCH;
@@ -630,7 +630,7 @@ namespace LanteNo
 
         internal static void CorectScaleForMonitor()
         {
-            using (System.Drawing.Graphics gg = System.Drawing.Graphics.FromHdc(GetDC(IntPtr.Zero)))
+            using (System.Drawing.Graphics gg = Environment.OSVersion.Platform == PlatformID.Unix ? System.Drawing.Graphics.FromImage(new System.Drawing.Bitmap(1, 1)) : System.Drawing.Graphics.FromHdc(GetDC(IntPtr.Zero)))
             {
                 wspułczynnik_X_DPItoMM = gg.DpiX / MM_PER_INCH;
                 wspułczynnik_Y_DPItoMM = gg.DpiY / MM_PER_INCH;

@@ -469,7 +469,7 @@ namespace LanteNo.DastawcyDanych
         /// <summary>
         /// wczytuje kolumny do DataGridView na podstawie tabeli settings w programSetting.xml
         /// </summary>
-        internal void WczytajKolumny(object kolumnCollection, string nazwaTabeli, string opisTabeli, double zoom)
+        internal void WczytajKolumny(object kolumnCollection, string nazwaTabeli, string opisTabeli, double zoom = 1.0)
         {
             if (kolumnCollection is DataGridViewColumnCollection)
             {

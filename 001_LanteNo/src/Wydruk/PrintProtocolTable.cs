@@ -26,8 +26,8 @@ namespace LanteNo.Wydruk
                 if(pomieszczenie == null)
                 {
                     pomieszczenieIndex++;
-                    if(pomieszczenieIndex < PrintInstruction.parametry.protokoly.Count) {
-                        pomieszczenie = new PrintPomieszczenie(PrintInstruction.parametry.protokoly.GetPomieszczenie(pomieszczenieIndex));
+                    if(pomieszczenieIndex < ((PE5ParametryDrukuClass)PrintInstruction.parametry).protokoly.Count) {
+                        pomieszczenie = new PrintPomieszczenie(((PE5ParametryDrukuClass)PrintInstruction.parametry).protokoly.GetPomieszczenie(pomieszczenieIndex));
                         printZalacznikiZNormy.Reset();
                     }                        
                 }
@@ -38,6 +38,7 @@ namespace LanteNo.Wydruk
         {
             firstHeaderPrinted = false;
             pomieszczenieIndex = -1;
+            pomieszczenie = null;
         }
         internal static void PrintPage(out bool end)
         {
@@ -48,11 +49,12 @@ namespace LanteNo.Wydruk
                 if (!firstHeaderPrinted)
                 {                    
                     PrintInstruction.PrintTextParameter text = new PrintInstruction.PrintTextParameter();
-                    text.font = PrintInstruction.parametry.style.Header1.font;
-                    text.format.Alignment = PrintInstruction.parametry.style.Header1.wyrownanie;
+                    text.font = ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header1.font;
+                    text.format.Alignment = ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header1.wyrownanie;
                     text.format.LineAlignment = StringAlignment.Center;
-                    text.color = PrintInstruction.parametry.style.Header1.fontColor;
+                    text.color = ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header1.fontColor;
                     text.text = Program.interfaceLang.ReadString("Print", "testValueTable", "testValueTable");
+                    PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, text, PrintInstruction.BorderTyp.Normal, ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header1.backgroundColor, 0f, 0f);
                     firstHeaderPrinted = true;
                     PrintInstruction.CursorY += 10;
                 }
@@ -67,7 +69,7 @@ namespace LanteNo.Wydruk
                 if (pomieszczenie.Print())
                 {
                     pomieszczenie = null;
-                    end = (pomieszczenieIndex + 1) >= PrintInstruction.parametry.protokoly.Count;
+                    end = (pomieszczenieIndex + 1) >= ((PE5ParametryDrukuClass)PrintInstruction.parametry).protokoly.Count;
                 }
                 else
                 {
@@ -75,7 +77,7 @@ namespace LanteNo.Wydruk
                 }
 
                 if (!(
-                    PrintInstruction.parametry.pageDivider > 1 &&
+                    ((PE5ParametryDrukuClass)PrintInstruction.parametry).pageDivider > 1 &&
                     PrintInstruction.CursorY < PrintInstruction.obszarZadruku.Bottom - 100 &&
                     !end &&
                     pomieszczenie == null &&
@@ -101,13 +103,13 @@ namespace LanteNo.Wydruk
                 if (!firstHeaderPrinted)
                 {
                     PrintInstruction.PrintTextParameter text = new PrintInstruction.PrintTextParameter();
-                    text.font = PrintInstruction.parametry.style.Header1.font;
-                    text.format.Alignment = PrintInstruction.parametry.style.Header1.wyrownanie;
+                    text.font = ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header1.font;
+                    text.format.Alignment = ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header1.wyrownanie;
                     text.format.LineAlignment = StringAlignment.Center;
-                    text.color = PrintInstruction.parametry.style.Header1.fontColor;
+                    text.color = ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header1.fontColor;
                     text.text = Program.interfaceLang.ReadString("Print", "Maps", "Maps");
 
-                    PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, text, PrintInstruction.BorderTyp.Normal, PrintInstruction.parametry.style.Header1.backgroundColor, 0f, 0f);
+                    PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, text, PrintInstruction.BorderTyp.Normal, ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header1.backgroundColor, 0f, 0f);
                     firstHeaderPrinted = true;
                     PrintInstruction.CursorY += 10;
                 }
@@ -122,7 +124,7 @@ namespace LanteNo.Wydruk
                     if (pomieszczenie.PrintMaps())
                     {
                         pomieszczenie = null;
-                        end = (pomieszczenieIndex + 1) >= PrintInstruction.parametry.protokoly.Count;
+                        end = (pomieszczenieIndex + 1) >= ((PE5ParametryDrukuClass)PrintInstruction.parametry).protokoly.Count;
                     }
                     else
                     {
@@ -131,13 +133,13 @@ namespace LanteNo.Wydruk
                 }
                 else
                 {
-                    end = (pomieszczenieIndex + 1) >= PrintInstruction.parametry.protokoly.Count;
+                    end = (pomieszczenieIndex + 1) >= ((PE5ParametryDrukuClass)PrintInstruction.parametry).protokoly.Count;
                     pomieszczenie = null;
                 } 
             }
             while
             (
-                PrintInstruction.parametry.pageDivider > 1 &&
+                ((PE5ParametryDrukuClass)PrintInstruction.parametry).pageDivider > 1 &&
                 PrintInstruction.CursorY < PrintInstruction.obszarZadruku.Bottom - 100 &&
                 !end &&
                 pomieszczenie == null &&
@@ -149,14 +151,14 @@ namespace LanteNo.Wydruk
             PE5ParametryDrukuClass.PrintHeader();
             PE5ParametryDrukuClass.PrintDownHeader();
             PrintInstruction.PrintTextParameter text = new PrintInstruction.PrintTextParameter();
-            text.format.Alignment = PrintInstruction.parametry.style.Header1.wyrownanie;
-            text.color = PrintInstruction.parametry.style.Header1.fontColor;
+            text.format.Alignment = ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header1.wyrownanie;
+            text.color = ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header1.fontColor;
             text.format.LineAlignment = StringAlignment.Center;
             if (_indexLinePrinted == 0)
             {
                 text.font = new Font("Arial", 16, FontStyle.Regular);
                 text.text = Program.interfaceLang.ReadString("ControlZalacznik5", "title", "title");
-                PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, text, PrintInstruction.BorderTyp.Normal, PrintInstruction.parametry.style.Header1.backgroundColor, 0f, 0f);
+                PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, text, PrintInstruction.BorderTyp.Normal, ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header1.backgroundColor, 0f, 0f);
                 firstHeaderPrinted = true;
                 PrintInstruction.CursorY += 10;
             }
@@ -172,7 +174,7 @@ namespace LanteNo.Wydruk
                     float wysokosc = PrintInstruction.TextSize(text.text, text.font, new SizeF(text.width_pix, 0), text.format).Height;
                     if (PrintInstruction.obszarZadruku.Bottom > PrintInstruction.CursorY + wysokosc)
                     {
-                        PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, text, PrintInstruction.BorderTyp.Empty, PrintInstruction.parametry.style.Header1.backgroundColor, 0f, 0f);
+                        PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, text, PrintInstruction.BorderTyp.Empty, ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header1.backgroundColor, 0f, 0f);
                         _indexLinePrinted++;
                     }
                     else

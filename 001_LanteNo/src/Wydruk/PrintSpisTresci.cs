@@ -145,17 +145,17 @@ namespace LanteNo.Wydruk
             //Wydrukuj tytul
             BraroRa.Wydruki.PrintInstruction.PrintTextParameter print = new BraroRa.Wydruki.PrintInstruction.PrintTextParameter();
             print.text = BraroRa.Wydruki.PrintInstruction.printLang.ReadString("Print", "Index", "Index");
-            print.font = BraroRa.Wydruki.PrintInstruction.parametry.style.Header1.font;
-            print.color = BraroRa.Wydruki.PrintInstruction.parametry.style.Header1.fontColor;
+            print.font = ((BraroRa.Wydruki.PE5ParametryDrukuClass)BraroRa.Wydruki.PrintInstruction.parametry).style.Header1.font;
+            print.color = ((BraroRa.Wydruki.PE5ParametryDrukuClass)BraroRa.Wydruki.PrintInstruction.parametry).style.Header1.fontColor;
             System.Drawing.StringFormat format = new System.Drawing.StringFormat();
-            format.Alignment = (System.Drawing.StringAlignment)((int)BraroRa.Wydruki.PrintInstruction.parametry.style.Header1.wyrownanie);
+            format.Alignment = (System.Drawing.StringAlignment)((int)((BraroRa.Wydruki.PE5ParametryDrukuClass)BraroRa.Wydruki.PrintInstruction.parametry).style.Header1.wyrownanie);
             format.LineAlignment = System.Drawing.StringAlignment.Near;
             print.format = format;
             print.width_pix = BraroRa.Wydruki.PrintInstruction.obszarZadruku.Width;
             BraroRa.Wydruki.PrintInstruction.CursorY = BraroRa.Wydruki.PrintInstruction.PrintText(
                 BraroRa.Wydruki.PrintInstruction.obszarZadruku.X,
                 BraroRa.Wydruki.PrintInstruction.CursorY, print, BraroRa.Wydruki.PrintInstruction.BorderTyp.Normal,
-                BraroRa.Wydruki.PrintInstruction.parametry.style.Header1.backgroundColor,0.0f,0.0f);
+                ((BraroRa.Wydruki.PE5ParametryDrukuClass)BraroRa.Wydruki.PrintInstruction.parametry).style.Header1.backgroundColor,0.0f,0.0f);
             BraroRa.Wydruki.PrintInstruction.CursorY += 10;
 
 
@@ -249,10 +249,10 @@ namespace LanteNo.Wydruk
             //Wydrukuj tytul
             BraroRa.Wydruki.PrintInstruction.PrintTextParameter print = new BraroRa.Wydruki.PrintInstruction.PrintTextParameter();
             print.text = BraroRa.Wydruki.PrintInstruction.printLang.ReadString("Print", "Attachment", "Attachment");
-            print.font = BraroRa.Wydruki.PrintInstruction.parametry.style.Header1.font;
-            print.color = BraroRa.Wydruki.PrintInstruction.parametry.style.Header1.fontColor;
+            print.font = ((BraroRa.Wydruki.PE5ParametryDrukuClass)BraroRa.Wydruki.PrintInstruction.parametry).style.Header1.font;
+            print.color = ((BraroRa.Wydruki.PE5ParametryDrukuClass)BraroRa.Wydruki.PrintInstruction.parametry).style.Header1.fontColor;
             System.Drawing.StringFormat format = new System.Drawing.StringFormat();
-            format.Alignment = (System.Drawing.StringAlignment)((int)BraroRa.Wydruki.PrintInstruction.parametry.style.Header1.wyrownanie);
+            format.Alignment = (System.Drawing.StringAlignment)((int)((BraroRa.Wydruki.PE5ParametryDrukuClass)BraroRa.Wydruki.PrintInstruction.parametry).style.Header1.wyrownanie);
             format.LineAlignment = System.Drawing.StringAlignment.Near;
             print.format = format;
             print.width_pix = BraroRa.Wydruki.PrintInstruction.obszarZadruku.Width;

@@ -1,7 +1,6 @@
 using BraroRa;
 using BraroRa.Wydruki;
 using LanteNo.DastawcyDanych.Protocol;
-using LanteNo.Lng;
 using System;
 using System.Data.SQLite;
 using System.Drawing;

@@ -2,7 +2,7 @@ using BraroRa.Wydruki;
 using Newtonsoft.Json;
 using LanteNo.DastawcyDanych.Protocol;
 using LanteNo.KontrolkiGlowne.zalaczniki.PVM_Cat2.MeasurmentControl;
-using LanteNo.KontrolkiGlowne.zalaczniki.PVM_Cat2.MeasurmentDataControl;
+using static LanteNo.KontrolkiGlowne.zalaczniki.PVM_Cat2.MeasurmentDataControl;
 using LanteNo.Wydruk.WzorceTabel;
 using System;
 using System.Collections.Generic;

@@ -7,10 +7,8 @@ using System.Windows.Forms;
 using LanteNo.DastawcyDanych;
 using LanteNo.DastawcyDanych.Protocol;
 using LanteNo.Wydruk.WzorceTabel;
-using BraroRa.Wydruki.Protokoly.ZParametryCSV;
 using BraroRa.Wydruki;
 using BraroRa;
-using BraroRa.Wydruki.PManager;
 
 namespace LanteNo.Wydruk
 {

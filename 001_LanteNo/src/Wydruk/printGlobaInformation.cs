@@ -6,7 +6,7 @@ namespace LanteNo.Wydruk
         {
             BraroRa.Wydruki.PE5ParametryDrukuClass.PrintHeader();
 
-            if (BraroRa.Wydruki.PrintInstruction.parametry.globalneRzeczy.printZalacznikiFromDefinition)
+            if (((BraroRa.Wydruki.PE5ParametryDrukuClass)BraroRa.Wydruki.PrintInstruction.parametry).globalneRzeczy.printZalacznikiFromDefinition)
             {
                 end = PrintZalacznikiGlobalne();
             }

@@ -16,14 +16,14 @@ namespace LanteNo.Wydruk
 
             BraroRa.Wydruki.PE5ParametryDrukuClass.PrintDownHeader();
             BraroRa.Wydruki.PrintInstruction.PrintTextParameter print = new BraroRa.Wydruki.PrintInstruction.PrintTextParameter();
-            print.font = BraroRa.Wydruki.PrintInstruction.parametry.style.Header1.font;
-            print.format.Alignment = (System.Drawing.StringAlignment)((int)BraroRa.Wydruki.PrintInstruction.parametry.style.Header1.wyrownanie);
+            print.font = ((BraroRa.Wydruki.PE5ParametryDrukuClass)BraroRa.Wydruki.PrintInstruction.parametry).style.Header1.font;
+            print.format.Alignment = (System.Drawing.StringAlignment)((int)((BraroRa.Wydruki.PE5ParametryDrukuClass)BraroRa.Wydruki.PrintInstruction.parametry).style.Header1.wyrownanie);
             print.text = BraroRa.Wydruki.PrintInstruction.printLang.ReadString("Print", "legendaPomiarowa", "legendaPomiarowa");
-            print.color = BraroRa.Wydruki.PrintInstruction.parametry.style.Header1.fontColor;
+            print.color = ((BraroRa.Wydruki.PE5ParametryDrukuClass)BraroRa.Wydruki.PrintInstruction.parametry).style.Header1.fontColor;
             BraroRa.Wydruki.PrintInstruction.CursorY = BraroRa.Wydruki.PrintInstruction.PrintText(BraroRa.Wydruki.PrintInstruction.obszarZadruku.X,
                 BraroRa.Wydruki.PrintInstruction.CursorY,
                 print, BraroRa.Wydruki.PrintInstruction.BorderTyp.Normal,
-                BraroRa.Wydruki.PrintInstruction.parametry.style.Header1.backgroundColor,0.0f,0.0f);
+                ((BraroRa.Wydruki.PE5ParametryDrukuClass)BraroRa.Wydruki.PrintInstruction.parametry).style.Header1.backgroundColor,0.0f,0.0f);
             mainHeaderLegendPrint = true;
             BraroRa.Wydruki.PrintInstruction.CursorY += 5;
 

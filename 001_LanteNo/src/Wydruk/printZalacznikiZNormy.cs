@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using BraroRa;
-using BraroRa.DbTools;
 using BraroRa.Wydruki;
 using LanteNo.DastawcyDanych.Protocol;
 
@@ -76,15 +75,16 @@ namespace LanteNo.Wydruk
     internal static int JestCoRysowac(long idElement)
     {
       if (currentZalacznik < -1 || currentZalacznik > 2)
-        return 3;
+        return 4;
       if (currentZalacznik == -1 && Program.protokol.Zalaczniki.CzyDodanoZalacznik(ZalcznikiType.Zalacznik1, idElement))
         return 0;
       if (currentZalacznik <= 0 && Program.protokol.Zalaczniki.CzyDodanoZalacznik(ZalcznikiType.Zalacznik2, idElement))
         return 1;
       if (currentZalacznik <= 1 && Program.protokol.Zalaczniki.CzyDodanoZalacznik(ZalcznikiType.Zalacznik3, idElement))
         return 2;
-      Program.protokol.Zalaczniki.CzyDodanoZalacznik(ZalcznikiType.Zalacznik4, idElement);
-      return 3;
+      if (Program.protokol.Zalaczniki.CzyDodanoZalacznik(ZalcznikiType.Zalacznik4, idElement))
+        return 3;
+      return 4;
     }
 
     internal static bool PrintAllZalaczniki(long idElement)
@@ -134,11 +134,11 @@ namespace LanteNo.Wydruk
 
       PrintInstruction.PrintTextParameter tekst = new PrintInstruction.PrintTextParameter();
       tekst.text = PrintInstruction.printLang.ReadString("ControlZalacznik1", "labelTitle", "labelTitle");
-      tekst.format.Alignment = PrintInstruction.parametry.style.Header2.wyrownanie;
-      tekst.font = PrintInstruction.parametry.style.Header2.font;
-      tekst.color = PrintInstruction.parametry.style.Header2.fontColor;
+      tekst.format.Alignment = ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header2.wyrownanie;
+      tekst.font = ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header2.font;
+      tekst.color = ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header2.fontColor;
       PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, tekst, PrintInstruction.BorderTyp.Normal,
-        PrintInstruction.parametry.style.Header2.backgroundColor);
+        ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header2.backgroundColor);
 
       Dictionary<string, string> dane = Program.protokol.Zalaczniki.LoadAttachmentDictionary(ZalcznikiType.Zalacznik1, idElement);
       if (dane.ContainsKey("CheckBox1.Checked"))
@@ -278,11 +278,11 @@ namespace LanteNo.Wydruk
 
       tekst = new PrintInstruction.PrintTextParameter();
       tekst.text = PrintInstruction.printLang.ReadString("ControlZalacznik2", "labelTitle", "labelTitle");
-      tekst.format.Alignment = PrintInstruction.parametry.style.Header2.wyrownanie;
-      tekst.font = PrintInstruction.parametry.style.Header2.font;
-      tekst.color = PrintInstruction.parametry.style.Header2.fontColor;
+      tekst.format.Alignment = ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header2.wyrownanie;
+      tekst.font = ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header2.font;
+      tekst.color = ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header2.fontColor;
       PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, tekst, PrintInstruction.BorderTyp.Normal,
-        PrintInstruction.parametry.style.Header2.backgroundColor);
+        ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header2.backgroundColor);
       PrintInstruction.CursorY += 10;
 
       if (dane == null)
@@ -448,11 +448,11 @@ namespace LanteNo.Wydruk
 
       tekst = new PrintInstruction.PrintTextParameter();
       tekst.text = PrintInstruction.printLang.ReadString("ControlZalacznik3", "labelTitle", "labelTitle");
-      tekst.format.Alignment = PrintInstruction.parametry.style.Header2.wyrownanie;
-      tekst.font = PrintInstruction.parametry.style.Header2.font;
-      tekst.color = PrintInstruction.parametry.style.Header2.fontColor;
+      tekst.format.Alignment = ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header2.wyrownanie;
+      tekst.font = ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header2.font;
+      tekst.color = ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header2.fontColor;
       PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, tekst, PrintInstruction.BorderTyp.Normal,
-        PrintInstruction.parametry.style.Header2.backgroundColor);
+        ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header2.backgroundColor);
       PrintInstruction.CursorY += 10;
 
       if (dane == null)
@@ -580,11 +580,11 @@ namespace LanteNo.Wydruk
 
       tekst = new PrintInstruction.PrintTextParameter();
       tekst.text = PrintInstruction.printLang.ReadString("ControlZalacznik4", "labelTitle", "labelTitle");
-      tekst.format.Alignment = PrintInstruction.parametry.style.Header2.wyrownanie;
-      tekst.font = PrintInstruction.parametry.style.Header2.font;
-      tekst.color = PrintInstruction.parametry.style.Header2.fontColor;
+      tekst.format.Alignment = ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header2.wyrownanie;
+      tekst.font = ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header2.font;
+      tekst.color = ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header2.fontColor;
       PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, tekst, PrintInstruction.BorderTyp.Normal,
-        PrintInstruction.parametry.style.Header2.backgroundColor);
+        ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.Header2.backgroundColor);
       PrintInstruction.CursorY += 10;
 
       if (dane == null)

@@ -1,8 +1,6 @@
 using System;
-using LanteNo.DastawcyDanych.Protocol.ProtocolClassTree;
+using static LanteNo.DastawcyDanych.Protocol.ProtocolClassTree;
 using System.Collections.Generic;
-using LanteNo.Dialogi;
-using BraroRa.Charts.Rookoo;
 using System.Drawing;
 using System.Windows.Forms;
 using LanteNo.DastawcyDanych.BazaDanych.UniwersalData;

@@ -1,5 +1,4 @@
 namespace BraroRa.Wydruki {
-    using BraroRa.Controls;
     using System;
     using System.Collections.Generic;
     using System.Data;
@@ -137,11 +136,11 @@ namespace BraroRa.Wydruki {
             }
         }
 
-        internal static void PrintLineH(float x, float y, float height, BorderTyp typ) {
+        internal static void PrintLineH(float x, float y, float height, BorderTyp typ = BorderTyp.Normal) {
             PrintLine(new RectangleF(x, y, 0, height), typ);
         }
 
-        internal static void PrintLineW(float x, float y, float width, BorderTyp typ) {
+        internal static void PrintLineW(float x, float y, float width, BorderTyp typ = BorderTyp.Normal) {
             PrintLine(new RectangleF(x, y, width, 0), typ);
         }
 
@@ -277,14 +276,14 @@ namespace BraroRa.Wydruki {
         // Parametry:
         //   backgroundColor:
         //     Kolor tła.
-        internal static float PrintText(float startX, float startY, PrintTextParameter parametry, BorderTyp border, Color backgroundColor, float minimumHeight, float customPadding) {
+        internal static float PrintText(float startX, float startY, PrintTextParameter parametry, BorderTyp border, Color backgroundColor, float minimumHeight = 0, float customPadding = 0) {
             List<PrintTextParameter> parametryLista = new List<PrintTextParameter>();
             parametryLista.Add(parametry);
             return PrintText(startX, startY, parametryLista, border, backgroundColor, minimumHeight, customPadding);
         }
 
 
-        internal static float PrintText(float startX, float startY, List<PrintTextParameter> parametry, BorderTyp border, float minimumHeight, float customPadding, bool flaga) {
+        internal static float PrintText(float startX, float startY, List<PrintTextParameter> parametry, BorderTyp border, float minimumHeight = 0, float customPadding = 0, bool flaga = false) {
             if (flaga == false)
             { return PrintText(startX, startY, parametry, border, Color.Empty, minimumHeight, customPadding); }
             else
@@ -292,7 +291,7 @@ namespace BraroRa.Wydruki {
            
         }
 
-        internal static float PrintTextHeight(float startx, PrintTextParameter parametry, BorderTyp border, float minimumHeight, float customPadding) {
+        internal static float PrintTextHeight(float startx, PrintTextParameter parametry, BorderTyp border, float minimumHeight = 0, float customPadding = 0) {
             float padding = customPadding;
             if (border == BorderTyp.Telbetor3D) padding = padding + 10;
             float maxWidth = 0;
@@ -307,13 +306,13 @@ namespace BraroRa.Wydruki {
 
             return height;
         }
-        internal static float PrintText(float startX, float startY, PrintTextParameter parametry, BorderTyp border, float minimumHeight, float customPadding,bool flaga = false) {
+        internal static float PrintText(float startX, float startY, PrintTextParameter parametry, BorderTyp border = BorderTyp.Empty, float minimumHeight = 0, float customPadding = 0,bool flaga = false) {
             List<PrintTextParameter> parametryLista = new List<PrintTextParameter>();
             parametryLista.Add(parametry);
             return PrintText(startX, startY, parametryLista, border, minimumHeight, customPadding,flaga);
         }
 
-        internal static float PrintTextInBox(float startX, float startY, PrintTextParameter parametry, BorderTyp border, float minimumHeight, float customPadding) {
+        internal static float PrintTextInBox(float startX, float startY, PrintTextParameter parametry, BorderTyp border = BorderTyp.Empty, float minimumHeight = 0, float customPadding = 0) {
             List<PrintTextParameter> parametryLista = new List<PrintTextParameter>();
             parametryLista.Add(parametry);
             return PrintText(startX, startY, parametryLista, border, minimumHeight, customPadding, false);
@@ -332,7 +331,7 @@ namespace BraroRa.Wydruki {
             return obszar.Bottom;
         }
 
-        internal static float PrintLabelAndText(float startX, float startY, PrintTextParameter label, PrintTextParameter text, float maxWidth, BorderTyp border, float minimumHeight) {
+        internal static float PrintLabelAndText(float startX, float startY, PrintTextParameter label, PrintTextParameter text, float maxWidth, BorderTyp border, float minimumHeight = 0) {
             SizeF labelSize = TextSize(label.text, label.font, new SizeF(label.width_pix, 0), label.format);
             SizeF textSize = TextSize(text.text, text.font, new SizeF(maxWidth - labelSize.Width, 0), text.format);
             SizeF boxSize = new SizeF((float)maxWidth, (float)labelSize.Height);
@@ -490,7 +489,7 @@ namespace BraroRa.Wydruki {
             return boxSize;
         }
 
-        internal static float PrintCheckBox(float startX, float startY, PrintTextParameter text, bool BoxChecked, float maxWidth, BorderTyp border, float minimumHeight, bool firstBox, bool secendElementToRight, float secendElementOffset) {
+        internal static float PrintCheckBox(float startX, float startY, PrintTextParameter text, bool BoxChecked, float maxWidth, BorderTyp border = BorderTyp.Empty, float minimumHeight = 0, bool firstBox = true, bool secendElementToRight = false, float secendElementOffset = 0) {
             SizeF checkBoxSize = TextSize(trueChar, text.font, new SizeF(0, 0), text.format);
             SizeF textSize = TextSize(text.text, text.font, new SizeF(maxWidth - checkBoxSize.Width, 0), text.format);
             SizeF boxSize = new SizeF((float)maxWidth, (float)textSize.Height);
@@ -882,10 +881,10 @@ namespace BraroRa.Wydruki {
             return YPosition + maxHeight;
         }
 
-        internal static float PrintGridText(List<int> percentWidthColumn, PrintInstruction.PrintTextParameter[][] dane, BorderTyp stylRamki, float XPosition, float YPosition, float width) {
-            float hight = YPosition;
-            for (int i = 0; i < dane.Length; i++) {
-                hight = PrintGridRow(percentWidthColumn, dane[i], stylRamki, XPosition, hight, width);
+        internal static float PrintGridText(List<int> percentWidthColumn, PrintInstruction.PrintTextParameter[][] text, BorderTyp border, float X, float Y, float W) {
+            float hight = Y;
+            for (int i = 0; i < text.Length; i++) {
+                hight = PrintGridRow(percentWidthColumn, text[i], border, X, hight, W);
             }
             return hight;
         }

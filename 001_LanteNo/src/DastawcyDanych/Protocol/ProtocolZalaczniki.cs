@@ -80,7 +80,7 @@ namespace LanteNo.DastawcyDanych.Protocol
         {
             return owner.SettingShortStringExistKey(Key + typ.ToString() + ".%");
         }
-        public Dictionary<string,string> LoadAttachmentDictionary(ZalcznikiType typ, long TREk_1_ID)
+        public Dictionary<string,string> LoadAttachmentDictionary(ZalcznikiType typ, long TREk_1_ID = -1)
         {
             return owner.LoadToDictionaryWithKeySettingShort(Key + typ.ToString() + "." + TREk_1_ID + ".%");
         }

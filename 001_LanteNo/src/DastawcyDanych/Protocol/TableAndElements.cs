@@ -39,5 +39,9 @@ namespace LanteNo.DastawcyDanych.Protocol
         PVM_Cat2, // 27 // Wyniki Pomiarów - Kat pomiarów 2 - kategoria 
         TableR43,   // 28 // Wyniki Pomiarów R43
         TableR44,   // 29 // Wyniki Pomiarów R44
+        TableA2,
+        TableA3,
+        TableA4,
+        TableA5,
     }
 }

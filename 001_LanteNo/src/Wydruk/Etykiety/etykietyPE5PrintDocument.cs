@@ -126,9 +126,9 @@ namespace LanteNo.Wydruk.Etykiety
 
         protected override void OnQueryPageSettings(QueryPageSettingsEventArgs e)
         {
-            base.OnQueryPageSettings(e);
-
             e.PageSettings.Landscape = true;
+
+            base.OnQueryPageSettings(e);
         }
     }
 }

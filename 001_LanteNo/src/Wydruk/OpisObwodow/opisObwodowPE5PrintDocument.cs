@@ -111,9 +111,9 @@ namespace LanteNo.Wydruk.OpisObwodow
 
         protected override void OnQueryPageSettings(QueryPageSettingsEventArgs e)
         {
-            base.OnQueryPageSettings(e);
-
             e.PageSettings.Landscape = true;
+
+            base.OnQueryPageSettings(e);
         }
     }
 }

@@ -251,7 +251,7 @@ namespace LanteNo.Wydruk.WzorceTabel
                 if (rowTyp is long)
                 {
                     long rows = (long)rowTyp;
-                    if (rows == (long)TableRowType.Title)
+                    if (rows == (long)ProtocolTableBase.rowType.TitleRow)
                     {
                         float wymaganaWysokosc = 0;
                         PrintTitleRow(i, false, ref wymaganaWysokosc);

@@ -4,7 +4,6 @@ using System.Drawing;
 using BraroRa.Wydruki;
 using LanteNo.DastawcyDanych.Protocol;
 using LanteNo.DastawcyDanych.Protocol.Table;
-using LanteNo.narzedzia;
 using static BraroRa.Wydruki.PrintInstruction;
 
 namespace LanteNo.Wydruk.WzorceTabel

@@ -29,7 +29,7 @@ namespace LanteNo.Wydruk.WzorceTabel
                 tabelaUwag = Program.protokol.TableAndProtocolElements.GetUwagiFromTestRow(null);
 
             LoadColumnsSetup();
-            styleTabeli = BraroRa.Wydruki.PrintInstruction.parametry.style.getStylTabel(LanteNo.DastawcyDanych.Protocol.TableAndElements.NoTableTyp);
+            styleTabeli = ((BraroRa.Wydruki.PE5ParametryDrukuClass)BraroRa.Wydruki.PrintInstruction.parametry).style.getStylTabel(LanteNo.DastawcyDanych.Protocol.TableAndElements.NoTableTyp);
         }
 
         internal static void Print(out bool end)
@@ -47,15 +47,15 @@ namespace LanteNo.Wydruk.WzorceTabel
         {
             PrintTextParameter param = new PrintTextParameter();
             param.text = printLang.ReadString("Print", "wszystkieUwagi", "wszystkieUwagi");
-            param.font = parametry.style.Header1.font;
-            param.color = parametry.style.Header1.fontColor;
+            param.font = ((PE5ParametryDrukuClass)parametry).style.Header1.font;
+            param.color = ((PE5ParametryDrukuClass)parametry).style.Header1.fontColor;
             StringFormat format = new StringFormat();
-            format.Alignment = parametry.style.Header1.wyrownanie;
+            format.Alignment = ((PE5ParametryDrukuClass)parametry).style.Header1.wyrownanie;
             format.LineAlignment = StringAlignment.Near;
             param.format = format;
             param.width_pix = obszarZadruku.Width;
 
-            PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, param, BorderTyp.Normal, parametry.style.Header1.backgroundColor);
+            PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, param, BorderTyp.Normal, ((PE5ParametryDrukuClass)parametry).style.Header1.backgroundColor);
             PrintInstruction.CursorY += 10;
         }
 

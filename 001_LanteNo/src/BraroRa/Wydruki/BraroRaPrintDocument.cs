@@ -1,0 +1,140 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Printing;
+
+namespace BraroRa.Wydruki
+{
+    /// <summary>
+    /// Dokument wydruku: drukuje kolejne elementy z parametrów, strona po stronie.
+    /// </summary>
+    abstract class BraroRaPrintDocument : PrintDocument
+    {
+        internal static bool isDemo = false;
+
+        protected ParametryDrukuClass parametry;
+        protected bool isPreview;
+        protected int lastPage;
+        protected int previusIndexElement = -1;
+        internal int PageCount;
+        internal Point multiPageView = new Point(1, 1);
+
+        private bool liczenieStron;
+        private Graphics grafikaNaBrudno;
+
+        protected BraroRaPrintDocument(ParametryDrukuClass _parametry)
+        {
+            parametry = _parametry;
+            PrintInstruction.parametry = _parametry;
+        }
+
+        protected abstract void PrintCurrentElement(PrintPageEventArgs e);
+
+        protected virtual void PrintCurrentElementPageSize(QueryPageSettingsEventArgs e) { }
+
+        protected override void OnBeginPrint(PrintEventArgs e)
+        {
+            if (!liczenieStron)
+            {
+                isPreview = PrintController.IsPreview;
+                base.OnBeginPrint(e);
+            }
+            PageCount = 0;
+            previusIndexElement = -1;
+            parametry.currentElementIndex = 0;
+        }
+
+        protected override void OnQueryPageSettings(QueryPageSettingsEventArgs e)
+        {
+            base.OnQueryPageSettings(e);
+            if (parametry.HasMoreElements())
+                PrintCurrentElementPageSize(e);
+
+            // podgląd Mono rysuje stronę zawsze pionowo: strona pozioma jako papier o zamienionych bokach
+            if (Environment.OSVersion.Platform == PlatformID.Unix && e.PageSettings.Landscape)
+            {
+                PaperSize papier = e.PageSettings.PaperSize;
+                if (papier.Width < papier.Height)
+                    e.PageSettings.PaperSize = new PaperSize(papier.PaperName, papier.Height, papier.Width);
+                e.PageSettings.Landscape = false;
+            }
+        }
+
+        protected override void OnPrintPage(PrintPageEventArgs e)
+        {
+            base.OnPrintPage(e);
+            bool zakres = !isPreview && PrinterSettings.PrintRange == PrintRange.SomePages;
+            if (PageCount == 0)
+            {
+                // przebieg liczący strony: nagłówek "n/N" potrzebuje N przed wydrukiem pierwszej strony
+                float jednostekNaCal;
+                using (Font f = new Font("Arial", 72))
+                    jednostekNaCal = f.GetHeight(e.Graphics) / f.GetHeight(1f);
+                Bitmap bitmapa = new Bitmap(1, 1);
+                bitmapa.SetResolution(jednostekNaCal, jednostekNaCal);
+                grafikaNaBrudno = Graphics.FromImage(bitmapa);
+
+                liczenieStron = true;
+                OnBeginPrint(new PrintEventArgs());
+                while (parametry.HasMoreElements())
+                    PrintPageNaBrudno();
+                lastPage = PageCount;
+                OnBeginPrint(new PrintEventArgs());
+                liczenieStron = false;
+
+                // strony przed FromPage (PrintDocument sam ich nie pomija)
+                while (zakres && PageCount + 1 < PrinterSettings.FromPage && parametry.HasMoreElements())
+                    PrintPageNaBrudno();
+                grafikaNaBrudno.Dispose();
+                bitmapa.Dispose();
+                OnQueryPageSettings(new QueryPageSettingsEventArgs(e.PageSettings));
+            }
+            PrintPage(e);
+            e.HasMorePages = parametry.HasMoreElements() && !(zakres && PageCount >= PrinterSettings.ToPage);
+        }
+
+        protected override void OnEndPrint(PrintEventArgs e)
+        {
+            lastPage = PageCount;
+            // dla obsługi EndPrint e.Cancel oznacza: wydruk/eksport zakończony poprawnie (frmPrintPrewiew.lastGenerateIsOK)
+            bool anulowano = e.Cancel;
+            e.Cancel = !anulowano && !isPreview && !parametry.HasMoreElements();
+            base.OnEndPrint(e);
+            e.Cancel = anulowano;
+        }
+
+        private void PrintPage(PrintPageEventArgs e)
+        {
+            PrintInstruction.kartka = e;
+            PageCount++;
+            PrintInstruction.pageNumber = PageCount;
+            PrintCurrentElement(e);
+            if (isDemo)
+                PrintDemo(e);
+        }
+
+        private void PrintPageNaBrudno()
+        {
+            PageSettings strona = (PageSettings)DefaultPageSettings.Clone();
+            OnQueryPageSettings(new QueryPageSettingsEventArgs(strona));
+            Size rozmiar = strona.Landscape ? new Size(strona.PaperSize.Height, strona.PaperSize.Width) : new Size(strona.PaperSize.Width, strona.PaperSize.Height);
+            Margins m = strona.Margins;
+            Rectangle marginBounds = new Rectangle(m.Left, m.Top, rozmiar.Width - m.Left - m.Right, rozmiar.Height - m.Top - m.Bottom);
+            PrintPage(new PrintPageEventArgs(grafikaNaBrudno, marginBounds, new Rectangle(Point.Empty, rozmiar), strona));
+        }
+
+        private static void PrintDemo(PrintPageEventArgs e)
+        {
+            GraphicsState stan = e.Graphics.Save();
+            using (Font font = new Font("Arial", 96, FontStyle.Bold))
+            using (Brush pedzel = new SolidBrush(Color.FromArgb(60, Color.Gray)))
+            using (StringFormat format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+            {
+                e.Graphics.TranslateTransform(e.MarginBounds.X + e.MarginBounds.Width / 2f, e.MarginBounds.Y + e.MarginBounds.Height / 2f);
+                e.Graphics.RotateTransform(-45);
+                e.Graphics.DrawString("DEMO", font, pedzel, 0, 0, format);
+            }
+            e.Graphics.Restore(stan);
+        }
+    }
+}
