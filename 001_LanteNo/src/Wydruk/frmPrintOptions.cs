@@ -246,7 +246,7 @@ namespace LanteNo.Wydruk
                     parametry.elementydoDruku.Add("stronaTytulowa");
                     PrintSpisTresci.classSpisTresciElement e1 = new PrintSpisTresci.classSpisTresciElement();
                     e1.identifer = "stronaTytulowa";
-                    e1.text = BraroRa.Wydruki.PrintInstruction.printLang.ReadString("ControlZalacznik5", "title", "Remarks");
+                    e1.text = BraroRa.Wydruki.PrintInstruction.printLang.ReadString("Print", "stronaTytulowa", "stronaTytulowa");
                     e1.level = 1;
                     PrintSpisTresci.DrzewoSpisuTresci.AddNode(e1);
                 }
@@ -255,7 +255,7 @@ namespace LanteNo.Wydruk
                     parametry.elementydoDruku.Add("printsRemarks");
                     PrintSpisTresci.classSpisTresciElement e1 = new PrintSpisTresci.classSpisTresciElement();
                     e1.identifer = "printsRemarks";
-                    e1.text = BraroRa.Wydruki.PrintInstruction.printLang.ReadString("Print", "instalationStructure", "instalationStructure");
+                    e1.text = BraroRa.Wydruki.PrintInstruction.printLang.ReadString("ControlZalacznik5", "title", "Remarks");
                     e1.level = 1;
                     PrintSpisTresci.DrzewoSpisuTresci.AddNode(e1);
                 }

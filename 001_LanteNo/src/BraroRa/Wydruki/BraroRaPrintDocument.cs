@@ -89,7 +89,8 @@ namespace BraroRa.Wydruki
                 bitmapa.Dispose();
                 OnQueryPageSettings(new QueryPageSettingsEventArgs(e.PageSettings));
             }
-            PrintPage(e);
+            if (parametry.HasMoreElements())
+                PrintPage(e);
             e.HasMorePages = parametry.HasMoreElements() && !(zakres && PageCount >= PrinterSettings.ToPage);
         }
 

@@ -276,6 +276,7 @@ namespace BraroRa.Wydruki
                     printPreviewControl1.Document.PrinterSettings.ToPage = printPreviewControl1.StartPage + 1;
                 }
 
+                printPreviewControl1.Document.PrintController = new PrintControllerWithStatusDialog(new StandardPrintController()); // podgląd Mono zostawia w dokumencie swój kontroler
                 printPreviewControl1.Document.Print();
 
                 DialogResult = DialogResult.OK;
@@ -339,6 +340,7 @@ namespace BraroRa.Wydruki
 
 
             _defaultPDFLocalisation = ((MyPrintController)document.PrintController).defaultPath;
+            document.PrintController = printController;
             
             groupExportToPDF.Visible = false;
 
