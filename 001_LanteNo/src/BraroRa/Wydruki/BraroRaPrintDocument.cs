@@ -20,6 +20,7 @@ namespace BraroRa.Wydruki
         internal Point multiPageView = new Point(1, 1);
 
         private bool liczenieStron;
+        private bool policzonoStrony;
         private Graphics grafikaNaBrudno;
 
         protected BraroRaPrintDocument(ParametryDrukuClass _parametry)
@@ -37,6 +38,7 @@ namespace BraroRa.Wydruki
             if (!liczenieStron)
             {
                 isPreview = PrintController.IsPreview;
+                policzonoStrony = false;
                 base.OnBeginPrint(e);
             }
             PageCount = 0;
@@ -47,6 +49,8 @@ namespace BraroRa.Wydruki
         protected override void OnQueryPageSettings(QueryPageSettingsEventArgs e)
         {
             base.OnQueryPageSettings(e);
+            if (!liczenieStron && !policzonoStrony)
+                PoliczStrony();
             if (parametry.HasMoreElements())
                 PrintCurrentElementPageSize(e);
 
@@ -63,35 +67,9 @@ namespace BraroRa.Wydruki
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
             base.OnPrintPage(e);
-            bool zakres = !isPreview && PrinterSettings.PrintRange == PrintRange.SomePages;
-            if (PageCount == 0)
-            {
-                // przebieg liczący strony: nagłówek "n/N" potrzebuje N przed wydrukiem pierwszej strony
-                float jednostekNaCal;
-                using (Font f = new Font("Arial", 72))
-                    jednostekNaCal = f.GetHeight(e.Graphics) / f.GetHeight(1f);
-                Bitmap bitmapa = new Bitmap(1, 1);
-                bitmapa.SetResolution(jednostekNaCal, jednostekNaCal);
-                grafikaNaBrudno = Graphics.FromImage(bitmapa);
-
-                liczenieStron = true;
-                OnBeginPrint(new PrintEventArgs());
-                while (parametry.HasMoreElements())
-                    PrintPageNaBrudno();
-                lastPage = PageCount;
-                OnBeginPrint(new PrintEventArgs());
-                liczenieStron = false;
-
-                // strony przed FromPage (PrintDocument sam ich nie pomija)
-                while (zakres && PageCount + 1 < PrinterSettings.FromPage && parametry.HasMoreElements())
-                    PrintPageNaBrudno();
-                grafikaNaBrudno.Dispose();
-                bitmapa.Dispose();
-                OnQueryPageSettings(new QueryPageSettingsEventArgs(e.PageSettings));
-            }
             if (parametry.HasMoreElements())
                 PrintPage(e);
-            e.HasMorePages = parametry.HasMoreElements() && !(zakres && PageCount >= PrinterSettings.ToPage);
+            e.HasMorePages = parametry.HasMoreElements() && !(ZakresStron && PageCount >= PrinterSettings.ToPage);
         }
 
         protected override void OnEndPrint(PrintEventArgs e)
@@ -99,9 +77,41 @@ namespace BraroRa.Wydruki
             lastPage = PageCount;
             // dla obsługi EndPrint e.Cancel oznacza: wydruk/eksport zakończony poprawnie (frmPrintPrewiew.lastGenerateIsOK)
             bool anulowano = e.Cancel;
-            e.Cancel = !anulowano && !isPreview && !parametry.HasMoreElements();
+            e.Cancel = !anulowano && !isPreview;
             base.OnEndPrint(e);
             e.Cancel = anulowano;
+        }
+
+        private bool ZakresStron => !isPreview && PrinterSettings.PrintRange == PrintRange.SomePages;
+
+        /// <summary>
+        /// Przebieg liczący strony przed pierwszą stroną (nagłówek "n/N" potrzebuje N);
+        /// przy zakresie stron drukuje też "na brudno" strony przed FromPage, bo PrintDocument sam ich nie pomija.
+        /// </summary>
+        private void PoliczStrony()
+        {
+            policzonoStrony = true;
+            if (Environment.OSVersion.Platform != PlatformID.Unix)
+                grafikaNaBrudno = PrinterSettings.CreateMeasurementGraphics(DefaultPageSettings);
+            else
+            {
+                // podgląd Mono rysuje na bitmapach o domyślnej rozdzielczości, drukarka i PDF w jednostkach 1/100 cala
+                Bitmap bitmapa = new Bitmap(1, 1);
+                if (!isPreview)
+                    bitmapa.SetResolution(100, 100);
+                grafikaNaBrudno = Graphics.FromImage(bitmapa);
+            }
+
+            liczenieStron = true;
+            OnBeginPrint(new PrintEventArgs());
+            while (parametry.HasMoreElements())
+                PrintPageNaBrudno();
+            lastPage = PageCount;
+            OnBeginPrint(new PrintEventArgs());
+            while (ZakresStron && PageCount + 1 < PrinterSettings.FromPage && parametry.HasMoreElements())
+                PrintPageNaBrudno();
+            liczenieStron = false;
+            grafikaNaBrudno.Dispose();
         }
 
         private void PrintPage(PrintPageEventArgs e)
