@@ -1,12 +1,18 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Globalization;
 namespace HereMaps
 {    
     public enum MapsType	{map}
     public class Maps
     {
-        string url = "http://www.mapquestapi.com/staticmap/v4/getmap?key=YOUR_MAPQUEST_KEY&";
+        /// <summary>
+        /// Address of the static-map service up to its query; the setting "MapsAddress" in the program's
+        /// .config (appSettings) points it elsewhere, e.g. at the stand-in map server on this machine.
+        /// </summary>
+        public static string MapsAddress = ConfigurationManager.AppSettings["MapsAddress"] ?? "http://www.mapquestapi.com/staticmap/v4/getmap?";
+        string url = MapsAddress + "key=YOUR_MAPQUEST_KEY&";
         private MapsType _MapType = MapsType.map;
         private int _zoom = 12;
         private string bestfit;
@@ -112,16 +118,16 @@ namespace HereMaps
                 coordinateToParse = GPS.Replace(" ", string.Empty);
                 string latitude = coordinateToParse.Substring(0, coordinateToParse.IndexOf(";"));
                 string longitude = coordinateToParse.Substring(coordinateToParse.IndexOf(";") + 1);
-                double degree = double.Parse(latitude.Substring(1, latitude.IndexOf("°") - 1));
-                double minutes = double.Parse(latitude.Substring(latitude.IndexOf("°") + 1, latitude.IndexOf("'") - 1 - latitude.IndexOf("°")));
+                double degree = double.Parse(latitude.Substring(1, latitude.IndexOf("°") - 1), CultureInfo.InvariantCulture);
+                double minutes = double.Parse(latitude.Substring(latitude.IndexOf("°") + 1, latitude.IndexOf("'") - 1 - latitude.IndexOf("°")), CultureInfo.InvariantCulture);
                 double coordinate;
                 if (latitude[0] == 'S') coordinate = -1 * (minutes / 60d + degree); else coordinate = (minutes / 60d + degree);
                 if (maxLatitude < coordinate) maxLatitude = coordinate;
                 if (minLatitude > coordinate) minLatitude = coordinate;
                 coordinateAfterParse = coordinate.ToString(CultureInfo.InvariantCulture);
 
-                degree = double.Parse(longitude.Substring(1, longitude.IndexOf("°") - 1));
-                minutes = double.Parse(longitude.Substring(longitude.IndexOf("°") + 1, longitude.IndexOf("'") - 1 - longitude.IndexOf("°")));
+                degree = double.Parse(longitude.Substring(1, longitude.IndexOf("°") - 1), CultureInfo.InvariantCulture);
+                minutes = double.Parse(longitude.Substring(longitude.IndexOf("°") + 1, longitude.IndexOf("'") - 1 - longitude.IndexOf("°")), CultureInfo.InvariantCulture);
                 if (longitude[0] == 'W') coordinate = -1 * (minutes / 60 + degree); else coordinate = (minutes / 60 + degree);
                 if (maxLongitude < coordinate) maxLongitude = coordinate;
                 if (minLongitude > coordinate) minLongitude = coordinate;
