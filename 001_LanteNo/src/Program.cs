@@ -1,7 +1,6 @@
 using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Toolkit;
 using Newtonsoft.Json.Linq;
-using Schematic2FilesImport;
 using LanteNo.DastawcyDanych.BazaDanych;
 using LanteNo.DastawcyDanych.BazaDanych.UniwersalData;
 using LanteNo.KontrolkiGlowne;

@@ -88,7 +88,7 @@ namespace LanteNo.KontrolkiGlowne
             {
                 if (galeria[i].typ == optionsEnum.Image)
                 {
-                    System.Drawing.Image obrazekResize = BraroRa.Tools.BraroRaTools.ResizeProportionalImage((System.Drawing.Image)galeria[i].value, new System.Drawing.Size(ThumbnailHeight, ThumbnailHeight));
+                    System.Drawing.Image obrazekResize = LanteNo.BraroRaTools.ResizeProportionalImage((System.Drawing.Image)galeria[i].value, new System.Drawing.Size(ThumbnailHeight, ThumbnailHeight));
                     System.Drawing.Bitmap map1 = new Bitmap(ThumbnailWidth, ThumbnailHeight);
                     Graphics graph1 = Graphics.FromImage(map1);
                     int ooo = (ThumbnailWidth - obrazekResize.Width) / 2;
@@ -99,7 +99,7 @@ namespace LanteNo.KontrolkiGlowne
                 }
                 else if (galeria[i].typ == optionsEnum.ProjectSS2)
                 {
-                    System.Drawing.Image obrazekResize = BraroRa.Tools.BraroRaTools.ResizeProportionalImage((System.Drawing.Image)galeria[i].value, new System.Drawing.Size(ThumbnailHeight, ThumbnailHeight));
+                    System.Drawing.Image obrazekResize = LanteNo.BraroRaTools.ResizeProportionalImage((System.Drawing.Image)galeria[i].value, new System.Drawing.Size(ThumbnailHeight, ThumbnailHeight));
                     System.Drawing.Bitmap map1 = new Bitmap(ThumbnailWidth, ThumbnailHeight);
                     Graphics graph1 = Graphics.FromImage(map1);
                     int ooo = (ThumbnailWidth - obrazekResize.Width) / 2;
@@ -190,14 +190,14 @@ namespace LanteNo.KontrolkiGlowne
             {
                 if (obrazek.Width > LanteNo.DastawcyDanych.Protocol.ProtocolZasoby.fullScrenImageSize.Width || obrazek.Height > LanteNo.DastawcyDanych.Protocol.ProtocolZasoby.fullScrenImageSize.Height)
                 {
-                    obrazek = BraroRa.Tools.BraroRaTools.ResizeProportionalImage(obrazek, LanteNo.DastawcyDanych.Protocol.ProtocolZasoby.fullScrenImageSize);
+                    obrazek = LanteNo.BraroRaTools.ResizeProportionalImage(obrazek, LanteNo.DastawcyDanych.Protocol.ProtocolZasoby.fullScrenImageSize);
                 }
             }
             else
             {
                 if (obrazek.Width > LanteNo.DastawcyDanych.Protocol.ProtocolZasoby.kolekcjaImageSize.Width || obrazek.Height > LanteNo.DastawcyDanych.Protocol.ProtocolZasoby.kolekcjaImageSize.Height)
                 {
-                    obrazek = BraroRa.Tools.BraroRaTools.ResizeProportionalImage(obrazek, LanteNo.DastawcyDanych.Protocol.ProtocolZasoby.kolekcjaImageSize);
+                    obrazek = LanteNo.BraroRaTools.ResizeProportionalImage(obrazek, LanteNo.DastawcyDanych.Protocol.ProtocolZasoby.kolekcjaImageSize);
                 }
             }
             Program.protokol.Zasoby.ZalacznikAdd(_objectID, obrazek, name, null, fulscreen, undoString);
@@ -209,7 +209,7 @@ namespace LanteNo.KontrolkiGlowne
             if (importAsProjekt)
             {
                 Image obrazek = new Schematic2Import.Import(plik).DiagramPreview;
-                obrazek = BraroRa.Tools.BraroRaTools.ResizeProportionalImage(obrazek, new System.Drawing.Size(ThumbnailWidth, ThumbnailHeight));
+                obrazek = LanteNo.BraroRaTools.ResizeProportionalImage(obrazek, new System.Drawing.Size(ThumbnailWidth, ThumbnailHeight));
                 Program.protokol.Zasoby.ZalacznikSS2ProjectAdd(_objectID, plik, plik, null, fulscreen, obrazek, undoString);
                 undoString = null;
             }
@@ -443,7 +443,7 @@ namespace LanteNo.KontrolkiGlowne
                             if (KryptonMessageBox.Show(this, Program.Lang.ReadString(Name, "confirmReloadFileAfterEdit", "confirmReloadFileAfterEdit"), this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                             {
                                 Image obrazek = new Schematic2Import.Import(fullname).DiagramPreview;
-                                obrazek = BraroRa.Tools.BraroRaTools.ResizeProportionalImage(obrazek, new System.Drawing.Size(ThumbnailWidth, ThumbnailHeight));
+                                obrazek = LanteNo.BraroRaTools.ResizeProportionalImage(obrazek, new System.Drawing.Size(ThumbnailWidth, ThumbnailHeight));
                                 Program.protokol.Zasoby.ZalacznikSS2ProjectAdd(_objectID, fullname, zal.name, zal.description, zal.fullScreen, obrazek, undoString);
                                 undoString = null;
                                 LoadGallery();

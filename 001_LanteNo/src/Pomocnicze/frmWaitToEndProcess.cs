@@ -88,7 +88,10 @@ namespace LanteNo.Pomocnicze
             // Wymuś przemalowanie formy
             this.PerformNeedPaint(true);
 
-            // Start procesu i detekcji jego zakończenia
+            // Start procesu i detekcji jego zakończenia; poza Windows nie ma czasowników powłoki
+            // ("Edit"): plik otwiera program przypisany mu w systemie (xdg-open)
+            if (Environment.OSVersion.Platform == PlatformID.Unix && _procesInfo.UseShellExecute)
+                _procesInfo = new ProcessStartInfo("xdg-open", "\"" + _procesInfo.FileName + "\"") { UseShellExecute = false };
             proces = Process.Start(_procesInfo);
             // Process.Start can return null when no new process is started. The tick treats null
             // as finished and closes with OK.

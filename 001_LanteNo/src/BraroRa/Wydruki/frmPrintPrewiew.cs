@@ -1,6 +1,5 @@
 using ComponentFactory.Krypton.Toolkit;
 using PdfSharp;
-using Schematic2FilesImport;
 using System;
 using System.Drawing;
 using System.Drawing.Printing;

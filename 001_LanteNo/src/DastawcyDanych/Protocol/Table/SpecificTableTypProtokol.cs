@@ -2,7 +2,6 @@ using LanteNo.DastawcyDanych.BazaDanych;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
-using Schematic2FilesImport;
 using LanteNo.DastawcyDanych.Export;
 
 namespace LanteNo.DastawcyDanych.Protocol.Table
