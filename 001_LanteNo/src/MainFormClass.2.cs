@@ -309,6 +309,7 @@ namespace LanteNo
                 RibbonControlVisible(true);
                 Program.protokol.ObiectTree.ChangeCurrentTREk_1_ID += new ProtocolClassTree.TreeChangeCurrentEventHandler(this.ObiectTree_ChangeCurrentTREk_1_ID);
                 InitialiseAutoSave();
+                LanteNo.KontrolkiGlowne.kontrolki.frmHarmonogramNotification.ShowForProtocol();
                 this.Cursor = Cursors.WaitCursor;
                 }
         else if (Program.protokol != null)

@@ -1,5 +1,8 @@
 using ComponentFactory.Krypton.Toolkit;
 using System;
+using System.Data;
+using System.Data.SQLite;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace LanteNo.KontrolkiGlowne.kontrolki
@@ -49,6 +52,31 @@ namespace LanteNo.KontrolkiGlowne.kontrolki
             {
                 infoText = value;
             }
+        }
+
+        /// <summary>
+        /// Po otwarciu protokołu: ile obiektów z datą następnego badania (TRE_NextTestDate) ma ją już za sobą.
+        /// Nic nie pokazuje, gdy takich obiektów nie ma.
+        /// </summary>
+        internal static void ShowForProtocol()
+        {
+            DataTable daty = new DataTable();
+            SQLiteCommand command = new SQLiteCommand("SELECT `TRE_NextTestDate` FROM `Tree_SR` WHERE `TRE_NextTestDate` IS NOT NULL AND `TRE_NextTestDate`<>''");
+            if (!Program.protokol.Execute(command, daty)) return;
+            long minione = 0;
+            foreach (DataRow wiersz in daty.Rows)
+            {
+                string tekst = wiersz[0].ToString();
+                if ((DateTime.TryParse(tekst, out DateTime data) || DateTime.TryParse(tekst, CultureInfo.InvariantCulture, DateTimeStyles.None, out data)) && data.Date <= DateTime.Today)
+                    minione++;
+            }
+            if (minione == 0) return;
+            frmHarmonogramNotification okno = new frmHarmonogramNotification();
+            Program.interfaceLang.WczytajAutoDlaKontenera(okno.Controls, true, okno.Name);
+            okno.Title = Program.interfaceLang.ReadString(okno.Name, "labelTitle", "labelTitle");
+            okno.InfoText = Program.interfaceLang.ReadString(okno.Name, "labelList", "%1% / %2%");
+            okno.SetTexst(minione, daty.Rows.Count);
+            okno.Show(Program.mainForm);
         }
 
         internal void SetTexst(long value1, long value2)
