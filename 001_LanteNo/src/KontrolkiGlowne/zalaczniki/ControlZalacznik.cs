@@ -74,7 +74,7 @@ namespace LanteNo.KontrolkiGlowne.zalaczniki
 
         public override void SaveData(bool autoCreateUndo)
         {
-            foreach (KryptonDataGridView siatka in tabele.Values) siatka.EndEdit();
+            foreach (KryptonDataGridView siatka in tabele.Values) ZatwierdzEdycje(siatka);
             if (autoCreateUndo)
                 Program.protokol.UNDOSetNewPoint(Program.interfaceLang.ReadString("Undo", "editAttachment", "editAttachment") + " " + _label);
             Program.protokol.Zalaczniki.DeleteAttachment(typ, TRE_ID);
@@ -87,9 +87,21 @@ namespace LanteNo.KontrolkiGlowne.zalaczniki
             Program.protokol.Zalaczniki.SaveAttachmentDictionary(typ, TRE_ID, dane);
             foreach (KeyValuePair<string, KryptonDataGridView> tabela in tabele)
             {
-                Program.protokol.Zalaczniki.SaveAttachmentDataTable(typ, TRE_ID, tabela.Key, tabela.Value.DataSource as DataTable);
+                // usunięte w siatce wiersze znikają z tabeli dopiero po AcceptChanges
+                DataTable wiersze = tabela.Value.DataSource as DataTable;
+                wiersze?.AcceptChanges();
+                Program.protokol.Zalaczniki.SaveAttachmentDataTable(typ, TRE_ID, tabela.Key, wiersze);
             }
             isModified = false;
+        }
+
+        /// <summary>
+        /// Przenosi edytowaną komórkę i wiersz (także nowy) siatki do tabeli danych.
+        /// </summary>
+        protected static void ZatwierdzEdycje(DataGridView siatka)
+        {
+            siatka.EndEdit();
+            if (siatka.DataSource != null && siatka.BindingContext != null) siatka.BindingContext[siatka.DataSource].EndCurrentEdit();
         }
 
         /// <summary>

@@ -72,7 +72,7 @@ namespace LanteNo.KontrolkiGlowne.zalaczniki
         /// </summary>
         public override void SaveData(bool autoCreateUndo)
         {
-            siatka.EndEdit();
+            ZatwierdzEdycje(siatka);
             SpecificColumnNameClass k = tabela.SpecyficzneKolumny;
             DataTable zapis = new DataTable();
             zapis.Columns.Add(k.ColumnNameRowTyp, typeof(long));
