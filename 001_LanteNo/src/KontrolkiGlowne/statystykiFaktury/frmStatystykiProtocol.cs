@@ -1,8 +1,6 @@
 using ComponentFactory.Krypton.Toolkit;
 using BraroRa.Wydruki;
 using LanteNo.DastawcyDanych.Protocol;
-using LanteNo.ProgramData.AppSettings;
-using LanteNo.Projektant;
 using System;
 using System.Data;
 using System.Drawing;

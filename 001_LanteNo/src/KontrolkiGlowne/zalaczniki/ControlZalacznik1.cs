@@ -27,7 +27,7 @@ namespace LanteNo.KontrolkiGlowne.zalaczniki
                 czesc.CheckedChanged += (s, e) => siatka.Enabled = czesc.Checked;
             }
             TableLayoutPanel ocena = Uklad(this, 2);
-            Etykieta(ocena, "labelTitle", 2).LabelStyle = LabelStyle.TitleControl;
+            Etykieta(ocena, "labelTitle", 2).LabelStyle = LabelStyle.BoldControl;
             Etykieta(ocena, "labelLegend", 2);
             Etykieta(ocena, "labelMainEvaluate");
             Lista(ocena, "MainEvaluate.Value", "MainEvaluate", Name, "MainOverride", false);

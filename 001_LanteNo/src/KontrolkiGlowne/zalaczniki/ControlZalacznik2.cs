@@ -13,7 +13,7 @@ namespace LanteNo.KontrolkiGlowne.zalaczniki
         internal ControlZalacznik2(int TRE_ID) : base(ZalcznikiType.Zalacznik2, TRE_ID)
         {
             TableLayoutPanel kolumny = Uklad(this, 4);
-            Etykieta(kolumny, "labelTitle", 4).LabelStyle = LabelStyle.TitleControl;
+            Etykieta(kolumny, "labelTitle", 4).LabelStyle = LabelStyle.BoldControl;
             TableLayoutPanel k1 = Uklad(kolumny, 1), k2 = Uklad(kolumny, 2), k3 = Uklad(kolumny, 1), k4 = Uklad(kolumny, 1);
 
             Etykieta(k1, "label_1_1_1");

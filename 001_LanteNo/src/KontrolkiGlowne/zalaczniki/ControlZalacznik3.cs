@@ -14,7 +14,7 @@ namespace LanteNo.KontrolkiGlowne.zalaczniki
             TableLayoutPanel macierz = Uklad(this, 4);
             macierz.ColumnStyles[0].Width = 55;
             for (int k = 1; k < 4; k++) macierz.ColumnStyles[k].Width = 15;
-            Etykieta(macierz, "labelTitle", 4).LabelStyle = LabelStyle.TitleControl;
+            Etykieta(macierz, "labelTitle", 4).LabelStyle = LabelStyle.BoldControl;
             Etykieta(macierz, "label_1_1_1");
             Etykieta(macierz, "label_2_1_1", 3);
             Etykieta(macierz, "");

@@ -19,7 +19,7 @@ namespace LanteNo.KontrolkiGlowne.zalaczniki
         internal ControlZalacznik4(int TRE_ID) : base(ZalcznikiType.Zalacznik4, TRE_ID)
         {
             TableLayoutPanel opis = Uklad(this, 2);
-            Etykieta(opis, "labelTitle", 2).LabelStyle = LabelStyle.TitleControl;
+            Etykieta(opis, "labelTitle", 2).LabelStyle = LabelStyle.BoldControl;
             Etykieta(opis, "label1");
             Tekst(opis, "textBox1", true);
             Etykieta(opis, "label2");

@@ -20,7 +20,7 @@ namespace LanteNo.KontrolkiGlowne.zalaczniki
         {
             tabela = new ProtocolTableE(TRE_ID);
             TableLayoutPanel gora = Uklad(this, 2);
-            Etykieta(gora, "title", 2).LabelStyle = LabelStyle.TitleControl;
+            Etykieta(gora, "title", 2).LabelStyle = LabelStyle.BoldControl;
             KryptonButton domyslne = new KryptonButton { Name = "buttonDefault", Text = "buttonDefault", AutoSize = true };
             domyslne.Click += (s, e) =>
             {

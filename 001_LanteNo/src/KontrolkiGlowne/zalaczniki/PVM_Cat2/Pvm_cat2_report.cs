@@ -23,7 +23,7 @@ namespace LanteNo.KontrolkiGlowne.zalaczniki
 
         internal Pvm_cat2_report(int TRE_ID) : base(ZalcznikiType.PVM_Cat2, TRE_ID)
         {
-            Etykieta(Uklad(this, 1), "Pvm_cat2_report").LabelStyle = LabelStyle.TitleControl;
+            Etykieta(Uklad(this, 1), "Pvm_cat2_report").LabelStyle = LabelStyle.BoldControl;
             daneModulow = new MeasurmentDataControl();
             daneModulow.Dock = DockStyle.Top;
             daneModulow.OnModified += () => Zmiana(null, null);
