@@ -42,7 +42,7 @@ namespace LanteNo.KontrolkiGlowne.zalaczniki
             Name = GetType().Name;
             Dock = DockStyle.Fill;
             AutoScroll = true;
-            BackColor = Program.kryptonManager.GlobalPalette.GetBackColor1(PaletteBackStyle.PanelClient, PaletteState.Normal);
+            BackColor = KryptonManager.CurrentGlobalPalette.GetBackColor1(PaletteBackStyle.PanelClient, PaletteState.Normal);
         }
 
         /// <summary>
