@@ -1,17 +1,19 @@
 using ComponentFactory.Krypton.Toolkit;
+using LanteNo.KontrolkiGlowne.zalaczniki.PVM_Cat2.MeasurmentControl;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace LanteNo.KontrolkiGlowne.zalaczniki.PVM_Cat2
+// Poza przestrzenią PVM_Cat2: tam MeasurmentControl jest przestrzenią nazw danych (MeasermentControlData).
+namespace LanteNo.KontrolkiGlowne.zalaczniki
 {
     /// <summary>
     /// Wyniki pomiarów Uoc, Isc i Pmpp: wartość zmierzona (A), parametry szeregu w STC (B), wartość
     /// przeliczona do STC (C) i wynik. Data to JSON MeasermentControlData, który czyta Print_PVM_Cat2.
     /// </summary>
-    public partial class MeasurmentControl : UserControl
+    public class MeasurmentControl : UserControl
     {
         public delegate void IsModified_EventHendler();
 
