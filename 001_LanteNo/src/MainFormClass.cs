@@ -276,6 +276,7 @@ namespace LanteNo
         void kontrolkaChild_oknoDzieckaChange(Type e, LanteNo.KontrolkiGlowne.childUserControl oknoDziecka)
         {
             buttonDefinicje.Checked = (e == typeof(LanteNo.KontrolkiGlowne.controlDefinicje));
+            groupProtocolInObject.Visible = (e == typeof(LanteNo.KontrolkiGlowne.badania.mainObiectBadania));
         }
 
         private void LoadAndSetLangInterface()
