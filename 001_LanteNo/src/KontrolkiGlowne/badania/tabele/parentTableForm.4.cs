@@ -791,7 +791,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                 dataGridView.UpdateRowHeightInfo(0, false);
             }
 
-            if (dataGridView.Height > 0)
+            if (dataGridView.Height > 0 && dataGridView.CurrentCell != null) // Mono: null is not accepted
             {
                 dataGridView.FirstDisplayedCell = dataGridView.CurrentCell;
             }
