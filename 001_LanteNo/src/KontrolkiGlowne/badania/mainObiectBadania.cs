@@ -47,6 +47,7 @@ namespace LanteNo.KontrolkiGlowne.badania
         private FlowLayoutPanel panelElementy;
         private KryptonPanel panelDol;
         private KryptonButton buttonDodaj;
+        private KryptonButton buttonGaleria;
         private KryptonContextMenu menuDodaj;
         private KryptonContextMenu menuElement;
         private KryptonContextMenuItem menuOtworz;
@@ -379,6 +380,14 @@ namespace LanteNo.KontrolkiGlowne.badania
             menuDodaj.Show(buttonDodaj);
         }
 
+        /// <summary>
+        /// Galeria zdjęć obiektu (drukowana przy jego tabelach).
+        /// </summary>
+        private void buttonGaleria_Click(object sender, EventArgs e)
+        {
+            frmImageGallery.OpenGalleryForItem(Program.mainForm, obiekt.TREk_1_ID);
+        }
+
         private void DodajDoMenu(string naglowek, List<Element> lista, bool kaskada, KryptonContextMenuItems kaskadowe)
         {
             if (lista.Count == 0)
@@ -426,6 +435,7 @@ namespace LanteNo.KontrolkiGlowne.badania
             panelElementy = new FlowLayoutPanel();
             panelDol = new KryptonPanel();
             buttonDodaj = new KryptonButton();
+            buttonGaleria = new KryptonButton();
             menuDodaj = new KryptonContextMenu();
             menuElement = new KryptonContextMenu();
             menuOtworz = new KryptonContextMenuItem();
@@ -454,6 +464,7 @@ namespace LanteNo.KontrolkiGlowne.badania
             // 
             // panelDol
             // 
+            panelDol.Controls.Add(buttonGaleria);
             panelDol.Controls.Add(buttonDodaj);
             panelDol.Dock = DockStyle.Bottom;
             panelDol.Name = "panelDol";
@@ -467,6 +478,14 @@ namespace LanteNo.KontrolkiGlowne.badania
             buttonDodaj.Size = new Size(160, 32);
             buttonDodaj.Values.Text = "Add a test or attachment";
             buttonDodaj.Click += buttonDodaj_Click;
+            // 
+            // buttonGaleria
+            // 
+            buttonGaleria.Dock = DockStyle.Left;
+            buttonGaleria.Name = "buttonGaleria";
+            buttonGaleria.Size = new Size(100, 32);
+            buttonGaleria.Values.Text = "Gallery";
+            buttonGaleria.Click += buttonGaleria_Click;
             // 
             // menuElement
             // 
