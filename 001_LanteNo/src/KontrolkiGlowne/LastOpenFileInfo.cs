@@ -116,7 +116,10 @@ namespace LanteNo.KontrolkiGlowne
 
 		private void buttonOpenDirectory_Click(object sender, EventArgs e)
 		{
-			System.Diagnostics.Process.Start("explorer.exe", "/select," + this.plik.path);
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+				System.Diagnostics.Process.Start("xdg-open", "\"" + Path.GetDirectoryName(this.plik.path) + "\"");
+			else
+				System.Diagnostics.Process.Start("explorer.exe", "/select," + this.plik.path);
 		}
 
 		private void linkLabel_LinkClicked(object sender, EventArgs e)
