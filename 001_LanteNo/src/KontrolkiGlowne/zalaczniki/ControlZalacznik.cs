@@ -238,6 +238,7 @@ namespace LanteNo.KontrolkiGlowne.zalaczniki
                 AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
                 AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells,
                 RowHeadersWidth = 24,
+                AllowUserToAddRows = false,
             };
             siatka.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
             Program.bazaDanych.WczytajKolumny(siatka.Columns, sekcjaKolumn, sekcjaJezyka, 1);
@@ -253,15 +254,35 @@ namespace LanteNo.KontrolkiGlowne.zalaczniki
             // kolumny "_Lp" nie są zapisywane: numer rzymski wiersza, jak na wydruku
             siatka.CellFormatting += (s, e) =>
             {
-                if (e.RowIndex > -1 && siatka.Columns[e.ColumnIndex].Name.EndsWith("_Lp") && e.RowIndex < siatka.NewRowIndex)
+                if (e.RowIndex > -1 && siatka.Columns[e.ColumnIndex].Name.EndsWith("_Lp") && !siatka.Rows[e.RowIndex].IsNewRow)
                     e.Value = BraroRaTools.ToRomaValueString(e.RowIndex + 1);
             };
             siatka.DataError += (s, e) => e.ThrowException = false;
             siatka.CellValueChanged += Zmiana;
             siatka.RowsRemoved += Zmiana;
             tabele.Add(nazwaTabeli, siatka);
+            Dodaj(rodzic, PrzyciskDodajWiersz(siatka));
             Dodaj(rodzic, siatka);
             return siatka;
+        }
+
+        /// <summary>
+        /// Siatki załączników nie mają wiersza nowego (Mono gubi tekst wpisany w nim do tabeli danych):
+        /// wiersz dodaje ten przycisk pod siatką.
+        /// </summary>
+        protected KryptonButton PrzyciskDodajWiersz(DataGridView siatka)
+        {
+            KryptonButton przycisk = new KryptonButton { Name = "buttonAddRow", Text = "buttonAddRow", AutoSize = true, Dock = DockStyle.Bottom };
+            przycisk.Click += (s, e) =>
+            {
+                if (!(siatka.DataSource is DataTable tabela)) return;
+                tabela.Rows.Add(tabela.NewRow());
+                foreach (DataGridViewColumn kolumna in siatka.Columns)
+                    if (kolumna.Visible && !kolumna.ReadOnly) { siatka.CurrentCell = siatka.Rows[siatka.Rows.Count - 1].Cells[kolumna.Index]; break; }
+                siatka.Focus();
+                isModified = true;
+            };
+            return przycisk;
         }
 
         /// <summary>

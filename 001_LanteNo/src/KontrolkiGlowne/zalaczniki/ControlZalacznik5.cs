@@ -41,6 +41,7 @@ namespace LanteNo.KontrolkiGlowne.zalaczniki
                 AutoGenerateColumns = false,
                 AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
                 AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells,
+                AllowUserToAddRows = false,
             };
             siatka.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
             siatka.Columns.Add(new DataGridViewCheckBoxColumn { DataPropertyName = tabela.SpecyficzneKolumny.ColumnNameRowTyp, TrueValue = (long)ProtocolTableBase.rowType.TitleRow, FalseValue = (long)ProtocolTableBase.rowType.DataRow, FillWeight = 10 });
@@ -53,6 +54,7 @@ namespace LanteNo.KontrolkiGlowne.zalaczniki
             siatka.DataError += (s, e) => e.ThrowException = false;
             siatka.CellValueChanged += Zmiana;
             siatka.RowsRemoved += Zmiana;
+            Dodaj(this, PrzyciskDodajWiersz(siatka));
             Dodaj(this, siatka);
             Inicjalizuj();
         }
