@@ -79,7 +79,7 @@ namespace ComponentFactory.Krypton.Toolkit
     public class KryptonContextMenuItem : ToolStripMenuItem, KryptonContextMenuItemBase
     {
         string _text, _extra;
-        public override string Text { get => _text ?? base.Text; set { _text = value; base.Text = K.Join(_text, _extra); } }
+        public override string Text { set { _text = value; base.Text = K.Join(_text, _extra); } }
         public string ExtraText { get => _extra; set { _extra = value; base.Text = K.Join(_text, _extra); } }
         public KryptonContextMenuCollection Items { get; } = new KryptonContextMenuCollection();
         public PaletteContextMenuItemState StateNormal { get; } = new PaletteContextMenuItemState();
@@ -98,7 +98,7 @@ namespace ComponentFactory.Krypton.Toolkit
     {
         string _text, _extra;
         public KryptonContextMenuHeading() { Font = new Font(KryptonPalette.DefaultFont, FontStyle.Bold); BackColor = K.Back(PaletteBackStyle.HeaderSecondary); }
-        public override string Text { get => _text ?? base.Text; set { _text = value; base.Text = K.Join(_text, _extra); } }
+        public override string Text { set { _text = value; base.Text = K.Join(_text, _extra); } }
         public string ExtraText { get => _extra; set { _extra = value; base.Text = K.Join(_text, _extra); } }
     }
 
@@ -108,7 +108,7 @@ namespace ComponentFactory.Krypton.Toolkit
     {
         string _text, _extra;
         public KryptonContextMenuCheckBox() { CheckOnClick = true; }
-        public override string Text { get => _text ?? base.Text; set { _text = value; base.Text = K.Join(_text, _extra); } }
+        public override string Text { set { _text = value; base.Text = K.Join(_text, _extra); } }
         public string ExtraText { get => _extra; set { _extra = value; base.Text = K.Join(_text, _extra); } }
         public PaletteContent StateCommon { get; } = new PaletteContent();
         public LabelStyle LabelStyle { get; set; }

@@ -126,7 +126,7 @@ namespace ComponentFactory.Krypton.Navigator
             StateCommon = new PaletteNavigatorRedirect(() => { if (!StateCommon.Page.Color1.IsEmpty) BackColor = StateCommon.Page.Color1; });
         }
 
-        public override string Text { get => _text; set { _text = value; UpdateHeader(); } }
+        public override string Text { set { _text = value; UpdateHeader(); } }
         public string TextTitle { get => _title; set { _title = value; UpdateHeader(); } }
         public string TextDescription { get => _description; set { _description = value; UpdateHeader(); } }
         public string ToolTipTitle { get => _tipTitle; set { _tipTitle = value; ToolTipText = K.Join(_tipTitle, _tipBody); } }
@@ -135,7 +135,7 @@ namespace ComponentFactory.Krypton.Navigator
         public Image ImageSmall { get; set; }
         public Image ImageMedium { get; set; }
         public Image ImageLarge { get; set; }
-        public string UniqueName { get; set; }
+        public string UniqueName { get; set; } = Guid.NewGuid().ToString("N").ToUpperInvariant();
         public int Flags { get; set; }
         public bool LastVisibleSet { get; set; }
         public Size AutoHiddenSlideSize { get; set; }

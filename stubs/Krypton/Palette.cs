@@ -36,7 +36,7 @@ namespace ComponentFactory.Krypton.Toolkit
     public enum PaletteGraphicsHint { AntiAlias }
     public enum PaletteTextTrim { EllipsisPath }
     public enum PaletteTrackBarSize { Small }
-    [Flags] public enum PaletteDrawBorders { None = 0, Top = 1, Bottom = 2, Left = 4, Right = 8 }
+    [Flags] public enum PaletteDrawBorders { Top = 1, Bottom = 2, Left = 4, Right = 8 }
     public enum InheritBool { True }
     public enum LabelStyle { AlternateControl, BoldControl, BoldPanel, MiniContentPanel, NormalControl, NormalPanel, SuperTip, TitlePanel }
     public enum ButtonStyle { Alternate, ButtonSpec, LowProfile, Standalone }

@@ -34,7 +34,7 @@ namespace ComponentFactory.Krypton.Ribbon
 
     public class KryptonRibbon : MenuStrip, ISupportInitialize
     {
-        readonly ToolStripButton _appItem = new ToolStripButton { Font = new Font(KryptonPalette.DefaultFont, FontStyle.Bold) };
+        readonly ToolStripButton _appItem = new ToolStripButton { Font = new Font(KryptonPalette.DefaultFont, FontStyle.Bold), AutoToolTip = false };
         readonly ToolStripLabel _break = new ToolStripLabel { AutoSize = false, Height = 1, Margin = Padding.Empty };
         readonly ContextMenuStrip _appMenu = new ContextMenuStrip();
         readonly ToolStripDropDown _popup = new ToolStripDropDown();
@@ -48,7 +48,7 @@ namespace ComponentFactory.Krypton.Ribbon
             ShowItemToolTips = true;
             BackColor = K.Back(PaletteBackStyle.ControlRibbon);
             RibbonAppButton = new RibbonAppButton(Rebuild);
-            RibbonTabs.Added = t => t.Changed = Rebuild;
+            RibbonTabs.Added = t => { t.Changed = Rebuild; t.Header.Click -= TabClick; t.Header.Click += TabClick; };
             RibbonTabs.Changed = Rebuild;
             ButtonSpecs.Changed = Rebuild;
             _appItem.Click += (s, e) => ShowAppMenu();
@@ -105,12 +105,11 @@ namespace ComponentFactory.Krypton.Ribbon
                 {
                     tab.Header.Text = tab.Text;
                     tab.Header.Checked = tab == _selected;
-                    tab.Header.Click -= TabClick;
-                    tab.Header.Click += TabClick;
                     Items.Add(tab.Header);
                 }
             foreach (var spec in ButtonSpecs)
                 Items.Add(spec.Items.Count > 0 ? spec.Items[0] : spec.MakeItem());
+            MinimumSize = new Size(0, _minimized ? 0 : 100);
             if (!_minimized && _selected != null)
             {
                 _break.Width = Math.Max(10, DisplayRectangle.Width - 8);
@@ -205,7 +204,7 @@ namespace ComponentFactory.Krypton.Ribbon
     {
         readonly Action _changed;
         bool _visible = true;
-        string _text;
+        string _text = "";
         Image _image;
         internal RibbonAppButton(Action changed) { _changed = changed; }
 
@@ -273,7 +272,7 @@ namespace ComponentFactory.Krypton.Ribbon
     public class KryptonRibbonTab : Component
     {
         internal Action Changed;
-        internal readonly ToolStripButton Header = new ToolStripButton();
+        internal readonly ToolStripButton Header = new ToolStripButton { AutoToolTip = false };
         bool _visible = true;
         string _text = "";
 
@@ -397,7 +396,7 @@ namespace ComponentFactory.Krypton.Ribbon
 
     public class GalleryDropMenuEventArgs : CancelEventArgs { }
 
-    /// <summary>Gallery of images: a large-icon list view, one item per image.</summary>
+    /// <summary>Gallery of images: a large-icon list view, one item per image, labelled with its number.</summary>
     public class KryptonGallery : ListView
     {
         ImageList _images;
@@ -427,7 +426,7 @@ namespace ComponentFactory.Krypton.Ribbon
             if (n == Items.Count) return;
             BeginUpdate();
             while (Items.Count > n) Items.RemoveAt(Items.Count - 1);
-            while (Items.Count < n) Items.Add(new ListViewItem("", Items.Count));
+            while (Items.Count < n) Items.Add(new ListViewItem((Items.Count + 1).ToString(), Items.Count));
             EndUpdate();
         }
 
@@ -454,7 +453,7 @@ namespace ComponentFactory.Krypton.Ribbon
         internal override void Render(ToolStripItemCollection target)
         {
             var size = ImageList?.ImageSize ?? new Size(32, 32);
-            _view.Size = new Size(Math.Max(1, LargeItemCount) * (size.Width + 20) + SystemInformation.VerticalScrollBarWidth, size.Height + 28);
+            _view.Size = new Size(Math.Max(1, LargeItemCount) * (size.Width + 8) + SystemInformation.VerticalScrollBarWidth + 4, size.Height + 24);
             target.Add(_view);
         }
 
@@ -613,12 +612,11 @@ namespace ComponentFactory.Krypton.Ribbon
     public class KryptonRibbonGroupClusterButton : Component, KryptonRibbonGroupItem
     {
         internal readonly ToolStripButton View = new ToolStripButton { DisplayStyle = ToolStripItemDisplayStyle.Image };
-        Keys _keys;
         public KryptonRibbonGroupClusterButton() { View.Click += (s, e) => Click?.Invoke(this, e); }
         public bool Enabled { get => View.Enabled; set => View.Enabled = value; }
         public Image ImageSmall { get => View.Image; set => View.Image = value; }
         public object Tag { get => View.Tag; set { View.Tag = value; View.ToolTipText = value?.ToString(); } }
-        public Keys ShortcutKeys { get => _keys; set => _keys = value; }
+        public Keys ShortcutKeys { get; set; }
         public event EventHandler Click;
         internal void PerformClick() => View.PerformClick();
     }
@@ -668,7 +666,7 @@ namespace ComponentFactory.Krypton.Ribbon
         internal readonly ToolStripControlHost View;
         public KryptonRibbonGroupTextBox()
         {
-            View = new ToolStripControlHost(_box);
+            View = new ToolStripControlHost(_box) { AutoSize = false, Size = new Size(120, _box.Height) };
             _box.TextChanged += (s, e) => TextChanged?.Invoke(this, e);
             _box.KeyUp += (s, e) => KeyUp?.Invoke(this, e);
         }
@@ -683,7 +681,7 @@ namespace ComponentFactory.Krypton.Ribbon
     {
         readonly KryptonNumericUpDown _box = new KryptonNumericUpDown();
         internal readonly ToolStripControlHost View;
-        public KryptonRibbonGroupNumericUpDown() { View = new ToolStripControlHost(_box); }
+        public KryptonRibbonGroupNumericUpDown() { View = new ToolStripControlHost(_box) { AutoSize = false, Size = new Size(60, _box.Height) }; }
         public KryptonNumericUpDown.NumericUpDownButtonSpecCollection ButtonSpecs => _box.ButtonSpecs;
     }
 

@@ -15,6 +15,13 @@ namespace ComponentFactory.Krypton.Toolkit
         public static string Join(string text, string extra)
             => string.IsNullOrEmpty(extra) ? text ?? "" : string.IsNullOrEmpty(text) ? extra : text + "\n" + extra;
         public static Color Back(PaletteBackStyle style) => KryptonManager.CurrentGlobalPalette.GetBackColor1(style, PaletteState.Normal);
+
+        /// <summary>Labels keep their image left of the text themselves: the text is padded, the image drawn.</summary>
+        public static Padding ImagePadding(Image image) => new Padding(image == null ? 2 : image.Width + 4, 0, 0, 0);
+        public static void PaintImage(Graphics g, Image image, Control c)
+        {
+            if (image != null) g.DrawImage(image, 1, (c.Height - image.Height) / 2, image.Width, image.Height);
+        }
     }
 
     /// <summary>List used for all Krypton collections; tells the owner when items come and go.</summary>
@@ -249,7 +256,7 @@ namespace ComponentFactory.Krypton.Toolkit
 
         sealed class HeaderStrip : Panel
         {
-            readonly Label _label = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft, ImageAlign = ContentAlignment.MiddleLeft };
+            readonly Caption _label = new Caption { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft };
             public HeaderStrip(bool primary)
             {
                 Height = primary ? 24 : 22;
@@ -259,10 +266,16 @@ namespace ComponentFactory.Krypton.Toolkit
             }
             public void Show(string text, Image image)
             {
-                _label.Image = image;
-                _label.Padding = new Padding(image == null ? 2 : image.Width + 4, 0, 0, 0);
+                _label.Picture = image;
+                _label.Padding = K.ImagePadding(image);
                 _label.Text = text;
             }
+        }
+
+        sealed class Caption : Label
+        {
+            public Image Picture;
+            protected override void OnPaint(PaintEventArgs e) { base.OnPaint(e); K.PaintImage(e.Graphics, Picture, this); }
         }
     }
 
@@ -274,16 +287,16 @@ namespace ComponentFactory.Krypton.Toolkit
             BackColor = K.Back(PaletteBackStyle.HeaderPrimary);
             Font = new Font(KryptonPalette.DefaultFont, FontStyle.Bold);
             TextAlign = ContentAlignment.MiddleLeft;
-            ImageAlign = ContentAlignment.MiddleLeft;
         }
         public HeaderValues Values { get; }
         public VisualOrientation Orientation { get; set; }
         void Sync()
         {
             Text = string.IsNullOrEmpty(Values.Description) ? Values.Heading : Values.Heading + "   " + Values.Description;
-            Image = Values.Image;
-            Padding = new Padding(Values.Image == null ? 2 : Values.Image.Width + 4, 0, 0, 0);
+            Padding = K.ImagePadding(Values.Image);
+            Invalidate();
         }
+        protected override void OnPaint(PaintEventArgs e) { base.OnPaint(e); K.PaintImage(e.Graphics, Values.Image, this); }
     }
 
     public class KryptonSplitContainer : SplitContainer
@@ -324,19 +337,19 @@ namespace ComponentFactory.Krypton.Toolkit
             Values = new LabelValues(Sync);
             StateCommon = new PaletteContent(() => { if (!StateCommon.ShortText.Color1.IsEmpty) ForeColor = StateCommon.ShortText.Color1; });
             AutoSize = true;
-            ImageAlign = ContentAlignment.MiddleLeft;
         }
         public LabelValues Values { get; }
         public PaletteContent StateCommon { get; }
         public LabelStyle LabelStyle { get; set; }
         public Control Target { get; set; }
-        public override string Text { get => Values?.Text ?? base.Text; set { if (Values == null) base.Text = value; else Values.Text = value; } }
+        public override string Text { set { if (Values == null) base.Text = value; else Values.Text = value; } }
         void Sync()
         {
             base.Text = K.Join(Values.Text, Values.ExtraText);
-            Image = Values.Image;
-            Padding = new Padding(Values.Image == null ? 0 : Values.Image.Width + 2, 0, 0, 0);
+            Padding = Values.Image == null ? Padding.Empty : K.ImagePadding(Values.Image);
+            Invalidate();
         }
+        protected override void OnPaint(PaintEventArgs e) { base.OnPaint(e); K.PaintImage(e.Graphics, Values.Image, this); }
     }
 
     public class KryptonLinkLabel : LinkLabel
@@ -349,7 +362,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public LabelValues Values { get; }
         public PaletteContent StateCommon { get; } = new PaletteContent();
         public LabelStyle LabelStyle { get; set; }
-        public override string Text { get => Values?.Text ?? base.Text; set { if (Values == null) base.Text = value; else Values.Text = value; } }
+        public override string Text { set { if (Values == null) base.Text = value; else Values.Text = value; } }
         public new event EventHandler LinkClicked;
         protected override void OnLinkClicked(LinkLabelLinkClickedEventArgs e) { base.OnLinkClicked(e); LinkClicked?.Invoke(this, e); }
     }
@@ -363,7 +376,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteTripleRedirect StateCommon { get; } = new PaletteTripleRedirect();
         public ButtonStyle ButtonStyle { get; set; }
         public VisualOrientation Orientation { get; set; }
-        public override string Text { get => Values?.Text ?? base.Text; set { if (Values == null) base.Text = value; else Values.Text = value; } }
+        public override string Text { set { if (Values == null) base.Text = value; else Values.Text = value; } }
         void Sync()
         {
             base.Text = K.Join(Values.Text, Values.ExtraText);
@@ -426,12 +439,12 @@ namespace ComponentFactory.Krypton.Toolkit
         public KryptonCheckBox() { Values = new LabelValues(Sync); AutoSize = true; }
         public LabelValues Values { get; }
         public LabelStyle LabelStyle { get; set; }
-        public override string Text { get => Values?.Text ?? base.Text; set { if (Values == null) base.Text = value; else Values.Text = value; } }
+        public override string Text { set { if (Values == null) base.Text = value; else Values.Text = value; } }
         void Sync()
         {
             base.Text = K.Join(Values.Text, Values.ExtraText);
             Image = Values.Image;
-            TextImageRelation = TextImageRelation.ImageBeforeText;
+            if (Values.Image != null) TextImageRelation = TextImageRelation.ImageBeforeText;
         }
     }
 
@@ -439,12 +452,12 @@ namespace ComponentFactory.Krypton.Toolkit
     {
         public KryptonRadioButton() { Values = new LabelValues(Sync); AutoSize = true; }
         public LabelValues Values { get; }
-        public override string Text { get => Values?.Text ?? base.Text; set { if (Values == null) base.Text = value; else Values.Text = value; } }
+        public override string Text { set { if (Values == null) base.Text = value; else Values.Text = value; } }
         void Sync()
         {
             base.Text = K.Join(Values.Text, Values.ExtraText);
             Image = Values.Image;
-            TextImageRelation = TextImageRelation.ImageBeforeText;
+            if (Values.Image != null) TextImageRelation = TextImageRelation.ImageBeforeText;
         }
     }
 
@@ -462,7 +475,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteTripleRedirect StateCommon { get; } = new PaletteTripleRedirect();
         public bool AllowUncheck { get; set; } = true;
         public AutoSizeMode AutoSizeMode { get => GetAutoSizeMode(); set => SetAutoSizeMode(value); }
-        public override string Text { get => Values?.Text ?? base.Text; set { if (Values == null) base.Text = value; else Values.Text = value; } }
+        public override string Text { set { if (Values == null) base.Text = value; else Values.Text = value; } }
         void Sync()
         {
             base.Text = K.Join(Values.Text, Values.ExtraText);
@@ -592,7 +605,7 @@ namespace ComponentFactory.Krypton.Toolkit
     public abstract class ButtonSpec : Component
     {
         string _text;
-        public string UniqueName { get; set; }
+        public string UniqueName { get; set; } = Guid.NewGuid().ToString("N").ToUpperInvariant();
         public string Text { get => _text; set { _text = value; Update(); } }
         public string ExtraText { get; set; }
         public object Tag { get; set; }
@@ -698,7 +711,9 @@ namespace ComponentFactory.Krypton.Toolkit
             b.AutoSize = false;
             b.Width = 18;
             b.Font = new Font(host.Font.FontFamily, 7f);
-            void Place() { b.Height = Math.Max(8, host.ClientSize.Height - 2); b.Location = new Point(host.ClientSize.Width - rightInset - 18 * (host.Controls.IndexOf(b) + 1), 1); }
+            int slot = 1;
+            foreach (Control c in host.Controls) if (c is Button) slot++;
+            void Place() { b.Height = Math.Max(8, host.ClientSize.Height - 2); b.Location = new Point(host.ClientSize.Width - rightInset - 18 * slot, 1); }
             host.Controls.Add(b);
             host.Resize += (s, e) => Place();
             Place();
