@@ -837,9 +837,9 @@ namespace LanteNo
                     nPercent = nPercentW;
 
                 int destWidth = (int)(sourceWidth * nPercent);
-                destWidth += destWidth % 4; //zwiększam rozmiar do wielokotności 4 bity - MIGAWKI - unikam skalowania w microsoft word
+                destWidth += (4 - destWidth % 4) % 4; //zwiększam rozmiar do wielokotności 4 bity - MIGAWKI - unikam skalowania w microsoft word
                 int destHeight = (int)(sourceHeight * nPercent);
-                destHeight += destHeight % 4; //zwiększam rozmiar do wielokotności 4 bity - MIGAWKI - unikam skalowania w microsoft word
+                destHeight += (4 - destHeight % 4) % 4; //zwiększam rozmiar do wielokotności 4 bity - MIGAWKI - unikam skalowania w microsoft word
 
                 System.Drawing.Bitmap destImage = new System.Drawing.Bitmap(destWidth, destHeight);
                 using (System.Drawing.Graphics gt = System.Drawing.Graphics.FromImage(destImage))
