@@ -278,7 +278,7 @@ namespace LanteNo.KontrolkiGlowne.zalaczniki
                 if (!(siatka.DataSource is DataTable tabela)) return;
                 tabela.Rows.Add(tabela.NewRow());
                 foreach (DataGridViewColumn kolumna in siatka.Columns)
-                    if (kolumna.Visible && !kolumna.ReadOnly) { siatka.CurrentCell = siatka.Rows[siatka.Rows.Count - 1].Cells[kolumna.Index]; break; }
+                    if (kolumna.Visible && !kolumna.ReadOnly && kolumna is DataGridViewTextBoxColumn) { siatka.CurrentCell = siatka.Rows[siatka.Rows.Count - 1].Cells[kolumna.Index]; break; }
                 siatka.Focus();
                 isModified = true;
             };
