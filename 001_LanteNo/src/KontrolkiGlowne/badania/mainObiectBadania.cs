@@ -275,7 +275,7 @@ namespace LanteNo.KontrolkiGlowne.badania
             catch (Exception ex)
             {
                 okno = null;
-                Logger.WriteError("mainObiectBadania.Otworz(" + e.Klucz + "): " + ex.Message, true);
+                Logger.WriteError("mainObiectBadania.Otworz(" + e.Klucz + "): " + ex, true);
             }
             Cursor = Cursors.Default;
             if (okno == null)

@@ -149,7 +149,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 			dataGridView.ColumnHeadersDefaultCellStyle.WrapMode = DataGridViewTriState.True;
 			dataGridView.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 			dataGridView.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-			dataGridView.AutoResizeColumnHeadersHeight();
+			if (dataGridView.Columns.Count > 0) // Mono: 0 columns give a height of 0, which it refuses
+				dataGridView.AutoResizeColumnHeadersHeight();
 			dataGridView.ColumnHeadersDefaultCellStyle.Font = new Font(ustawieniaStylu.CzcionkaNaglowka.Name, ustawieniaStylu.CzcionkaNaglowka.Size * zoom, ustawieniaStylu.CzcionkaNaglowka.Style);
 			dataGridView.ColumnHeadersDefaultCellStyle.ForeColor = ustawieniaStylu.KolorNaglowkaText;
 			dataGridView.ColumnHeadersDefaultCellStyle.BackColor = ustawieniaStylu.KolorNagowkaTlo;
