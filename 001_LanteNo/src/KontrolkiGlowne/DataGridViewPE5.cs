@@ -12,6 +12,25 @@ namespace LanteNo.KontrolkiGlowne
 
         internal bool endEditOnPressEnter;
 
+        /// <summary>
+        /// Mono begins editing on a keystroke whatever EditMode says (and hands the key on to the editor); with
+        /// EditProgrammatically the table forms begin editing themselves in KeyDown/KeyPress, as on .NET.
+        /// </summary>
+        private bool keystroke;
+
+        protected override bool ProcessKeyEventArgs(ref Message m)
+        {
+            keystroke = EditMode == DataGridViewEditMode.EditProgrammatically;
+            try { return base.ProcessKeyEventArgs(ref m); }
+            finally { keystroke = false; }
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e) { keystroke = false; base.OnKeyDown(e); }
+
+        protected override void OnKeyPress(KeyPressEventArgs e) { keystroke = false; base.OnKeyPress(e); }
+
+        public override bool BeginEdit(bool selectAll) => !keystroke && base.BeginEdit(selectAll);
+
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
