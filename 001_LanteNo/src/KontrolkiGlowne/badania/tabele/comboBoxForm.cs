@@ -188,6 +188,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
         private void comboBoxForm_Shown(object sender, EventArgs e)
         {
             Program.FixDisplay(this);
+            if (this.kryptonDataGridView1.Columns.Contains("Key")) // Mono binds the list again when shown: the key column comes back
+                this.kryptonDataGridView1.Columns["Key"].Visible = false;
         }
 
         private void kryptonDataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)

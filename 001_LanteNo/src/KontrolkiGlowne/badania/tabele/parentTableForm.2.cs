@@ -262,6 +262,10 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele {
 
         private void dataGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e) {
             try {
+                // Mono: a combo box cell shows its value (the key), not the text of its list (DisplayMember) as WinForms does
+                if (dataGridView.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn combo && combo.DataSource is System.Data.DataTable lista && e.Value != null)
+                    foreach (System.Data.DataRow pozycja in lista.Rows)
+                        if (pozycja[combo.ValueMember].ToString() == e.Value.ToString()) { e.Value = pozycja[combo.DisplayMember]; break; }
                 if (e.Value is int) {
                     e.Value = Convert.ToDecimal(e.Value);
                 } else if (e.Value is string eValue) {
