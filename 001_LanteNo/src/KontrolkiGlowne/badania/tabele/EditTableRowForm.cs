@@ -156,10 +156,10 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             // 
             // kryptonPanel1
             // 
+            kryptonPanel1.Size = new Size(700, 44);
             kryptonPanel1.Controls.AddRange(new Control[] { buttonAddLine, buttonDeleteLine, buttonOK, buttonCancel });
             kryptonPanel1.Dock = DockStyle.Bottom;
             kryptonPanel1.Name = "kryptonPanel1";
-            kryptonPanel1.Size = new Size(700, 44);
             // 
             // EditTableRowForm
             // 

@@ -126,6 +126,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             // 
             // kryptonPanel1
             // 
+            kryptonPanel1.Size = new Size(256, 146);
             kryptonPanel1.Controls.AddRange(new Control[] { labelIlosc, numericIlosc, checkBoxAsNewRow, checkBoxOnlyEmptyCell, buttonOK, buttonCancel });
             kryptonPanel1.Dock = DockStyle.Fill;
             kryptonPanel1.Name = "kryptonPanel1";

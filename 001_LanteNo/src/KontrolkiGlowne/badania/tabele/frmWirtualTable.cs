@@ -89,11 +89,11 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             // 
             // kryptonPanel1
             // 
+            kryptonPanel1.Size = new Size(600, 44);
             kryptonPanel1.Controls.Add(buttonOK);
             kryptonPanel1.Controls.Add(buttonCancel);
             kryptonPanel1.Dock = DockStyle.Bottom;
             kryptonPanel1.Name = "kryptonPanel1";
-            kryptonPanel1.Size = new Size(600, 44);
             // 
             // frmWirtualTable
             // 

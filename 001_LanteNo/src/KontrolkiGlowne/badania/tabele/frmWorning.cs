@@ -126,6 +126,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             // 
             // kryptonPanel1
             // 
+            kryptonPanel1.Size = new Size(400, 218);
             kryptonPanel1.Controls.AddRange(new Control[] { labelUwaga, textBoxUwaga, radioOcenaAuto, radioOcenaPozytywna, radioOcenaNegatywna, buttonOK, buttonCancel });
             kryptonPanel1.Dock = DockStyle.Fill;
             kryptonPanel1.Name = "kryptonPanel1";
