@@ -78,6 +78,19 @@ namespace LanteNo.KontrolkiGlowne.badania
         }
 
         /// <summary>
+        /// Nagłówek po zmianie nazwy albo opisu obiektu w drzewie.
+        /// </summary>
+        internal void OdswiezObiekt(int TREk_1_ID)
+        {
+            if (obiekt.TREk_1_ID != TREk_1_ID)
+                return;
+            obiekt = Program.protokol.ObiectTree.GetObjectFromTree(TREk_1_ID);
+            _label = obiekt.name;
+            headerObiekt.ValuesPrimary.Heading = obiekt.name;
+            headerObiekt.ValuesSecondary.Heading = obiekt.description;
+        }
+
+        /// <summary>
         /// Zamyka otwarty element i wraca do listy badań obiektu.
         /// </summary>
         internal void LoadBadaniaControl()

@@ -155,7 +155,10 @@ namespace LanteNo.KontrolkiGlowne.navigationBar
                 return;
             }
             if (Program.protokol.ObiectTree.EditNameChild(obj.TREk_1_ID, e.Label.Trim(), obj.name))
+            {
                 obj.name = e.Label.Trim();
+                (Program.mainForm.kontrolkaChild.oknoDziecka as KontrolkiGlowne.badania.mainObiectBadania)?.OdswiezObiekt(obj.TREk_1_ID);
+            }
             else
                 e.CancelEdit = true;
         }
@@ -260,7 +263,10 @@ namespace LanteNo.KontrolkiGlowne.navigationBar
                 if (okno.ShowDialog(FindForm()) != DialogResult.OK || nazwa.Text.Trim().Length == 0)
                     return;
                 if (Program.protokol.ObiectTree.EditMainPropertyChild(obj.TREk_1_ID, nazwa.Text.Trim(), opis.Text, obj.Typ))
+                {
                     WczytajDrzewo(obj.TREk_1_ID.ToString());
+                    (Program.mainForm.kontrolkaChild.oknoDziecka as KontrolkiGlowne.badania.mainObiectBadania)?.OdswiezObiekt(obj.TREk_1_ID);
+                }
             }
         }
 
