@@ -1,6 +1,7 @@
 using ComponentFactory.Krypton.Toolkit;
 using LanteNo.DastawcyDanych.Protocol.Table;
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -28,7 +29,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             Program.interfaceLang.WczytajAutoDlaKontenera(Controls, true, Name);
             labelOpis.Values.Text = labelOpis.Values.Text.Replace("%1%", ilosc.ToString());
             tabela.setWzorzec(wzorzec, pierwszyWiersz, rodzic);
-            Width = Math.Min(Screen.FromControl(Program.mainForm).WorkingArea.Width, Math.Max(Width, wzorzec.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) + 60));
+            Width = Math.Min(Screen.FromControl(Program.mainForm).WorkingArea.Width, Math.Max(Width, wzorzec.Columns.Cast<DataGridViewColumn>().Where(k => k.Visible).Sum(k => k.Width) + 60));
         }
 
         /// <summary>

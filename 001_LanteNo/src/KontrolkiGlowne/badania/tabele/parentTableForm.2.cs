@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
@@ -137,7 +138,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele {
                     Rectangle rec = new Rectangle(
                         dataGridView.RowHeadersWidth,
                         e.RowBounds.Top,
-                        dataGridView.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) - dataGridView.HorizontalScrollingOffset + 1,
+                        dataGridView.Columns.Cast<DataGridViewColumn>().Where(k => k.Visible).Sum(k => k.Width) - dataGridView.HorizontalScrollingOffset + 1, // Mono: GetColumnsWidth gives 0
                         e.RowBounds.Height
                     );
                     TextFormatFlags flags = TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak | TextFormatFlags.WordEllipsis | TextFormatFlags.PreserveGraphicsClipping;
