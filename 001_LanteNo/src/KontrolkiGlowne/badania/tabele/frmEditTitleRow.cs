@@ -376,6 +376,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             this.panelDolny.Location = new Point(0, 188);
             this.panelDolny.Name = "panelDolny";
             this.panelDolny.Size = new Size(417, 44);
+            this.panelDolny.MinimumSize = this.panelDolny.Size; // Mono shrinks a docked auto-size panel to nothing
             this.panelDolny.TabIndex = 0;
             // 
             // kryptonDropButton1
