@@ -214,7 +214,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             if (copyData != null)
             {
                 Clipboard.Clear();
-                Clipboard.SetData("TelbetorReports.protocolData", copyData);
+                Clipboard.SetData("TelbetorReports.protocolData." + copyData.sposobZaznaczenia, copyData); // the formats Copy sets and Past reads
             }
             Cursor = Cursors.Default;
         }
