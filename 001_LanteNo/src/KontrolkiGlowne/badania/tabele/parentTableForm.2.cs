@@ -63,6 +63,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele {
                 return;
             }
             var tableWierszType = protocolTable.ValueNeed(e.RowIndex, protocolTable.SpecyficzneKolumny.ColumnNameRowTyp);
+            if (dataGridView.Rows[e.RowIndex].Tag == null) // Mono asks for a row's height (RowHeightInfoNeeded) only through UpdateRowHeightInfo
+                dataGridView.UpdateRowHeightInfo(e.RowIndex, false);
 
             if (tableWierszType is long type1 && type1 == 1) {
                 if (e.FormattedValue != null) {
