@@ -424,6 +424,7 @@ namespace LanteNo.DastawcyDanych.Protocol
             Zapytanie.Parameters.Add("@TRE_Description", System.Data.DbType.String, 255);
             Zapytanie.Parameters["@TRE_Description"].Value = description;
             Zapytanie.Parameters.Add("@TRE_NextTestDate", System.Data.DbType.String, 255);
+            Zapytanie.Parameters["@TRE_NextTestDate"].Value = GetNextDataTestFromTree(id);
             
             if (owner.WykonajPolecenie(Zapytanie, Program.interfaceLang.ReadString("Undo", "EditObjectInTree", "") + newName))
             {
@@ -497,7 +498,7 @@ namespace LanteNo.DastawcyDanych.Protocol
                     Zapytanie.CommandText = "UPDATE `Tree_SR` SET `TRE_No`=`TRE_No`-1 WHERE `TRE_Parent`=" + currentParentID + " AND `TRE_No`>" + currentNode.Index;
                     owner.Execute(Zapytanie, string.Empty);
                     Zapytanie = new SQLiteCommand();
-                    Zapytanie.CommandText = "UPDATE `Tree_SR` SET `TRE_No`=`TRE_No`+1 WHERE `TRE_Parent`=" + currentParentID + " AND `TRE_No`>=" + index;
+                    Zapytanie.CommandText = "UPDATE `Tree_SR` SET `TRE_No`=`TRE_No`+1 WHERE `TRE_Parent`=" + newParentID + " AND `TRE_No`>=" + index;
                     owner.Execute(Zapytanie, string.Empty);
                     Zapytanie = new SQLiteCommand();
                     Zapytanie.CommandText = "UPDATE `Tree_SR` SET `TRE_No`=" + index + ", `TRE_Parent`=" + newParentID + " WHERE `TREk_1_ID`=" + currentNode.Name;
