@@ -127,8 +127,8 @@ class defaultSettingSQLite1 : IDisposable
     {
         string res;
         if (!string.IsNullOrEmpty(_manualLocalisationPath)) res = _manualLocalisationPath;
-        else if (_customLocalisation) res = Path.GetFullPath(Application.LocalUserAppDataPath + "\\..\\");
-        else res = Path.GetFullPath(Application.CommonAppDataPath + "\\..\\");
+        else if (_customLocalisation) res = Path.GetFullPath(Path.Combine(Application.LocalUserAppDataPath, "..")) + Path.DirectorySeparatorChar;
+        else res = Path.GetFullPath(Path.Combine(Application.CommonAppDataPath, "..")) + Path.DirectorySeparatorChar;
         _KatalogRoboczyDanych = res;
         res += GenerateFileName();
         return res;
