@@ -735,6 +735,8 @@ namespace LanteNo.DastawcyDanych.Protocol
 
                 Conneciton = generateSQLConnection(PlikKopi);
                 Conneciton.Open();
+                saveObject = new UndoEngine(_Connection);
+                saveObject.ChangeUndoList += new UndoEngine.ChangeUndoListDelegate(saveObject_ChangeUndoList);
 
                 Program.bazaDanych.ListaOstatnioOtwartychPlikowDodajNowy(plik);
 
