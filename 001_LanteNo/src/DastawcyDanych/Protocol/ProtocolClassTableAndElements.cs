@@ -613,7 +613,7 @@ namespace LanteNo.DastawcyDanych.Protocol
                     kolumna.Visible = columnSetup.visible;
                     kolumna.HeaderText = columnSetup.headerText;
                     kolumna.ToolTipText = columnSetup.hint;
-                    kolumna.Width = Math.Max(kolumna.MinimumWidth, Convert.ToInt32(columnSetup.width * zoom));
+                    kolumna.Width = Convert.ToInt32(columnSetup.width * zoom);
                     if (kolumna.Visible) widthAll += kolumna.Width;
                     dgv.Columns.Add(kolumna);
                 }
