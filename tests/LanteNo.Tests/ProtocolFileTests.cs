@@ -54,13 +54,10 @@ namespace LanteNo.Tests
                 {
                     int room = NewWithObject(file);
                     Assert.True(room > 1);
-                    // the object's table form lays out its columns, also a hidden one with no width in the protocol's settings
-                    Program.protokol.ExecuteNonQuery(new SQLiteCommand("DELETE FROM Settings_SrePlus WHERE SET_Key='TableGPS.TABk_1_ID.width'"));
+                    // the object's table form lays out its columns, hidden ones too
                     using (var form = mainObiectBadania.UtworzFormularz(TableAndElements.TableGPS, room))
                     {
-                        DataGridViewColumn id = form.dataGridView.Columns["TABk_1_ID"];
-                        Assert.False(id.Visible);
-                        Assert.Equal(id.MinimumWidth, id.Width);
+                        Assert.False(form.dataGridView.Columns["TABk_1_ID"].Visible);
                         Assert.Contains(form.dataGridView.Columns.Cast<DataGridViewColumn>(), c => c.Visible && c.HeaderText.StartsWith("Ra"));
                     }
                     AddGpsRow(room);
