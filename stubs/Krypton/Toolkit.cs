@@ -241,6 +241,13 @@ namespace ComponentFactory.Krypton.Toolkit
             }
         }
 
+        /// <summary>Auto-sized: the visible headings and the inner panel's contents.</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            Size inner = _collapsed ? Size.Empty : Panel.GetPreferredSize(proposedSize);
+            return new Size(inner.Width, inner.Height + (_visiblePrimary ? _primary.Height : 0) + (_visibleSecondary && !_collapsed ? _secondary.Height : 0));
+        }
+
         void AddSpec(ButtonSpecHeaderGroup spec)
         {
             spec.Changed = () => spec.Views[0].Parent = spec.HeaderLocation == HeaderLocation.SecondaryHeader ? _secondary : _primary;

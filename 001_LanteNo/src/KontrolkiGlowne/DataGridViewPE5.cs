@@ -1,3 +1,5 @@
+using System;
+using System.Reflection;
 using System.Windows.Forms;
 using PopupControl;
 
@@ -30,6 +32,19 @@ namespace LanteNo.KontrolkiGlowne
         protected override void OnKeyPress(KeyPressEventArgs e) { keystroke = false; base.OnKeyPress(e); }
 
         public override bool BeginEdit(bool selectAll) => !keystroke && base.BeginEdit(selectAll);
+
+        /// <summary>
+        /// Mono raises no CellMouseDown for a row header (.NET does, with column -1), so the table forms never
+        /// switched to selecting whole rows: raised here before Mono handles the click.
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            HitTestInfo h = HitTest(e.X, e.Y);
+            FieldInfo zdarzenie = typeof(DataGridView).GetField("CellMouseDownEvent", BindingFlags.NonPublic | BindingFlags.Static);
+            if (h.Type == DataGridViewHitTestType.RowHeader && zdarzenie != null && Type.GetType("Mono.Runtime") != null)
+                (Events[zdarzenie.GetValue(null)] as DataGridViewCellMouseEventHandler)?.Invoke(this, new DataGridViewCellMouseEventArgs(-1, h.RowIndex, e.X, e.Y, e));
+            base.OnMouseDown(e);
+        }
 
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

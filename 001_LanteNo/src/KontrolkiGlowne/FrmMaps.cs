@@ -29,7 +29,9 @@ namespace HereMaps
             StartPosition = FormStartPosition.CenterParent;
             ShowIcon = false;
             ShowInTaskbar = false;
-            mapa = new Maps(punkty, wysokosc, szerokosc, MapsType.map, zoom);
+            // mapa od powiększenia "zoom" wokół środka punktów: przyciski przybliżają i oddalają od niego
+            mapa = new Maps(punkty, wysokosc, szerokosc, MapsType.map, 0);
+            mapa.Zoom = zoom;
 
             pictureBoxMap = new PictureBox { Dock = DockStyle.Fill, SizeMode = PictureBoxSizeMode.CenterImage, BackColor = Color.White };
             labelError = new KryptonLabel { Name = "labelError", Dock = DockStyle.Top, Visible = false };
