@@ -37,8 +37,8 @@ namespace About
         /// </summary>
         public bool CzyZamknac;
 
-        /// <summary>Adres do aktualizacji (zmienna środowiskowa LANTENO_UPDATE_SERVER zastępuje domyślny, np. http://127.0.0.1:8765/)</summary>
-        public static string domainName = Environment.GetEnvironmentVariable("LANTENO_UPDATE_SERVER") ?? "http://www.updates.example/";
+        /// <summary>Adres do aktualizacji (ustawienie "UpdateAddress" w appSettings pliku .config programu zastępuje domyślny, np. http://127.0.0.1:8765/)</summary>
+        public static string domainName = System.Configuration.ConfigurationManager.AppSettings["UpdateAddress"] ?? "http://www.updates.example/";
 
         /// <summary>Link z ostatniej próby sprawdzania aktualizacji</summary>
         public static string lastURL = "";
