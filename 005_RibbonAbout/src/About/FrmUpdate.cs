@@ -486,7 +486,7 @@ namespace About
                     this.Cursor = Cursors.WaitCursor;
                     this.lNajnowszaWersja.Text = this.najnowszawersja;
                     string zmiany = this.PobierzZmiany(this.program);
-                    this.webBrowserChanges.DocumentText = zmiany;
+                    this.PokazHtml(zmiany);
                     this.Cursor = Cursors.WaitCursor;
                 }
                 catch
@@ -494,15 +494,39 @@ namespace About
                     return false;
                 }
 
-                return true;
+                return this.najnowszawersja != this.wersja; // ta sama wersja: nie ma czego pobrać (okno NoFound)
             }
 
             return false;
         }
 
+        /// <summary>Tekst notatki, gdy WebBrowser nie ma silnika HTML (Mono poza Windows)</summary>
+        private TextBox tekstZmian;
+
+        /// <summary>Pokazuje HTML w oknie; poza Windows (Mono, bez silnika WebBrowser) jako tekst bez znaczników</summary>
+        /// <param name="html">Strona HTML</param>
+        private void PokazHtml(string html)
+        {
+            this.webBrowserChanges.DocumentText = html;
+            if (Environment.OSVersion.Platform != PlatformID.Unix)
+            {
+                return;
+            }
+
+            if (this.tekstZmian == null)
+            {
+                this.tekstZmian = new TextBox { Name = "tekstZmian", Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, Dock = DockStyle.Fill };
+                this.kryptonGroup1.Panel.Controls.Add(this.tekstZmian);
+                this.tekstZmian.BringToFront();
+            }
+
+            string tekst = System.Text.RegularExpressions.Regex.Replace(html ?? string.Empty, @"<(br|/h\d|/p|/li|/div|/tr)[^>]*>", "\r\n", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            this.tekstZmian.Text = WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Replace(tekst, "<[^>]*>", string.Empty)).Trim();
+        }
+
         private void FrmUpdate_Shown(object sender, EventArgs e)
         {
-            this.webBrowserChanges.DocumentText = this.lang.ReadString(this.Name, "LoadData", string.Empty);
+            this.PokazHtml(this.lang.ReadString(this.Name, "LoadData", string.Empty));
             this.Cursor = Cursors.WaitCursor;
             this.PerformNeedPaint(true);
             this.RecalcNonClient();
