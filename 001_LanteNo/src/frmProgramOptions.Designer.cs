@@ -559,7 +559,7 @@ namespace LanteNo
             this.tableLayoutPanelHeaders.ColumnStyles.Add(new ColumnStyle());
             this.tableLayoutPanelHeaders.ColumnStyles.Add(new ColumnStyle());
             this.tableLayoutPanelHeaders.ColumnStyles.Add(new ColumnStyle());
-            this.tableLayoutPanelHeaders.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+            this.tableLayoutPanelHeaders.ColumnStyles.Add(new ColumnStyle());
             this.tableLayoutPanelHeaders.Controls.Add(this.labelHeader1, 0, 0);
             this.tableLayoutPanelHeaders.Controls.Add(this.kryptonBorderEdge6, 0, 1);
             this.tableLayoutPanelHeaders.Controls.Add(this.labelHeader1FontStyl, 0, 2);
@@ -590,7 +590,8 @@ namespace LanteNo
             this.tableLayoutPanelHeaders.SetColumnSpan(this.kryptonBorderEdge7, 4);
             this.tableLayoutPanelHeaders.SetColumnSpan(this.labelHeader3, 4);
             this.tableLayoutPanelHeaders.SetColumnSpan(this.kryptonBorderEdge8, 4);
-            this.tableLayoutPanelHeaders.Dock = DockStyle.Fill;
+            this.tableLayoutPanelHeaders.AutoSize = true;
+            this.tableLayoutPanelHeaders.Dock = DockStyle.Top;
             this.tableLayoutPanelHeaders.Name = "tableLayoutPanelHeaders";
             this.tableLayoutPanelHeaders.RowCount = 12;
             this.tableLayoutPanelHeaders.TabIndex = 0;
@@ -917,7 +918,7 @@ namespace LanteNo
             this.tableLayoutPanelTableHeader.ColumnStyles.Add(new ColumnStyle());
             this.tableLayoutPanelTableHeader.ColumnStyles.Add(new ColumnStyle());
             this.tableLayoutPanelTableHeader.ColumnStyles.Add(new ColumnStyle());
-            this.tableLayoutPanelTableHeader.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+            this.tableLayoutPanelTableHeader.ColumnStyles.Add(new ColumnStyle());
             this.tableLayoutPanelTableHeader.Controls.Add(this.labelHeaderTestTable, 0, 0);
             this.tableLayoutPanelTableHeader.Controls.Add(this.kryptonBorderEdge5, 0, 1);
             this.tableLayoutPanelTableHeader.Controls.Add(this.labelHeaderTestTableFont, 0, 2);
@@ -926,7 +927,8 @@ namespace LanteNo
             this.tableLayoutPanelTableHeader.Controls.Add(this.buttonHeaderTestTableBackgroundColor, 3, 2);
             this.tableLayoutPanelTableHeader.SetColumnSpan(this.labelHeaderTestTable, 4);
             this.tableLayoutPanelTableHeader.SetColumnSpan(this.kryptonBorderEdge5, 4);
-            this.tableLayoutPanelTableHeader.Dock = DockStyle.Fill;
+            this.tableLayoutPanelTableHeader.AutoSize = true;
+            this.tableLayoutPanelTableHeader.Dock = DockStyle.Top;
             this.tableLayoutPanelTableHeader.Name = "tableLayoutPanelTableHeader";
             this.tableLayoutPanelTableHeader.RowCount = 3;
             this.tableLayoutPanelTableHeader.TabIndex = 0;
@@ -1005,7 +1007,7 @@ namespace LanteNo
             this.tableLayoutPageTitleRow.ColumnStyles.Add(new ColumnStyle());
             this.tableLayoutPageTitleRow.ColumnStyles.Add(new ColumnStyle());
             this.tableLayoutPageTitleRow.ColumnStyles.Add(new ColumnStyle());
-            this.tableLayoutPageTitleRow.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+            this.tableLayoutPageTitleRow.ColumnStyles.Add(new ColumnStyle());
             this.tableLayoutPageTitleRow.Controls.Add(this.labelTitleRowTable, 0, 0);
             this.tableLayoutPageTitleRow.Controls.Add(this.kryptonBorderEdge3, 0, 1);
             this.tableLayoutPageTitleRow.Controls.Add(this.labelTitleRowTableFont, 0, 2);
@@ -1014,7 +1016,8 @@ namespace LanteNo
             this.tableLayoutPageTitleRow.Controls.Add(this.buttonTitleRowBackgroundColor, 3, 2);
             this.tableLayoutPageTitleRow.SetColumnSpan(this.labelTitleRowTable, 4);
             this.tableLayoutPageTitleRow.SetColumnSpan(this.kryptonBorderEdge3, 4);
-            this.tableLayoutPageTitleRow.Dock = DockStyle.Fill;
+            this.tableLayoutPageTitleRow.AutoSize = true;
+            this.tableLayoutPageTitleRow.Dock = DockStyle.Top;
             this.tableLayoutPageTitleRow.Name = "tableLayoutPageTitleRow";
             this.tableLayoutPageTitleRow.RowCount = 3;
             this.tableLayoutPageTitleRow.TabIndex = 0;
@@ -1093,7 +1096,7 @@ namespace LanteNo
             this.tableLayoutPaneltestRow.ColumnStyles.Add(new ColumnStyle());
             this.tableLayoutPaneltestRow.ColumnStyles.Add(new ColumnStyle());
             this.tableLayoutPaneltestRow.ColumnStyles.Add(new ColumnStyle());
-            this.tableLayoutPaneltestRow.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+            this.tableLayoutPaneltestRow.ColumnStyles.Add(new ColumnStyle());
             this.tableLayoutPaneltestRow.Controls.Add(this.labeltestRowTable, 0, 0);
             this.tableLayoutPaneltestRow.Controls.Add(this.kryptonBorderEdge4, 0, 1);
             this.tableLayoutPaneltestRow.Controls.Add(this.labelTestRowOKFont, 0, 2);
@@ -1113,7 +1116,8 @@ namespace LanteNo
             this.tableLayoutPaneltestRow.Controls.Add(this.buttonTestRowWorningBackgroundColor, 3, 7);
             this.tableLayoutPaneltestRow.SetColumnSpan(this.labeltestRowTable, 4);
             this.tableLayoutPaneltestRow.SetColumnSpan(this.kryptonBorderEdge4, 4);
-            this.tableLayoutPaneltestRow.Dock = DockStyle.Fill;
+            this.tableLayoutPaneltestRow.AutoSize = true;
+            this.tableLayoutPaneltestRow.Dock = DockStyle.Top;
             this.tableLayoutPaneltestRow.Name = "tableLayoutPaneltestRow";
             this.tableLayoutPaneltestRow.RowCount = 8;
             this.tableLayoutPaneltestRow.TabIndex = 0;
