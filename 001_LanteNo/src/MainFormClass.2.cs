@@ -392,7 +392,7 @@ namespace LanteNo
         Boolean wyjatkowo = false;
         OffAutoSave();
         if (closeWindow)
-            Program.bazaDanych.oknoDanych?.Dispose();
+            Program.bazaDanych?.oknoDanych?.Dispose();
         if (Program.protokol != null)
         {
             kontrolkaChild.ZamknijOknoDziecka();

@@ -27,6 +27,7 @@ namespace LanteNo
                 if (MessageBoxEx.ShowMessage(this, Program.interfaceLang.ReadString("frmProgramOptions", "mastRestartProgram", "mastRestartProgram"), Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                 {   // poprzedni wybór nie był domyślne więczmienem pozostalwie jest na domyślne
                     Program.adminProgramSetting.DataLocation = null;
+                    Program.adminProgramSetting.Save();
                     mustRestart = true;
                     colectLogos = true;
                 }

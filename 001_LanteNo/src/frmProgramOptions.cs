@@ -215,6 +215,8 @@ namespace LanteNo
             frmProgramOptions frm = new frmProgramOptions();
             frm.ShowDialog(Program.mainForm);
             frm.Dispose();
+            if (Program.mainForm.IsDisposed && Environment.OSVersion.Platform == PlatformID.Unix)
+                Environment.Exit(0); // Mono: Application.Restart z okna modalnego zamyka okna, ale nie kończy pętli okna głównego
 
             Program.mainForm.Cursor = Cursors.Default;
         }
