@@ -1597,7 +1597,7 @@ namespace LanteNo
             // 
             // labelClear2
             // 
-            this.labelClear2.Anchor = AnchorStyles.Left;
+            this.labelClear2.Anchor = AnchorStyles.Top | AnchorStyles.Left;
             this.labelClear2.AutoSize = true;
             this.labelClear2.Name = "labelClear2";
             this.labelClear2.Values.Text = "Delete all data and settings of the program and restore the factory settings.";
