@@ -1,0 +1,333 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using LanteNo.DastawcyDanych.Protocol;
+using LanteNo.DastawcyDanych.Protocol.Table;
+using LanteNo.KontrolkiGlowne.badania;
+using LanteNo.KontrolkiGlowne.badania.tabele;
+using Xunit;
+
+namespace LanteNo.Tests
+{
+    /// <summary>
+    /// Object tests and measurement tables: opening, the "edit table" commands, cell editors, the object tree.
+    /// </summary>
+    public class TablesTests
+    {
+        const BindingFlags Ukryte = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static void WProtokole(Action<int> test)
+        {
+            App.Run(() =>
+            {
+                Assert.True(Program.mainForm.CreateNew(Path.Combine(Path.GetTempPath(), "ui-" + Guid.NewGuid().ToString("N") + ".sre"), true));
+                try
+                {
+                    int dom = int.Parse(Program.protokol.ObiectTree.GetNodsChildFor(0)[0].Name);
+                    test(Program.protokol.ObiectTree.AddChild(dom, "Kitchen", 0, TreeElements.Obiect, ""));
+                }
+                finally
+                {
+                    Program.protokol.isModified = false;
+                    Program.mainForm.ZamknijProtokol();
+                }
+            });
+        }
+
+        static mainObiectBadania Badania(int obiekt)
+        {
+            Program.protokol.ObiectTree.CurrentTREk_1_ID = obiekt.ToString();
+            return (mainObiectBadania)Program.mainForm.kontrolkaChild.oknoDziecka;
+        }
+
+        static parentTableForm Tabela(int obiekt, TableAndElements typ)
+        {
+            var badania = Badania(obiekt);
+            Assert.True(badania.TryOpenElement(typ));
+            return (parentTableForm)badania.okno;
+        }
+
+        /// <summary>Circuits table with rows F1..Fn (symbol and name typed into the grid).</summary>
+        static parentTableForm Obwody(int obiekt, int ile)
+        {
+            var t = Tabela(obiekt, TableAndElements.TableH);
+            t.AddNewDataRowInEndTable(ile);
+            for (int i = 0; i < ile; i++)
+            {
+                t.dataGridView.Rows[i].Cells["TAB_Symbol"].Value = "F" + (i + 1);
+                t.dataGridView.Rows[i].Cells["TAB_Name"].Value = "Socket " + (i + 1);
+            }
+            return t;
+        }
+
+        static string[] Symbole(parentTableForm t) =>
+            Enumerable.Range(0, t.protocolTable.RowCount).Select(r => t.protocolTable.ValueNeed(r, "TAB_Symbol")?.ToString()).ToArray();
+
+        static void Zaznacz(parentTableForm t, int wiersz, string kolumna = "TAB_Symbol")
+        {
+            t.dataGridView.ClearSelection();
+            t.dataGridView.CurrentCell = t.dataGridView.Rows[wiersz].Cells[kolumna];
+            t.dataGridView.CurrentCell.Selected = true;
+        }
+
+        static Bitmap Obraz(Control c)
+        {
+            var bmp = new Bitmap(c.Width, c.Height);
+            c.DrawToBitmap(bmp, new Rectangle(0, 0, c.Width, c.Height));
+            return bmp;
+        }
+
+        [Fact]
+        public void Every_table_type_opens_from_the_object_tests_with_its_columns_and_the_edit_tab()
+        {
+            WProtokole(kuchnia =>
+            {
+                foreach (TableAndElements typ in Enum.GetValues(typeof(TableAndElements)).Cast<TableAndElements>().Where(mainObiectBadania.MaFormularz))
+                {
+                    var t = Tabela(kuchnia, typ);
+                    Assert.True(t.dataGridView.Columns.Count > 0, typ.ToString());
+                    Assert.Same(t, typeof(MainFormClass).GetField("formaZTabela", Ukryte).GetValue(Program.mainForm));
+                }
+                // each opened table is now listed in the object's gallery and opens from it
+                var badania = Badania(kuchnia);
+                badania.LoadBadaniaControl();
+                Assert.True(badania.TryOpenElement(0));
+                Assert.IsAssignableFrom<parentTableForm>(badania.okno);
+            });
+        }
+
+        [Fact]
+        public void Tables_fall_into_the_groups_of_the_settings_with_titles()
+        {
+            WProtokole(kuchnia =>
+            {
+                var grupy = Program.protokol.TableAndProtocolElements.grupyPomiarow;
+                Assert.Equal(new[] { 1, 2, 3, 4 }, grupy.Keys.Where(k => k > 0).ToArray());
+                Assert.DoesNotContain(grupy.Where(g => g.Key < 0).SelectMany(g => g.Value.elementy), mainObiectBadania.MaFormularz);
+                Assert.Contains(TableAndElements.TableH, grupy[1].elementy);
+                Assert.Contains(TableAndElements.TableGPS, grupy[2].elementy);
+                Assert.Equal("Installation", grupy[1].text);
+                Assert.Equal("Insulation test", Program.protokol.TableAndProtocolElements.TableAndObjectElements_Title(TableAndElements.NoTableTyp));
+            });
+        }
+
+        [Fact]
+        public void Rows_are_added_at_the_end_after_and_before_the_current_row_and_typed_values_are_kept()
+        {
+            WProtokole(kuchnia =>
+            {
+                var t = Obwody(kuchnia, 2);
+                Zaznacz(t, 0);
+                t.AddNewDataRowAfterCurrentRow(1);
+                t.dataGridView.Rows[1].Cells["TAB_Name"].Value = "after";
+                Zaznacz(t, 0);
+                t.AddNewDataRowBeforeCurrentRow(5);
+                Assert.Equal(8, t.protocolTable.RowCount);
+                Assert.Equal(8, t.dataGridView.Rows.Count);
+                Assert.Equal("Socket 1", t.protocolTable.ValueNeed(5, "TAB_Name"));
+                Assert.Equal("after", t.protocolTable.ValueNeed(6, "TAB_Name"));
+                Assert.Equal("Socket 2", t.protocolTable.ValueNeed(7, "TAB_Name"));
+            });
+        }
+
+        [Fact]
+        public void Title_rows_are_added_at_the_end_and_after_a_row_and_show_their_text()
+        {
+            WProtokole(kuchnia =>
+            {
+                var t = Obwody(kuchnia, 2);
+                var s = t.protocolTable.SpecyficzneKolumny;
+                // what frmEditTitleRow.EditTitle gives back for a table without general conditions
+                Dictionary<string, object> Tytul(string tekst) => new Dictionary<string, object> { { s.ColumnSymbol, "" }, { s.ColumnTitleText, tekst } };
+                t.protocolTable.AddDataRowToEnd(t.protocolTable.DictionaryForTitleRowOnEnd(Tytul("Lights")), "");
+                t.protocolTable.ReLoadRow();
+                t.dataGridView.Rows.Add(1);
+                t.protocolTable.InsertDataRow(null, t.protocolTable.DictionaryForTitleRowOnAfter(0, Tytul("Ground floor")), "");
+                t.protocolTable.ReLoadRow();
+                t.dataGridView.Rows.Insert(1, 1);
+                var typy = ProtocolTableBase.rowType.DataRow;
+                Assert.Equal(new[] { typy, ProtocolTableBase.rowType.TitleRow, typy, ProtocolTableBase.rowType.TitleRow },
+                    Enumerable.Range(0, 4).Select(r => t.protocolTable.GetRowType(r)).ToArray());
+                Assert.Equal("Ground floor", t.protocolTable.ValueNeed(1, s.ColumnTitleText));
+
+                // the title is painted across the row (Mono's GetColumnsWidth gives 0 and nothing was drawn)
+                t.dataGridView.Width = 900;
+                var r1 = new Rectangle(0, t.dataGridView.ColumnHeadersHeight + t.dataGridView.Rows[0].Height, 0, t.dataGridView.Rows[1].Height);
+                using (var bmp = Obraz(t.dataGridView))
+                {
+                    Color tlo = bmp.GetPixel(t.dataGridView.RowHeadersWidth + 600, r1.Top + r1.Height / 2);
+                    Assert.Contains(Enumerable.Range(t.dataGridView.RowHeadersWidth, 100), x => Enumerable.Range(r1.Top, r1.Height).Any(y => bmp.GetPixel(x, y) != tlo));
+                }
+            });
+        }
+
+        [Fact]
+        public void Rows_are_deleted_moved_up_and_down_and_doubled()
+        {
+            WProtokole(kuchnia =>
+            {
+                var t = Obwody(kuchnia, 4);
+                Zaznacz(t, 1);
+                t.DeleteRows();
+                Assert.Equal(new[] { "F1", "F3", "F4" }, Symbole(t));
+                Zaznacz(t, 0);
+                t.DownRow();
+                t.DownRow();
+                Assert.Equal(new[] { "F3", "F4", "F1" }, Symbole(t));
+                using (Obraz(t.dataGridView)) { } // moved rows paint (Mono asks their height only on request)
+                Zaznacz(t, 2);
+                t.UpRow();
+                Assert.Equal(new[] { "F3", "F1", "F4" }, Symbole(t));
+                Zaznacz(t, 0);
+                t.DoubleRow(2, false, true, false);
+                Assert.Equal(5, t.protocolTable.RowCount);
+                Assert.Equal(3, Enumerable.Range(0, 5).Count(r => (string)t.protocolTable.ValueNeed(r, "TAB_Name") == "Socket 3"));
+            });
+        }
+
+        [Fact]
+        public void Copied_rows_paste_in_three_ways_and_cut_cells_paste_too()
+        {
+            WProtokole(kuchnia =>
+            {
+                var t = Obwody(kuchnia, 2);
+                t.dataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+                t.dataGridView.ClearSelection();
+                t.dataGridView.CurrentCell = t.dataGridView.Rows[0].Cells["TAB_Symbol"];
+                t.dataGridView.Rows[0].Selected = true;
+                t.Copy();
+                Assert.Equal("TelbetorReports.protocolData.FullRowSelect", t.AnalizaSchowka());
+                t.Past(1); // as new rows at the current row
+                t.Past(2); // at the end
+                Assert.Equal(4, t.protocolTable.RowCount);
+                Assert.Equal("Socket 1", t.protocolTable.ValueNeed(3, "TAB_Name"));
+                t.dataGridView.CurrentCell = t.dataGridView.Rows[1].Cells["TAB_Symbol"];
+                t.Past(3); // over the current row
+                Assert.Equal(4, t.protocolTable.RowCount);
+
+                t.dataGridView.SelectionMode = DataGridViewSelectionMode.CellSelect;
+                Zaznacz(t, 2, "TAB_Name");
+                t.Cut();
+                Assert.Equal("TelbetorReports.protocolData.CellSelect", t.AnalizaSchowka());
+                Assert.True(Program.mainForm.ClipboardContainsTableData());
+            });
+        }
+
+        [Fact]
+        public void Renumbering_auto_symbol_row_info_zoom_and_auto_finger()
+        {
+            WProtokole(kuchnia =>
+            {
+                var t = Obwody(kuchnia, 3);
+                t.protocolTable.ValuePush(0, "TAB_1", 7, "");
+                typeof(parentTableForm).GetMethod("contextMenuRenumerateRow_Click", Ukryte).Invoke(t, new object[] { null, EventArgs.Empty });
+                Assert.Equal(new[] { "1", "2", "3" }, Enumerable.Range(0, 3).Select(r => t.protocolTable.ValueNeed(r, "TAB_1").ToString()).ToArray());
+
+                t.dataGridView.ClearSelection();
+                for (int r = 0; r < 3; r++) t.dataGridView.Rows[r].Cells["TAB_Symbol"].Selected = true;
+                t.protocolTable.ValuePush(0, "TAB_Symbol", "L1", "");
+                t.AutoSymbolRename();
+                Assert.Equal(new[] { "L1", "L2", "L3" }, Symbole(t));
+
+                t.ColumnRowInfoEnable(true);
+                Assert.Equal(85, t.dataGridView.RowHeadersWidth);
+
+                typeof(parentTableForm).GetMethod("buttonZoomPlus_Click", Ukryte).Invoke(t, new object[] { null, EventArgs.Empty });
+                Assert.Equal(1.5f, (float)typeof(parentTableForm).GetField("zoom", Ukryte).GetValue(t));
+
+                var przycisk = (ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton)typeof(MainFormClass).GetField("autoFingerButton", Ukryte).GetValue(Program.mainForm);
+                bool bylo = Program.bazaDanych.userProgramSetting.autoFinger.enable;
+                przycisk.Checked = !bylo;
+                typeof(MainFormClass).GetMethod("autoFingerButton_Click", Ukryte).Invoke(Program.mainForm, new object[] { null, EventArgs.Empty });
+                Assert.Equal(!bylo, Program.bazaDanych.userProgramSetting.autoFinger.enable);
+                przycisk.Checked = bylo;
+                typeof(MainFormClass).GetMethod("autoFingerButton_Click", Ukryte).Invoke(Program.mainForm, new object[] { null, EventArgs.Empty });
+            });
+        }
+
+        [Fact]
+        public void A_remark_is_kept_with_its_row()
+        {
+            WProtokole(kuchnia =>
+            {
+                var t = Obwody(kuchnia, 2);
+                t.protocolTable.GetWorningFromRow(1, out long id, out string tekst);
+                t.protocolTable.SetWorningToRow(1, "Missing cover", id);
+                t.protocolTable.GetWorningFromRow(1, out id, out tekst);
+                Assert.Equal("Missing cover", tekst);
+                Assert.Equal("Missing cover", t.protocolTable.ValueNeed(1, t.protocolTable.SpecyficzneKolumny.ColumnUwagi));
+            });
+        }
+
+        [Fact]
+        public void List_cells_show_the_list_text_and_the_picker_returns_the_key()
+        {
+            WProtokole(kuchnia =>
+            {
+                var t = Obwody(kuchnia, 1);
+                t.protocolTable.ValuePush(0, "TAB_Evaluate", "1", "");
+                Assert.Equal("positive", t.dataGridView.Rows[0].Cells["TAB_Evaluate"].FormattedValue);
+
+                var lista = ((System.Data.DataTable)((DataGridViewComboBoxColumn)t.dataGridView.Columns["TAB_Evaluate"]).DataSource).Copy();
+                using (var okno = new comboBoxForm())
+                {
+                    typeof(comboBoxForm).GetMethod("SetData", Ukryte).Invoke(okno, new object[] { lista, "2" });
+                    okno.Show();
+                    Application.DoEvents();
+                    var siatka = (DataGridView)typeof(comboBoxForm).GetField("kryptonDataGridView1", Ukryte).GetValue(okno);
+                    Assert.False(siatka.Columns["Key"].Visible);
+                    Assert.Equal("2", typeof(comboBoxForm).GetProperty("SelectedKey", Ukryte).GetValue(okno));
+                    okno.Close();
+                }
+            });
+        }
+
+        [Fact]
+        public void Dialogs_keep_their_buttons_in_view()
+        {
+            App.Run(() =>
+            {
+                using (var tytul = new frmEditTitleRow())
+                {
+                    typeof(frmEditTitleRow).GetMethod("SetWarunkiOgolne", Ukryte).Invoke(tytul, new object[] { null });
+                    tytul.Show();
+                    Application.DoEvents();
+                    var dol = (Control)typeof(frmEditTitleRow).GetField("panelDolny", Ukryte).GetValue(tytul);
+                    Assert.Equal(44, dol.Height);
+                    Assert.True(dol.Bottom <= tytul.ClientSize.Height);
+                    tytul.Close();
+                }
+                foreach (Form okno in new Form[] { new frmIlosc(), new frmWorning() })
+                    using (okno)
+                    {
+                        okno.Show();
+                        Application.DoEvents();
+                        var ok = (Control)okno.GetType().GetField("buttonOK", Ukryte).GetValue(okno);
+                        Assert.True(ok.Parent.ClientRectangle.Contains(ok.Bounds), okno.Name);
+                        okno.Close();
+                    }
+            });
+        }
+
+        [Fact]
+        public void Objects_are_added_renamed_and_deleted_in_the_tree_and_the_tests_header_follows()
+        {
+            WProtokole(kuchnia =>
+            {
+                var drzewo = Program.protokol.ObiectTree;
+                int lazienka = drzewo.AddChild(kuchnia, "Obiect", 0, TreeElements.Obiect, "");
+                var badania = Badania(lazienka);
+                Assert.True(drzewo.EditNameChild(lazienka, "Bathroom", "Obiect"));
+                badania.OdswiezObiekt(lazienka);
+                Assert.Equal("Bathroom", ((ComponentFactory.Krypton.Toolkit.KryptonHeaderGroup)typeof(mainObiectBadania).GetField("headerObiekt", Ukryte).GetValue(badania)).ValuesPrimary.Heading);
+                drzewo.CurrentTREk_1_ID = null;
+                drzewo.DeleteObiect(lazienka, 0, kuchnia, "Bathroom");
+                Assert.Null(drzewo.GetObjectFromTree(lazienka));
+            });
+        }
+    }
+}
