@@ -33,7 +33,7 @@ namespace LanteNo.Tests
                 finally
                 {
                     Program.protokol.isModified = false;
-                    Program.mainForm.ZamknijProtokol();
+                    if (Program.mainForm.ZamknijProtokol()) Program.mainForm.ShowStartControlChild(); // as the close button does
                 }
             });
         }
@@ -236,6 +236,8 @@ namespace LanteNo.Tests
                 t.ColumnRowInfoEnable(true);
                 Assert.Equal(85, t.dataGridView.RowHeadersWidth);
 
+                var suwak = (TrackBar)typeof(parentTableForm).GetField("trackBarZoom", Ukryte).GetValue(t);
+                suwak.Value = 3;
                 typeof(parentTableForm).GetMethod("buttonZoomPlus_Click", Ukryte).Invoke(t, new object[] { null, EventArgs.Empty });
                 Assert.Equal(1.5f, (float)typeof(parentTableForm).GetField("zoom", Ukryte).GetValue(t));
 
