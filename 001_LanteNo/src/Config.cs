@@ -641,13 +641,13 @@ namespace LanteNo
         {
             if (landscape)
             {
-                wspułczynnik_X_DPItoMM = (page.Height / ((page.Height / 100) * MM_PER_INCH));
-                wspułczynnik_Y_DPItoMM = (page.Width / ((page.Width / 100) * MM_PER_INCH));
+                wspułczynnik_X_DPItoMM = (page.Height / ((page.Height / 100.0) * MM_PER_INCH));
+                wspułczynnik_Y_DPItoMM = (page.Width / ((page.Width / 100.0) * MM_PER_INCH));
             }
             else
             {
-                wspułczynnik_X_DPItoMM = (page.Width / ((page.Width / 100) * MM_PER_INCH));
-                wspułczynnik_Y_DPItoMM = (page.Height / ((page.Height / 100) * MM_PER_INCH));
+                wspułczynnik_X_DPItoMM = (page.Width / ((page.Width / 100.0) * MM_PER_INCH));
+                wspułczynnik_Y_DPItoMM = (page.Height / ((page.Height / 100.0) * MM_PER_INCH));
             }
         }
 

@@ -18,6 +18,8 @@ namespace BraroRa.Wydruki
 
         private bool lastGenerateIsOK;
 
+        private static readonly bool Mono = Environment.OSVersion.Platform == PlatformID.Unix;
+
         internal frmPrintPrewiew()
         {
             
@@ -116,11 +118,12 @@ namespace BraroRa.Wydruki
         {
             //Przygotowanie interfejsu do wyswietlenia
             printPreviewControl1.Columns = document.multiPageView.X;
-            printPreviewControl1.Rows = document.multiPageView.Y;
+            printPreviewControl1.Rows = document.multiPageView.Y - (Mono ? 1 : 0); // podgląd Mono rysuje Rows+1 wierszy stron
             label2.Text = "/" + document.PageCount.ToString();
             printPreviewControl1_StartPageChanged(null, null);
             kryptonRibbon.Enabled = true;
-            printPreviewControl1.Enabled = true;
+            if (!Mono) // Mono odświeża kontrolkę od razu przy zmianie Enabled, a podgląd generuje się w jej OnPaint
+                printPreviewControl1.Enabled = true;
             Cursor = Cursors.Default;
 
             lastGenerateIsOK = e.Cancel;
@@ -130,7 +133,8 @@ namespace BraroRa.Wydruki
         private void document_BeginPrint(object sender, PrintEventArgs e)
         {
             kryptonRibbon.Enabled = false;
-            printPreviewControl1.Enabled = false;
+            if (!Mono)
+                printPreviewControl1.Enabled = false;
             Cursor = Cursors.WaitCursor;
         }
 
