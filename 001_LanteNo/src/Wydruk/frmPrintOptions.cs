@@ -220,11 +220,43 @@ namespace LanteNo.Wydruk
             BraroRa.Wydruki.PrintInstruction.email = Registration.Mail;
             BraroRaPrintDocument.isDemo = Registration.IsDemo;
             Cursor = Cursors.Default;
+            PE5ParametryDrukuClass parametry = PrzygotujParametry();
+            if (parametry == null)
+                return;
+            frmPrintPrewiew frmPrint;
+            DialogResult wynik;
+            frmPrint = new BraroRa.Wydruki.frmPrintPrewiew(
+                parametry,
+                Program.interfaceLang,
+                Program.kryptonManager);
+
+            frmPrint.defaultPDFLocalisation = Program.bazaDanych.userProgramSetting.GetValue(LanteNo.DastawcyDanych.BazaDanych.UniwersalData.userProgramSettingClass.settingElement.lastPDFSaveDirectory, Environment.GetFolderPath(Environment.SpecialFolder.Personal));
+            wynik = frmPrint.ShowDialog(this);
+            frmPrint.Dispose();
+
+            if (wynik == DialogResult.OK)
+            {
+                this.DialogResult = DialogResult.OK;
+            }
+            else if (wynik == DialogResult.Yes)
+            {
+                Program.bazaDanych.userProgramSetting.SetValue(LanteNo.DastawcyDanych.BazaDanych.UniwersalData.userProgramSettingClass.settingElement.lastPDFSaveDirectory, frmPrint.defaultPDFLocalisation);
+                this.DialogResult = DialogResult.OK;
+            }
+            else if (wynik == DialogResult.Cancel)
+            {
+                this.DialogResult = DialogResult.Cancel;
+            }
+        }
+
+        /// <summary>
+        /// Parametry wydruku z elementami wybranymi w oknie i spis treści; null przy błędzie.
+        /// </summary>
+        internal PE5ParametryDrukuClass PrzygotujParametry()
+        {
             PrintSpisTresci.DrzewoSpisuTresci = new PrintSpisTresci.classSpisTresciElement();
             BraroRa.Wydruki.PrintInstruction.printLang = Program.interfaceLang;
             PE5ParametryDrukuClass parametry = new PE5ParametryDrukuClass();
-            frmPrintPrewiew frmPrint;
-            DialogResult wynik;
             try
             {
                 SaveSetting();
@@ -290,30 +322,9 @@ namespace LanteNo.Wydruk
             catch (System.Exception ex)
             {
                 Logger.WriteError("frmPrintOptions.buttonOK_Click:" + ex.Message, true);
-                return;
+                return null;
             }
-            frmPrint = new BraroRa.Wydruki.frmPrintPrewiew(
-                parametry,
-                Program.interfaceLang,
-                Program.kryptonManager);
-
-            frmPrint.defaultPDFLocalisation = Program.bazaDanych.userProgramSetting.GetValue(LanteNo.DastawcyDanych.BazaDanych.UniwersalData.userProgramSettingClass.settingElement.lastPDFSaveDirectory, Environment.GetFolderPath(Environment.SpecialFolder.Personal));
-            wynik = frmPrint.ShowDialog(this);
-            frmPrint.Dispose();
-
-            if (wynik == DialogResult.OK)
-            {
-                this.DialogResult = DialogResult.OK;
-            }
-            else if (wynik == DialogResult.Yes)
-            {
-                Program.bazaDanych.userProgramSetting.SetValue(LanteNo.DastawcyDanych.BazaDanych.UniwersalData.userProgramSettingClass.settingElement.lastPDFSaveDirectory, frmPrint.defaultPDFLocalisation);
-                this.DialogResult = DialogResult.OK;
-            }
-            else if (wynik == DialogResult.Cancel)
-            {
-                this.DialogResult = DialogResult.Cancel;
-            }
+            return parametry;
         }
 
         /// <summary>

@@ -49,6 +49,8 @@ namespace BraroRa.Wydruki
         {
             comboBoxZoomList.Items.Insert(0,lang.ReadString(Name, "Auto", "Auto")); //dodanie pozycji Auto do listy predefiniowanych powiekszen
             comboBoxZoomList.SelectedIndex = 0;
+            if (Mono)
+                numericUpDownCurrentPage.TextAlign = HorizontalAlignment.Left; // Mono nie pokazuje w wąskim polu liczby wyrównanej do prawej
 
             parametry = _parametry;
             MouseWheel += FrmPrintPrewiew_MouseWheel;
@@ -156,7 +158,7 @@ namespace BraroRa.Wydruki
 
         private void numericUpDownCurrentPage_ValueChanged(object sender, EventArgs e)
         {
-            printPreviewControl1.StartPage = Convert.ToInt32(numericUpDownCurrentPage.Value) - 1;
+            printPreviewControl1.StartPage = Math.Min(Convert.ToInt32(numericUpDownCurrentPage.Value), document.PageCount) - 1; // przy Rows o 1 mniejszym (Mono) kontrolka nie ogranicza StartPage do ostatniej strony
         }
 
         #region Nawigacja

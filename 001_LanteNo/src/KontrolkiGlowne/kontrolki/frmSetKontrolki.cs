@@ -62,6 +62,14 @@ namespace LanteNo.KontrolkiGlowne.kontrolki
 
         private void buttonPreview_Click(object sender, EventArgs e)
         {
+            PokazPodglad(this, ParametryEtykiet());
+        }
+
+        /// <summary>
+        /// Parametry wydruku etykiet z pól okna.
+        /// </summary>
+        internal PE5ParametryDrukuEtykietyClass ParametryEtykiet()
+        {
             PE5ParametryDrukuEtykietyClass parametry = new PE5ParametryDrukuEtykietyClass();
             parametry.wykonano = textBoxWykonano.Text;
             parametry.nrProtokolu = textBoxNr.Text;
@@ -71,7 +79,7 @@ namespace LanteNo.KontrolkiGlowne.kontrolki
             parametry.ilosc = Convert.ToInt32(numericIlosc.Value);
             parametry.startCell = Convert.ToInt32(numericStartCell.Value);
             parametry.kolorTla = buttonKolorTla.SelectedColor;
-            PokazPodglad(this, parametry);
+            return parametry;
         }
 
         /// <summary>
@@ -79,13 +87,21 @@ namespace LanteNo.KontrolkiGlowne.kontrolki
         /// </summary>
         internal static void PokazPodglad(Form owner, ParametryDrukuClass parametry)
         {
+            UstawDrukarke(parametry);
+            frmPrintPrewiew podglad = new frmPrintPrewiew(parametry, Program.interfaceLang, Program.kryptonManager);
+            podglad.ShowDialog(owner);
+            podglad.Dispose();
+        }
+
+        /// <summary>
+        /// Drukarka domyślna, jej strona, język wydruku i znak wersji demo.
+        /// </summary>
+        internal static void UstawDrukarke(ParametryDrukuClass parametry)
+        {
             parametry.ustawieniaDrukarki = new PrinterSettings();
             parametry.ustawieniaStrony = new PageSettings(parametry.ustawieniaDrukarki);
             PrintInstruction.printLang = Program.interfaceLang;
             BraroRaPrintDocument.isDemo = Registration.IsDemo;
-            frmPrintPrewiew podglad = new frmPrintPrewiew(parametry, Program.interfaceLang, Program.kryptonManager);
-            podglad.ShowDialog(owner);
-            podglad.Dispose();
         }
 
         private void buttonClose_Click(object sender, EventArgs e)

@@ -49,7 +49,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 
         private static string Naglowek(ColumnSetup kolumna)
         {
-            return (string.IsNullOrEmpty(kolumna.text) ? kolumna.headerText : kolumna.text).Replace('\n', ' ');
+            return (string.IsNullOrEmpty(kolumna.headerText) ? kolumna.text : kolumna.headerText).Replace('\n', ' ');
         }
 
         private string Wartosc(int wiersz, ColumnSetup kolumna)
@@ -76,6 +76,14 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 
         private void buttonPreview_Click(object sender, EventArgs e)
         {
+            frmSetKontrolki.PokazPodglad(this, ParametryOpisow());
+        }
+
+        /// <summary>
+        /// Parametry wydruku opisów zaznaczonych obwodów: tytuł, potem "kolumna\twartość" zaznaczonych kolumn.
+        /// </summary>
+        internal PE5ParametryDrukuOpisObwodowClass ParametryOpisow()
+        {
             PE5ParametryDrukuOpisObwodowClass parametry = new PE5ParametryDrukuOpisObwodowClass();
             foreach (int index in checkedListObwody.CheckedIndices)
             {
@@ -86,7 +94,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             }
             parametry.startCell = Convert.ToInt32(numericStartCell.Value);
             parametry.kolorTla = buttonKolorTla.SelectedColor;
-            frmSetKontrolki.PokazPodglad(this, parametry);
+            return parametry;
         }
 
         private void buttonClose_Click(object sender, EventArgs e)
