@@ -188,6 +188,13 @@ namespace ComponentFactory.Krypton.Toolkit
         public CaptionValues Values { get; }
         public PaletteBackStyle GroupBackStyle { get; set; }
         public LabelStyle CaptionStyle { get; set; }
+        /// <summary>Auto-sized to the content of its panel (the caption and frame added), not to the panel's current size.</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            if (!AutoSize) return base.GetPreferredSize(proposedSize);
+            Size p = Panel.GetPreferredSize(proposedSize);
+            return new Size(p.Width + Width - Panel.Width, p.Height + Height - Panel.Height);
+        }
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
     }

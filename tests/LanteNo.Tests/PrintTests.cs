@@ -38,7 +38,7 @@ namespace LanteNo.Tests
             garaz = drzewo.AddChild(dom, "Garage", 1, TreeElements.Obiect, "");
             Wiersze(TableAndElements.TableH, kuchnia, new[] { "F1", "Sockets", "0.45" }, new[] { "F2", "Lights", "0.62" }, new[] { "F3", "Oven", "0.38" });
             Tabela(TableAndElements.TableH, kuchnia).SetWorningToRow(1, "Socket cover broken");
-            Wiersze(TableAndElements.TableR08, garaz, new[] { "F4", "Door motor", "550" }, new[] { "F5", "Charger", "600" });
+            Wiersze(TableAndElements.TableR08, garaz, new[] { "F4", "Door motor", "550000000" }, new[] { "F5", "Charger", "600000000" });
             Program.protokol.Zalaczniki.SaveAttachmentDictionary(ZalcznikiType.Zalacznik4, kuchnia, new Dictionary<string, string> { { "textBox1_3.Text", "TN-S" } });
             Program.protokol.Zasoby.ZalacznikAdd(-1, new Bitmap(320, 200), "Switchboard", "front", false, null);
             Program.protokol.SettingShortStringZapisz("RemarksZalacznik5", "Check the RCD every 6 months");
@@ -201,7 +201,7 @@ namespace LanteNo.Tests
                         PE5ParametryDrukuOpisObwodowClass parametry = okno.ParametryOpisow();
                         Assert.Equal(2, parametry.obowdy.Count);
                         Assert.Equal("F4 Door motor", parametry.obowdy[0][0]);
-                        Assert.Contains(parametry.obowdy[0], l => l.StartsWith("RL1PE") && l.Contains("\t550"));
+                        Assert.Contains(parametry.obowdy[0], l => l.StartsWith("RL1PE") && l.EndsWith("\t550.00 MΩ"));
                         frmSetKontrolki.UstawDrukarke(parametry);
 
                         PreviewPageInfo[] strony = Podglad(parametry, out BraroRaPrintDocument dokument);

@@ -67,7 +67,9 @@ namespace BraroRa.Wydruki
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
             base.OnPrintPage(e);
-            if (parametry.HasMoreElements())
+            if (parametry.HasMoreElements() && e.Graphics.VisibleClipBounds.IsEmpty)
+                PrintPageNaBitmapie(e);
+            else if (parametry.HasMoreElements())
                 PrintPage(e);
             e.HasMorePages = parametry.HasMoreElements() && !(ZakresStron && PageCount >= PrinterSettings.ToPage);
         }
@@ -122,6 +124,35 @@ namespace BraroRa.Wydruki
             PrintCurrentElement(e);
             if (isDemo)
                 PrintDemo(e);
+        }
+
+        /// <summary>
+        /// Drukarka libgdiplus (PostScript, Linux) daje grafikę bez obszaru strony: tekstu w prostokącie nie rysuje, a każdą stronę kładzie
+        /// na papierze w układzie dokumentu. Strona rysowana więc na bitmapie 200 dpi, ta kładziona na papier, strona pozioma obrócona.
+        /// </summary>
+        private void PrintPageNaBitmapie(PrintPageEventArgs e)
+        {
+            const int skala = 2;
+            Size rozmiar = e.PageBounds.Size;
+            using (Bitmap bitmapa = new Bitmap(rozmiar.Width * skala, rozmiar.Height * skala))
+            {
+                bitmapa.SetResolution(100, 100);
+                using (Graphics grafika = Graphics.FromImage(bitmapa))
+                {
+                    grafika.Clear(Color.White);
+                    grafika.ScaleTransform(skala, skala); // jednostka strony: 1/100 cala, jak na drukarce
+                    PrintPage(new PrintPageEventArgs(grafika, e.MarginBounds, e.PageBounds, e.PageSettings));
+                }
+                GraphicsState stan = e.Graphics.Save();
+                PaperSize papier = DefaultPageSettings.PaperSize;
+                if (rozmiar.Width > rozmiar.Height && papier.Width < papier.Height)
+                {
+                    e.Graphics.TranslateTransform(rozmiar.Height, 0);
+                    e.Graphics.RotateTransform(90);
+                }
+                e.Graphics.DrawImage(bitmapa, new Rectangle(Point.Empty, rozmiar));
+                e.Graphics.Restore(stan);
+            }
         }
 
         private void PrintPageNaBrudno()

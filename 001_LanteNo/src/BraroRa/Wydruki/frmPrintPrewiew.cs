@@ -142,6 +142,8 @@ namespace BraroRa.Wydruki
 
         private void printPreviewControl1_StartPageChanged(object sender, EventArgs e)
         {
+            if (Mono)
+                KsztaltStronyMono();
             numericUpDownCurrentPage.ValueChanged -= numericUpDownCurrentPage_ValueChanged;
 
             numericUpDownCurrentPage.Value = printPreviewControl1.StartPage+1;
@@ -154,6 +156,25 @@ namespace BraroRa.Wydruki
             buttonGoToNext.Enabled = printPreviewControl1.StartPage < document.PageCount - 1;
             buttonGoToLast.Enabled = printPreviewControl1.StartPage < document.PageCount - 1;
 
+        }
+
+        private PreviewPageInfo[] stronyMono;
+        private PreviewPageInfo pierwszaStronaMono;
+
+        /// <summary>
+        /// Podgląd Mono rysuje każdą stronę w kształcie pierwszej (strony poziome ściśnięte): na pierwszym miejscu jego listy stron staje bieżąca strona.
+        /// </summary>
+        private void KsztaltStronyMono()
+        {
+            PreviewPageInfo[] strony = (PreviewPageInfo[])typeof(PrintPreviewControl).GetField("page_infos", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(printPreviewControl1);
+            if (strony == null || strony.Length < 2 || printPreviewControl1.StartPage >= strony.Length)
+                return;
+            if (strony != stronyMono)
+            {
+                stronyMono = strony;
+                pierwszaStronaMono = strony[0];
+            }
+            strony[0] = printPreviewControl1.StartPage == 0 ? pierwszaStronaMono : strony[printPreviewControl1.StartPage];
         }
 
         private void numericUpDownCurrentPage_ValueChanged(object sender, EventArgs e)

@@ -88,11 +88,12 @@ namespace LanteNo.KontrolkiGlowne.kontrolki
             // 
             // kryptonPanel
             // 
-            this.kryptonPanel.Controls.Add(this.tableLayoutPanel1);
             this.kryptonPanel.Controls.Add(this.buttonPreview);
             this.kryptonPanel.Controls.Add(this.buttonClose);
+            this.kryptonPanel.Controls.Add(this.tableLayoutPanel1);
             this.kryptonPanel.Dock = DockStyle.Fill;
             this.kryptonPanel.Name = "kryptonPanel";
+            this.kryptonPanel.Size = new Size(490, 372);
             // 
             // frmSetKontrolki
             // 

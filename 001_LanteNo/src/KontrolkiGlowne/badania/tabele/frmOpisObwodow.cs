@@ -59,8 +59,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                 return "";
             if (kolumna.typ == ColumnSetup.EnumTypKolumny.ComboBox)
                 return Program.protokol.TableAndProtocolElements.GetValueForComboBoxColumn(kolumna.dataSource, wartosc.ToString());
-            if (kolumna.typ == ColumnSetup.EnumTypKolumny.Value || kolumna.typ == ColumnSetup.EnumTypKolumny.OnlyValue)
-                return (wartosc + " " + kolumna.getUnit).Trim();
+            if ((kolumna.typ == ColumnSetup.EnumTypKolumny.Value || kolumna.typ == ColumnSetup.EnumTypKolumny.OnlyValue) && decimal.TryParse(wartosc.ToString(), out decimal liczba))
+                return (BraroraUnit.ConvertFromTo(liczba, EnumPrefix.NaN, kolumna.prefix).ToString(kolumna.round) + " " + kolumna.getUnit).Trim(); // jak w tabeli wydruku: wartość w jednostce kolumny
             return wartosc.ToString();
         }
 

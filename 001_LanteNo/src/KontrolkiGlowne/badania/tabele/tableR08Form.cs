@@ -81,6 +81,9 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 			PrepareAutoFillValue();
 			filtrPunktowPomiarowych = classPunktyPomiarowe.enumFiltryPunktowPomirowych.Obwody;
 			PanelGorny.SizeChanged += PanelGorny_SizeChanged;
+			ButtonSpecHeaderGroup buttonPrintObwodyEtykiety = new ButtonSpecHeaderGroup { UniqueName = "buttonPrintObwodyEtykiety", Text = "buttonPrintObwodyEtykiety", HeaderLocation = HeaderLocation.SecondaryHeader, Style = PaletteButtonStyle.Standalone };
+			buttonPrintObwodyEtykiety.Click += buttonPrintObwodyEtykiety_Click; // opisy obwodów: obsługa była, przycisku nie
+			PanelGorny.ButtonSpecs.Add(buttonPrintObwodyEtykiety);
 		}
 
 		public tableR08Form(long TREk_1_ID) : this()
