@@ -300,7 +300,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                             danePomiar[i].Add(d.Key, wartosc);
                                         }
                                     }
-                                    danePomiar[i].Add(d.Key, liczba);
+                                    else danePomiar[i].Add(d.Key, liczba);
 
 
                                 }
@@ -507,7 +507,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                             danePomiar[i].Add(d.Key, l);
                                         }
                                     }
-                                    danePomiar[i].Add(d.Key, liczba);
+                                    else danePomiar[i].Add(d.Key, liczba);
 
                                 }
                                 else
@@ -715,7 +715,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                                 danePomiarListaDoKonca[i - danePomiarListaWZaznaczone.Count].Add(d.Key, wartosc);
                                             }
                                         }
-                                        danePomiarListaDoKonca[i - danePomiarListaWZaznaczone.Count].Add(d.Key, liczba);
+                                        else danePomiarListaDoKonca[i - danePomiarListaWZaznaczone.Count].Add(d.Key, liczba);
 
                                     }
                                     else
@@ -820,6 +820,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                 byleKtoraDanaJestPoprawna = true;
                             }
                         }
+                        if (i >= danePomiarListaWZaznaczone.Count)
+                            continue; //odczyt dopisany na końcu tabeli (danePomiarListaDoKonca)
                         try
                         {
                             danePomiarListaWZaznaczone[i].Add("TAB_RoomTemp", textBoxRoomTemp.Text);
