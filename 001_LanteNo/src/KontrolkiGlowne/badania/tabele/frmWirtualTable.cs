@@ -1,6 +1,7 @@
 using ComponentFactory.Krypton.Toolkit;
 using LanteNo.DastawcyDanych.Protocol.Table;
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -28,7 +29,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             Program.interfaceLang.WczytajAutoDlaKontenera(Controls, true, Name);
             labelOpis.Values.Text = labelOpis.Values.Text.Replace("%1%", ilosc.ToString());
             tabela.setWzorzec(wzorzec, pierwszyWiersz, rodzic);
-            Width = Math.Min(Screen.FromControl(Program.mainForm).WorkingArea.Width, Math.Max(Width, wzorzec.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) + 60));
+            Width = Math.Min(Screen.FromControl(Program.mainForm).WorkingArea.Width, Math.Max(Width, wzorzec.Columns.Cast<DataGridViewColumn>().Where(k => k.Visible).Sum(k => k.Width) + 60));
         }
 
         /// <summary>
@@ -89,11 +90,11 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             // 
             // kryptonPanel1
             // 
+            kryptonPanel1.Size = new Size(600, 44);
             kryptonPanel1.Controls.Add(buttonOK);
             kryptonPanel1.Controls.Add(buttonCancel);
             kryptonPanel1.Dock = DockStyle.Bottom;
             kryptonPanel1.Name = "kryptonPanel1";
-            kryptonPanel1.Size = new Size(600, 44);
             // 
             // frmWirtualTable
             // 

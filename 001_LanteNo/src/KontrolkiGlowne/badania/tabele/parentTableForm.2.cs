@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
@@ -62,6 +63,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele {
                 return;
             }
             var tableWierszType = protocolTable.ValueNeed(e.RowIndex, protocolTable.SpecyficzneKolumny.ColumnNameRowTyp);
+            if (dataGridView.Rows[e.RowIndex].Tag == null) // Mono asks for a row's height (RowHeightInfoNeeded) only through UpdateRowHeightInfo
+                dataGridView.UpdateRowHeightInfo(e.RowIndex, false);
 
             if (tableWierszType is long type1 && type1 == 1) {
                 if (e.FormattedValue != null) {
@@ -137,7 +140,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele {
                     Rectangle rec = new Rectangle(
                         dataGridView.RowHeadersWidth,
                         e.RowBounds.Top,
-                        dataGridView.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) - dataGridView.HorizontalScrollingOffset + 1,
+                        dataGridView.Columns.Cast<DataGridViewColumn>().Where(k => k.Visible).Sum(k => k.Width) - dataGridView.HorizontalScrollingOffset + 1, // Mono: GetColumnsWidth gives 0
                         e.RowBounds.Height
                     );
                     TextFormatFlags flags = TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak | TextFormatFlags.WordEllipsis | TextFormatFlags.PreserveGraphicsClipping;
@@ -262,6 +265,10 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele {
 
         private void dataGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e) {
             try {
+                // Mono: a combo box cell shows its value (the key), not the text of its list (DisplayMember) as WinForms does
+                if (dataGridView.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn combo && combo.DataSource is System.Data.DataTable lista && e.Value != null)
+                    foreach (System.Data.DataRow pozycja in lista.Rows)
+                        if (pozycja[combo.ValueMember].ToString() == e.Value.ToString()) { e.Value = pozycja[combo.DisplayMember]; break; }
                 if (e.Value is int) {
                     e.Value = Convert.ToDecimal(e.Value);
                 } else if (e.Value is string eValue) {
