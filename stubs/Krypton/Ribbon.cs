@@ -205,7 +205,7 @@ namespace ComponentFactory.Krypton.Ribbon
     {
         readonly Action _changed;
         bool _visible = true;
-        string _text;
+        string _text = "File";
         Image _image;
         internal RibbonAppButton(Action changed) { _changed = changed; }
 

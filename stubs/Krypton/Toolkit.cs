@@ -95,6 +95,8 @@ namespace ComponentFactory.Krypton.Toolkit
         public void PerformNeedPaint(bool needLayout) => Invalidate();
         public void RecalcNonClient() { }
         public void RedrawNonClient() { }
+        /// <summary>Mono lays docked children of an AutoSize form out wrongly (a Fill added later covers the rest), so there the form keeps its own size.</summary>
+        public override bool AutoSize { get => base.AutoSize; set => base.AutoSize = value && Type.GetType("Mono.Runtime") == null; }
     }
 
     public class KryptonForm : VisualForm
@@ -159,6 +161,13 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteDoubleRedirect StateCommon { get; }
         public PaletteBorderStyle GroupBorderStyle { get; set; }
         public PaletteBackStyle GroupBackStyle { get; set; }
+        /// <summary>An AutoSize group fits its panel's content (Mono leaves a filled child's content out).</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            if (Panel == null || !AutoSize) return base.GetPreferredSize(proposedSize);
+            var s = Panel.GetPreferredSize(proposedSize);
+            return new Size(s.Width + Padding.Horizontal, s.Height + Padding.Vertical);
+        }
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
@@ -576,6 +585,19 @@ namespace ComponentFactory.Krypton.Toolkit
         }
         public DataGridViewStyles GridStyles { get; } = new DataGridViewStyles();
         public PaletteDataGridViewRedirect StateCommon { get; }
+        /// <summary>The top-left displayed cell, as WinForms gives it (Mono only gives back a cell set before).</summary>
+        public new DataGridViewCell FirstDisplayedCell
+        {
+            get
+            {
+                DataGridViewColumn col = null;
+                foreach (DataGridViewColumn c in Columns)
+                    if (c.Visible && (col == null || c.DisplayIndex < col.DisplayIndex)) col = c;
+                int row = Rows.GetFirstRow(DataGridViewElementStates.Visible);
+                return col == null || row < 0 ? null : Rows[Math.Min(Math.Max(row, FirstDisplayedScrollingRowIndex), Rows.Count - 1)].Cells[col.Index];
+            }
+            set { base.FirstDisplayedCell = value; }
+        }
     }
 
     public class KryptonDataGridViewTextBoxColumn : DataGridViewTextBoxColumn { }
