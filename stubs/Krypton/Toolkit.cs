@@ -102,8 +102,6 @@ namespace ComponentFactory.Krypton.Toolkit
         public void PerformNeedPaint(bool needLayout) => Invalidate();
         public void RecalcNonClient() { }
         public void RedrawNonClient() { }
-        /// <summary>Mono lays docked children of an AutoSize form out wrongly (a Fill added later covers the rest), so there the form keeps its own size.</summary>
-        public override bool AutoSize { get => base.AutoSize; set => base.AutoSize = value && Type.GetType("Mono.Runtime") == null; }
     }
 
     public class KryptonForm : VisualForm

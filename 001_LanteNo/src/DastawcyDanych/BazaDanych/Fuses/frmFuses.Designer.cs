@@ -474,7 +474,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.Fuses
             //
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.AutoSize = true;
+            this.AutoSize = System.Type.GetType("Mono.Runtime") == null; // Mono does not lay out the fuse table added later (Dock Fill) in an AutoSize form
             this.ClientSize = new System.Drawing.Size(584, 464);
             this.Controls.Add(this.kryptonRibbon1);
             this.Controls.Add(this.kryptonPanel1);
