@@ -166,6 +166,13 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteDoubleRedirect StateCommon { get; }
         public PaletteBorderStyle GroupBorderStyle { get; set; }
         public PaletteBackStyle GroupBackStyle { get; set; }
+        /// <summary>An AutoSize group fits its panel's content (Mono leaves a filled child's content out).</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            if (Panel == null || !AutoSize) return base.GetPreferredSize(proposedSize);
+            var s = Panel.GetPreferredSize(proposedSize);
+            return new Size(s.Width + Padding.Horizontal, s.Height + Padding.Vertical);
+        }
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
@@ -188,6 +195,13 @@ namespace ComponentFactory.Krypton.Toolkit
         public CaptionValues Values { get; }
         public PaletteBackStyle GroupBackStyle { get; set; }
         public LabelStyle CaptionStyle { get; set; }
+        /// <summary>Auto-sized to the content of its panel (the caption and frame added), not to the panel's current size.</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            if (!AutoSize) return base.GetPreferredSize(proposedSize);
+            Size p = Panel.GetPreferredSize(proposedSize);
+            return new Size(p.Width + Width - Panel.Width, p.Height + Height - Panel.Height);
+        }
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
     }
@@ -596,6 +610,19 @@ namespace ComponentFactory.Krypton.Toolkit
         }
         public DataGridViewStyles GridStyles { get; } = new DataGridViewStyles();
         public PaletteDataGridViewRedirect StateCommon { get; }
+        /// <summary>The top-left displayed cell, as WinForms gives it (Mono only gives back a cell set before).</summary>
+        public new DataGridViewCell FirstDisplayedCell
+        {
+            get
+            {
+                DataGridViewColumn col = null;
+                foreach (DataGridViewColumn c in Columns)
+                    if (c.Visible && (col == null || c.DisplayIndex < col.DisplayIndex)) col = c;
+                int row = Rows.GetFirstRow(DataGridViewElementStates.Visible);
+                return col == null || row < 0 ? null : Rows[Math.Min(Math.Max(row, FirstDisplayedScrollingRowIndex), Rows.Count - 1)].Cells[col.Index];
+            }
+            set { base.FirstDisplayedCell = value; }
+        }
     }
 
     public class KryptonDataGridViewTextBoxColumn : DataGridViewTextBoxColumn { }

@@ -159,18 +159,18 @@ namespace LanteNo.Tests
                     using (KontrolkiGlowne.statystykiFaktury.frmStatystyki okno = new KontrolkiGlowne.statystykiFaktury.frmStatystyki())
                     {
                         DataTable wiersze = (DataTable)Kontrolka<DataGridView>(okno, "dataGridView").DataSource;
-                        Assert.Equal(new[] { "Circuits", "Measurements 2", "Earthing resistance", "Measurements 2" }, wiersze.Rows.Cast<DataRow>().Select(r => (r["TAB_Name"] + " " + r["TAB_1"]).Trim()));
+                        Assert.Equal(new[] { "Circuits", "Measurements: 2", "Earthing resistance", "Measurements: 2" }, wiersze.Rows.Cast<DataRow>().Select(r => r["TAB_Name"].ToString() + r["TAB_1"]));
                         Assert.Equal("Measurements in total: 4", Kontrolka<Control>(okno, "labelSuma").Text);
                     }
                     using (KontrolkiGlowne.statystykiFaktury.frmStatystykiProtocol okno = new KontrolkiGlowne.statystykiFaktury.frmStatystykiProtocol())
                     {
                         typeof(KontrolkiGlowne.statystykiFaktury.frmStatystykiProtocol).GetMethod("LoadData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(okno, null);
                         TableLayoutPanel suma = Kontrolka<TableLayoutPanel>(okno, "tableLayoutSuma");
-                        Dictionary<string, string> podsumowanie = Enumerable.Range(0, suma.RowCount).ToDictionary(i => suma.GetControlFromPosition(1, i).Text, i => suma.GetControlFromPosition(2, i).Text);
-                        Assert.Equal("4", podsumowanie["Measurements"]);
-                        Assert.Equal("4", podsumowanie["Results not given"]);
-                        Assert.Equal("1", podsumowanie["Rows with remarks"]);
-                        Assert.Equal("2", podsumowanie["Objects (or title rows)"]);
+                        Dictionary<string, string> podsumowanie = Enumerable.Range(0, suma.RowCount).ToDictionary(i => suma.GetControlFromPosition(1, i).Text.Trim(), i => suma.GetControlFromPosition(2, i).Text);
+                        Assert.Equal("4", podsumowanie["Measurements:"]);
+                        Assert.Equal("4", podsumowanie["Without a result:"]);
+                        Assert.Equal("1", podsumowanie["With remarks:"]);
+                        Assert.Equal("2", podsumowanie["Objects:"]);
                     }
                 }
                 finally { Zamknij(); }
