@@ -13,6 +13,9 @@ using System.Windows.Forms;
 using LanteNo.DastawcyDanych.Protocol;
 using LanteNo.DastawcyDanych.Protocol.Table;
 using LanteNo.KontrolkiGlowne;
+using LanteNo.Wydruk;
+using BraroRa.Wydruki;
+using System.Drawing.Printing;
 using Xunit;
 
 namespace LanteNo.Tests
@@ -147,6 +150,75 @@ namespace LanteNo.Tests
             Assert.Null(import.Elements);
             Assert.Null(import.DiagramPreview);
         }
+
+        /// <summary>The tables' part of the report, from the print options window, rendered as the preview renders it.</summary>
+        static PreviewPageInfo[] Raport(out PE5ParametryDrukuClass parametry)
+        {
+            using (frmPrintOptions opcje = new frmPrintOptions())
+            {
+                foreach (CheckBox element in new[] { "checkBoxDefinitionPage", "checkBoxInstalationStructure", "checkBoxPrintLegend", "checkBoxPrintZalaczniki", "checkBoxAllWornings", "checkBoxStatistick", "checkBoxIndexPage" }.Select(n => Kontrolka<CheckBox>(opcje, n)))
+                    element.Checked = false;
+                Kontrolka<CheckBox>(opcje, "checkBoxTests").Checked = true;
+                parametry = opcje.PrzygotujParametry();
+            }
+            BraroRaPrintDocument dokument = parametry.GenerateDocumentRenderer();
+            dokument.PrinterSettings = parametry.ustawieniaDrukarki;
+            dokument.DefaultPageSettings = parametry.ustawieniaStrony;
+            PreviewPrintController kontroler = new PreviewPrintController();
+            dokument.PrintController = kontroler;
+            dokument.Print();
+            dokument.Dispose();
+            return kontroler.GetPreviewPageInfo();
+        }
+
+        [Fact]
+        public void Attachments_filled_in_their_windows_are_kept_and_printed_also_for_an_object_with_nothing_else()
+        {
+            App.Run(() =>
+            {
+                try
+                {
+                    NowyProtokol(Temp("z.sre"));
+                    int rozdzielnica = Program.protokol.ObiectTree.AddChild(1, "Switchboard", 1, TreeElements.Obiect, "");
+                    int strony = Raport(out PE5ParametryDrukuClass parametry).Length;
+                    Assert.DoesNotContain(parametry.protokoly.listaPomieszczen, p => p.pomieszczenieInfo.TREk_1_ID == rozdzielnica);
+
+                    ZalcznikiType[] typy = ProtocolZalaczniki.GetOnlyWorkAttachmet();
+                    foreach (ZalcznikiType typ in typy)
+                        using (KontrolkiGlowne.zalaczniki.ControlZalacznik okno = ProtocolZalaczniki.UtworzKontrolkeZalacznika(typ, rozdzielnica))
+                        {
+                            // every box ticked, every text field and one row of each grid typed in
+                            foreach (Control pole in Wszystkie(okno).ToList())
+                            {
+                                if (pole is CheckBox zaznacz) zaznacz.Checked = true;
+                                else if (pole is TextBoxBase tekst && tekst.Enabled) tekst.Text = "7";
+                                else if (pole is DataGridView siatka && siatka.DataSource is DataTable wiersze && !siatka.Columns.OfType<DataGridViewImageColumn>().Any())
+                                {
+                                    DataGridViewColumn kolumna = siatka.Columns.Cast<DataGridViewColumn>().FirstOrDefault(k => k.Visible && !k.ReadOnly && k is DataGridViewTextBoxColumn);
+                                    if (kolumna == null) continue;
+                                    DataRow wiersz = wiersze.NewRow();
+                                    wiersz[kolumna.DataPropertyName] = "Covers fixed";
+                                    wiersze.Rows.Add(wiersz);
+                                }
+                            }
+                            okno.SaveData(false);
+                        }
+                    foreach (ZalcznikiType typ in typy.Where(t => t != ZalcznikiType.Zalacznik5Notes))
+                        Assert.True(Program.protokol.Zalaczniki.CzyDodanoZalacznik(typ, rozdzielnica), typ.ToString());
+                    Assert.Equal(1, Program.protokol.TableAndProtocolElements.CheckCountDataInTableForTRE_ID(TableAndElements.ZalacznikE, rozdzielnica));
+                    using (var okno = ProtocolZalaczniki.UtworzKontrolkeZalacznika(ZalcznikiType.Zalacznik1, rozdzielnica))
+                        Assert.Equal("Covers fixed", ((DataTable)Kontrolka<DataGridView>(okno, "Table_A").DataSource).Rows[0]["A_Name"]);
+
+                    Assert.InRange(Raport(out parametry).Length, strony + 2, 100);
+                    PE5ParametryDrukuClass.Pomieszczenie obiekt = parametry.protokoly.listaPomieszczen.Single(p => p.pomieszczenieInfo.TREk_1_ID == rozdzielnica);
+                    Assert.Equal(new[] { ZalcznikiType.Zalacznik1, ZalcznikiType.Zalacznik2, ZalcznikiType.Zalacznik3, ZalcznikiType.Zalacznik4, ZalcznikiType.Zalacznik5Notes }, obiekt.zalacznikiZNormy.ToArray());
+                    Assert.Equal(new[] { TableAndElements.EVSE, TableAndElements.PVM_Cat2 }, obiekt.badania.ToArray());
+                }
+                finally { Zamknij(); }
+            });
+        }
+
+        static IEnumerable<Control> Wszystkie(Control rodzic) => rodzic.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Wszystkie(c)));
 
         [Fact]
         public void Statistics_for_the_invoice_and_of_the_protocol_count_measurements_remarks_and_objects()

@@ -583,6 +583,11 @@ namespace LanteNo.Wydruk
                     }
                 }
             }
+            // załączniki z normy (1-4 i uwagi - tabela ZalacznikE), które obiekt ma
+            foreach (ZalcznikiType z in new[] { ZalcznikiType.Zalacznik1, ZalcznikiType.Zalacznik2, ZalcznikiType.Zalacznik3, ZalcznikiType.Zalacznik4 })
+                if (Program.protokol.Zalaczniki.CzyDodanoZalacznik(z, pomieszczenie.pomieszczenieInfo.TREk_1_ID)) pomieszczenie.zalacznikiZNormy.Add(z);
+            if (Program.protokol.TableAndProtocolElements.CheckCountDataInTableForTRE_ID(TableAndElements.ZalacznikE, pomieszczenie.pomieszczenieInfo.TREk_1_ID) > 0)
+                pomieszczenie.zalacznikiZNormy.Add(ZalcznikiType.Zalacznik5Notes);
             return pomieszczenie.zalacznikiZNormy.Count > 0 || pomieszczenie.badania.Count > 0 || pomieszczenie.hasZalacznikiFromZasoby || pomieszczenie.pomieszczenieInfo.description.Trim().Length > 0;
         }
         void DodajDzieci(TreeNode[] dzieci, String path, PE5ParametryDrukuClass parametry)
