@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace LanteNo.KontrolkiGlowne.zalaczniki
@@ -258,12 +259,25 @@ namespace LanteNo.KontrolkiGlowne.zalaczniki
                     e.Value = BraroRaTools.ToRomaValueString(e.RowIndex + 1);
             };
             siatka.DataError += (s, e) => e.ThrowException = false;
+            KluczeList(siatka);
             siatka.CellValueChanged += Zmiana;
             siatka.RowsRemoved += Zmiana;
             tabele.Add(nazwaTabeli, siatka);
             Dodaj(rodzic, PrzyciskDodajWiersz(siatka));
             Dodaj(rodzic, siatka);
             return siatka;
+        }
+
+        /// <summary>
+        /// Listy (Key/Value) w siatce pod Mono: edycja zapisuje tekst pozycji zamiast klucza, a komórka pokazuje
+        /// klucz zamiast tekstu; tu do tabeli idzie klucz (wydruki czytają numer pozycji), a na ekran tekst.
+        /// </summary>
+        protected static void KluczeList(DataGridView siatka)
+        {
+            DataRow Pozycja(int kolumna, object wartosc, string pole) => kolumna > -1 && (siatka.Columns[kolumna] as DataGridViewComboBoxColumn)?.DataSource is DataTable lista && wartosc != null
+                ? lista.Rows.Cast<DataRow>().FirstOrDefault(p => p[pole].ToString() == wartosc.ToString()) : null;
+            siatka.CellValueChanged += (s, e) => { if (e.RowIndex > -1 && Pozycja(e.ColumnIndex, siatka[e.ColumnIndex, e.RowIndex].Value, "Value") is DataRow p) siatka[e.ColumnIndex, e.RowIndex].Value = p["Key"]; };
+            siatka.CellFormatting += (s, e) => { if (Pozycja(e.ColumnIndex, e.Value, "Key") is DataRow p) e.Value = p["Value"]; };
         }
 
         /// <summary>

@@ -52,6 +52,7 @@ namespace LanteNo.KontrolkiGlowne.zalaczniki
             foreach (DataGridViewColumn kolumna in siatka.Columns)
                 kolumna.HeaderText = Program.interfaceLang.ReadString(Name, kolumna.DataPropertyName, kolumna.DataPropertyName);
             siatka.DataError += (s, e) => e.ThrowException = false;
+            KluczeList(siatka);
             siatka.CellValueChanged += Zmiana;
             siatka.RowsRemoved += Zmiana;
             Dodaj(this, PrzyciskDodajWiersz(siatka));
