@@ -161,7 +161,7 @@ namespace LanteNo
 
         internal bool ClipboardContainsTableData()
         {
-            string[] formats = Clipboard.GetDataObject().GetFormats();
+            string[] formats = (Clipboard.GetDataObject() ?? new DataObject()).GetFormats();
             bool showButton = false;
             foreach (string item in formats)
             {

@@ -489,7 +489,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 
         internal string AnalizaSchowka()
         {
-            string[] formaty = Clipboard.GetDataObject().GetFormats();
+            string[] formaty = (Clipboard.GetDataObject() ?? new DataObject()).GetFormats();
             if (Array.IndexOf(formaty, "TelbetorReports.protocolData.FullRowSelect") > -1)
             {
                 return "TelbetorReports.protocolData.FullRowSelect";

@@ -22,7 +22,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
         {
             this.Cursor=Cursors.WaitCursor;
             dataGridView.SuspendLayout();
-            IDataObject ido = Clipboard.GetDataObject();
+            IDataObject ido = Clipboard.GetDataObject() ?? new DataObject(); // Mono gives null for an empty clipboard
             string[] formats = ido.GetFormats();
             bool fillOnlyEmpty = Program.bazaDanych.userProgramSetting.GetValue(LanteNo.DastawcyDanych.BazaDanych.UniwersalData.userProgramSettingClass.settingElement.mainForm_PastOnlyIfEmpty, false);
 
