@@ -31,6 +31,9 @@ namespace LanteNo.KontrolkiGlowne
 
         public override bool BeginEdit(bool selectAll) => !keystroke && base.BeginEdit(selectAll);
 
+        /// <summary>Mono handles a key (Enter moves down) even when a KeyDown handler has handled it; .NET does not.</summary>
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e) => e.Handled || base.ProcessDataGridViewKey(e);
+
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
