@@ -49,7 +49,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-            this.tableLayoutPanel1.Controls.Add(this.ComblLabelQ, 0, 2);
+            this.tableLayoutPanel1.Controls.Add(this.ComblLabelQ, 1, 2);
             this.tableLayoutPanel1.Controls.Add(this.ComboLabelType, 0, 2);
             this.tableLayoutPanel1.Controls.Add(this.labelType, 0, 1);
             this.tableLayoutPanel1.Controls.Add(this.labelQ, 1, 1);
