@@ -31,6 +31,18 @@ namespace LanteNo.KontrolkiGlowne
 
         public override bool BeginEdit(bool selectAll) => !keystroke && base.BeginEdit(selectAll);
 
+        /// <summary>Mono also begins editing on a click on the current cell, whatever EditMode says.</summary>
+        protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+        {
+            bool bylo = keystroke;
+            keystroke |= throughMouseClick && EditMode == DataGridViewEditMode.EditProgrammatically;
+            try { return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick); }
+            finally { keystroke = bylo; }
+        }
+
+        /// <summary>Mono does not give the focus back to the grid when a click selects it again after a dialog.</summary>
+        protected override void OnMouseDown(MouseEventArgs e) { if (!Focused) Focus(); base.OnMouseDown(e); }
+
         /// <summary>Mono handles a key (Enter moves down) even when a KeyDown handler has handled it; .NET does not.</summary>
         protected override bool ProcessDataGridViewKey(KeyEventArgs e) => e.Handled || base.ProcessDataGridViewKey(e);
 
