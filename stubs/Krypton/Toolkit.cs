@@ -253,8 +253,7 @@ namespace ComponentFactory.Krypton.Toolkit
             spec.Changed = () => spec.Views[0].Parent = spec.HeaderLocation == HeaderLocation.SecondaryHeader ? _secondary : _primary;
             var b = spec.MakeButton();
             b.Dock = DockStyle.Right;
-            if (spec.Type == PaletteButtonSpecStyle.ArrowUp || spec.Type == PaletteButtonSpecStyle.ArrowDown)
-                spec.Click += (s, e) => Collapsed = !Collapsed;
+            spec.Click += (s, e) => { if (spec.Type == PaletteButtonSpecStyle.ArrowUp || spec.Type == PaletteButtonSpecStyle.ArrowDown) Collapsed = !Collapsed; }; // the designer sets the type after adding the spec
             spec.Changed();
         }
 

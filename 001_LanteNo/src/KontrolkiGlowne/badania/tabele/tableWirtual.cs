@@ -51,6 +51,9 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             return;
         }
 
+        // the standard row holds the circuits' columns: its cable cells open the cable editor as the circuits table does
+        protected override string[] cableCellList() => new string[] { "TAB_CableTyp", "TAB_CableQ", "TAB_CableSection" };
+
         internal Dictionary<string, object> PierwszyWiersz { get { return 	((ProtocolTableVirtual)protocolTable).PierwszyWiersz; } }
 
         protected override void kryptonDataGridView1_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
