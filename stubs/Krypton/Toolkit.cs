@@ -233,6 +233,15 @@ namespace ComponentFactory.Krypton.Toolkit
         public bool HeaderVisiblePrimary { get => _visiblePrimary; set { _visiblePrimary = value; _primary.Visible = value; } }
         public bool HeaderVisibleSecondary { get => _visibleSecondary; set { _visibleSecondary = value; _secondary.Visible = value && !_collapsed; } }
 
+        /// <summary>An AutoSize header group fits its panel's content and headings (Mono leaves a filled child's content out).</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            if (!AutoSize) return base.GetPreferredSize(proposedSize);
+            var s = _collapsed ? Size.Empty : Panel.GetPreferredSize(proposedSize);
+            int h = (_visiblePrimary ? _primary.Height : 0) + (_visibleSecondary && !_collapsed ? _secondary.Height : 0);
+            return new Size(s.Width + Padding.Horizontal, s.Height + h + Padding.Vertical);
+        }
+
         /// <summary>Only the primary heading is shown; the arrow button spec toggles it.</summary>
         public bool Collapsed
         {

@@ -128,7 +128,7 @@ partial class frmPunktyPomiarowe {
 			// 
 			this.groupPunktyExtend.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
 						| System.Windows.Forms.AnchorStyles.Right)));
-			this.groupPunktyExtend.AutoSize = System.Type.GetType("Mono.Runtime") == null; // Mono gives the AutoSize group no width in the AutoSize column
+			this.groupPunktyExtend.AutoSize = true;
 			this.groupPunktyExtend.ButtonSpecs.AddRange(new ComponentFactory.Krypton.Toolkit.ButtonSpecHeaderGroup[] {
             this.buttonSpecHeaderGroup1});
 			this.groupPunktyExtend.HeaderPositionPrimary = ComponentFactory.Krypton.Toolkit.VisualOrientation.Left;

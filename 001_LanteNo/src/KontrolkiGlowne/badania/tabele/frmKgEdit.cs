@@ -85,7 +85,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             // 
             // textBoxValue
             // 
-            textBoxValue.Location = new Point(80, 6);
+            textBoxValue.Location = new Point(90, 6);
             textBoxValue.Name = "textBoxValue";
             textBoxValue.Size = new Size(80, 23);
             // 
@@ -97,9 +97,9 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             // 
             // textBoxText
             // 
-            textBoxText.Location = new Point(80, 36);
+            textBoxText.Location = new Point(90, 36);
             textBoxText.Name = "textBoxText";
-            textBoxText.Size = new Size(214, 23);
+            textBoxText.Size = new Size(204, 23);
             // 
             // buttonSave
             // 
