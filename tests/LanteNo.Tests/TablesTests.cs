@@ -5,8 +5,14 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using ComponentFactory.Krypton.Navigator;
+using ComponentFactory.Krypton.Toolkit;
+using LanteNo.DastawcyDanych.BazaDanych;
+using LanteNo.DastawcyDanych.BazaDanych.FalirueCode;
+using LanteNo.DastawcyDanych.BazaDanych.UniwersalData;
 using LanteNo.DastawcyDanych.Protocol;
 using LanteNo.DastawcyDanych.Protocol.Table;
+using LanteNo.KontrolkiGlowne;
 using LanteNo.KontrolkiGlowne.badania;
 using LanteNo.KontrolkiGlowne.badania.tabele;
 using Xunit;
@@ -72,6 +78,27 @@ namespace LanteNo.Tests
             t.dataGridView.ClearSelection();
             t.dataGridView.CurrentCell = t.dataGridView.Rows[wiersz].Cells[kolumna];
             t.dataGridView.CurrentCell.Selected = true;
+        }
+
+        /// <summary>A private field, also one declared in a base class.</summary>
+        static object Pole(object o, string nazwa)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(nazwa, Ukryte | BindingFlags.DeclaredOnly);
+                if (f != null) return f.GetValue(o);
+            }
+            throw new MissingFieldException(nazwa);
+        }
+
+        static object Wywolaj(object o, string nazwa, params object[] argumenty)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var m = t.GetMethod(nazwa, Ukryte | BindingFlags.DeclaredOnly);
+                if (m != null) return m.Invoke(o, argumenty);
+            }
+            throw new MissingMethodException(nazwa);
         }
 
         static Bitmap Obraz(Control c)
@@ -312,6 +339,235 @@ namespace LanteNo.Tests
                         Assert.True(ok.Parent.ClientRectangle.Contains(ok.Bounds), okno.Name);
                         okno.Close();
                     }
+            });
+        }
+
+        [Fact]
+        public void Autofill_offers_the_pages_of_the_selected_cells_and_keeps_the_numbered_text_for_the_next_time()
+        {
+            WProtokole(kuchnia =>
+            {
+                var t = Obwody(kuchnia, 3);
+                t.dataGridView.ClearSelection();
+                for (int r = 0; r < 3; r++)
+                {
+                    t.dataGridView.Rows[r].Cells["TAB_Name"].Selected = true;
+                    t.dataGridView.Rows[r].Cells["TAB_Zs"].Selected = true;
+                }
+                var ustawienia = Program.bazaDanych.userProgramSetting;
+                string bylo = ustawienia.GetValue(userProgramSettingClass.settingElement.frmAutoFillTextBox_Text, "");
+                // the dialog as GetAutoWypelnienie prepares it for the table
+                frmAutoWypelnienie Okno()
+                {
+                    var okno = new frmAutoWypelnienie();
+                    typeof(frmAutoWypelnienie).GetField("owner", Ukryte).SetValue(okno, t);
+                    typeof(frmAutoWypelnienie).GetField("dgv", Ukryte).SetValue(okno, t.dataGridView);
+                    foreach (string metoda in new[] { "ZrobListeDoWypelnienia", "AnalizujZaznaczoneKolumny", "SetListaKolumnDoWypelnienia" })
+                        Wywolaj(okno, metoda);
+                    return okno;
+                }
+                try
+                {
+                    using (var okno = Okno())
+                    {
+                        Assert.Equal(new[] { 0, 1, 2 }, ((SortedDictionary<int, List<int>>)Pole(okno, "listaNavigacji")).Keys);
+                        Assert.True(((KryptonPage)Pole(okno, "pagePunkty")).Visible); // the name column takes measuring points
+                        Assert.True(((KryptonPage)Pole(okno, "pageFillValue")).Visible); // Zs takes a value
+                        Assert.False(((KryptonPage)Pole(okno, "pageFuses")).Visible);
+                        var tekst = (KryptonCheckBox)Pole(okno, "checkBoxUseFillText");
+                        tekst.Checked = false;
+                        ((KryptonCheckBox)Pole(okno, "checkBoxUsePunktyPomiarowe")).Checked = false;
+                        ((KryptonCheckBox)Pole(okno, "checkBoxUseFillValue")).Checked = false;
+                        Assert.False(((Control)Pole(okno, "buttonOK")).Enabled); // nothing to fill
+                        tekst.Checked = true;
+                        ((KryptonTextBox)Pole(okno, "textBoxText")).Text = "Socket";
+                        ((KryptonCheckBox)Pole(okno, "checkBoxNumeringFillText")).Checked = true;
+                        Assert.True(((Control)Pole(okno, "buttonOK")).Enabled);
+                        Wywolaj(okno, "buttonOK_Click", null, EventArgs.Empty);
+                        Assert.Equal(DialogResult.OK, okno.DialogResult);
+                    }
+                    using (var okno = Okno())
+                        Assert.Equal("Socket", ((KryptonTextBox)Pole(okno, "textBoxText")).Text);
+                }
+                finally
+                {
+                    ustawienia.SetValue(userProgramSettingClass.settingElement.frmAutoFillTextBox_Text, bylo);
+                }
+            });
+        }
+
+        [Fact]
+        public void Rows_are_doubled_into_the_rows_below_only_where_empty_and_at_the_end()
+        {
+            WProtokole(kuchnia =>
+            {
+                var t = Obwody(kuchnia, 3);
+                t.protocolTable.ValuePush(1, "TAB_Name", "", "");
+                Zaznacz(t, 0);
+                t.DoubleRow(2, false, false, true);
+                Assert.Equal(3, t.protocolTable.RowCount);
+                Assert.Equal(new[] { "Socket 1", "Socket 1", "Socket 3" }, Enumerable.Range(0, 3).Select(r => (string)t.protocolTable.ValueNeed(r, "TAB_Name")).ToArray());
+                Assert.Equal(new[] { "F1", "F2", "F3" }, Symbole(t));
+                Zaznacz(t, 2);
+                t.DoubleRow(1, true, true, false);
+                Assert.Equal(4, t.protocolTable.RowCount);
+                Assert.Equal("Socket 3", t.protocolTable.ValueNeed(3, "TAB_Name"));
+            });
+        }
+
+        [Fact]
+        public void Cell_editors_open_from_the_protocol_defaults_and_Enter_or_a_click_leaves_the_cell_to_its_editor()
+        {
+            WProtokole(kuchnia =>
+            {
+                var t = Obwody(kuchnia, 2);
+                ColumnSetup.EnumTypKolumny Typ(parentTableForm tabela, string kolumna) => ((ColumnSetup)tabela.dataGridView.Columns[kolumna].Tag).typ;
+                Assert.Equal(new[] { ColumnSetup.EnumTypKolumny.Cable, ColumnSetup.EnumTypKolumny.Cable, ColumnSetup.EnumTypKolumny.Cable, ColumnSetup.EnumTypKolumny.Fuses, ColumnSetup.EnumTypKolumny.RCD, ColumnSetup.EnumTypKolumny.FalirueCode },
+                    new[] { "TAB_CableTyp", "TAB_CableQ", "TAB_CableSection", "TAB_Fuse", "TAB_InArt", "TAB_Warnings" }.Select(k => Typ(t, k)).ToArray());
+
+                // Enter, handled by the table's KeyDown, does not move down first; a click on the current cell does not start text editing
+                Zaznacz(t, 0, "TAB_CableTyp");
+                Wywolaj(t.dataGridView, "ProcessDataGridViewKey", new KeyEventArgs(Keys.Enter) { Handled = true });
+                Assert.Equal(0, t.dataGridView.CurrentCell.RowIndex);
+                Wywolaj(t.dataGridView, "SetCurrentCellAddressCore", t.dataGridView.CurrentCell.ColumnIndex, 0, true, false, true);
+                Assert.False(t.dataGridView.IsCurrentCellInEditMode);
+
+                // an empty clipboard is no table data (Mono gives no data object for it)
+                Clipboard.Clear();
+                Assert.False(Program.mainForm.ClipboardContainsTableData());
+                Assert.Equal("Unknown", t.AnalizaSchowka());
+
+                var r37 = Tabela(kuchnia, TableAndElements.TableR37);
+                Assert.All(new[] { "TAB_PomType", "TAB_Shape", "TAB_Score", "TAB_LimitMin", "TAB_LimitMax", "TAB_Rate" }, k => Assert.Equal(ColumnSetup.EnumTypKolumny.EditTableRowForm, Typ(r37, k)));
+            });
+        }
+
+        [Fact]
+        public void Cable_editor_keeps_its_cores_box_in_its_column_learns_new_entries_and_serves_the_standard_row_too()
+        {
+            WProtokole(kuchnia =>
+            {
+                var t = Obwody(kuchnia, 1);
+                var slowniki = Program.bazaDanych.slowniki;
+                using (var okno = new frmCableEdit())
+                {
+                    okno.Show();
+                    Application.DoEvents();
+                    var siatka = (TableLayoutPanel)Pole(okno, "tableLayoutPanel1");
+                    Assert.Equal(new TableLayoutPanelCellPosition(0, 2), siatka.GetPositionFromControl((Control)Pole(okno, "ComboLabelType")));
+                    Assert.Equal(new TableLayoutPanelCellPosition(1, 2), siatka.GetPositionFromControl((Control)Pole(okno, "ComblLabelQ")));
+                    okno.CableTyp = "NYM";
+                    okno.CableQ = "5";
+                    okno.CableSection = "4";
+                    Wywolaj(okno, "buttonOK_Click", null, EventArgs.Empty);
+                    Assert.Equal(DialogResult.OK, okno.DialogResult);
+                    okno.Close();
+                }
+                try
+                {
+                    Assert.Contains("NYM", slowniki.DajSlownik("CableEdit"));
+                    Assert.Contains("4", slowniki.DajSlownik("CableEditSection"));
+                }
+                finally
+                {
+                    slowniki.UsunZeSlownika("CableEdit", "NYM");
+                    slowniki.UsunZeSlownika("CableEditQ", "5");
+                    slowniki.UsunZeSlownika("CableEditSection", "4");
+                }
+
+                // the standard row of new measuring points has the circuits' cable cells
+                using (var okno = new frmWirtualTable(t.dataGridView, 3, new Dictionary<string, object> { { "TAB_Name", "Socket outlet 1" } }, t.protocolTable))
+                {
+                    var wzor = (tableWirtual)Pole(okno, "tabela");
+                    Assert.Equal((string[])Wywolaj(t, "cableCellList"), (string[])Wywolaj(wzor, "cableCellList"));
+                    wzor.protocolTable.ValuePush(0, "TAB_CableTyp", "YDY", null);
+                    Assert.Equal("YDY", okno.Wynik["TAB_CableTyp"]);
+                    Assert.Equal("Socket outlet 1", okno.Wynik["TAB_Name"]);
+                }
+            });
+        }
+
+        [Fact]
+        public void Fuse_and_RCD_picked_for_a_row_fill_their_cells_and_a_failure_code_is_picked_from_its_list()
+        {
+            WProtokole(kuchnia =>
+            {
+                var t = Obwody(kuchnia, 1);
+                t.protocolTable.InsertFuseIntoField("TAB_Fuse", new Fuse { Name = "S301", Characteristic = "B", In = 16 }, 0);
+                t.protocolTable.InsertRCDFuseIntoField("TAB_InArt", new Fuse { Name = "P302", Characteristic = "AC", In = 0.03m, Typ = FuseType.RCD }, 0);
+                Assert.Equal(new[] { "S301", "B", "16", "AC", "0.03" },
+                    new[] { "TAB_Fuse", "TAB_FuseCharacteristic", "TAB_In", "TAB_InArt", "TAB_Idn" }.Select(k => Convert.ToString(t.protocolTable.ValueNeed(0, k), System.Globalization.CultureInfo.InvariantCulture)).ToArray());
+                var poczatek = t.protocolTable.GetFuseFromGroup("TAB_Fuse", 0); // where the picker starts
+                Assert.Equal("S301 B 16", poczatek.Name + " " + poczatek.Characteristic + " " + poczatek.In);
+
+                // the failure codes from the template, in a fresh folder
+                string folder = Path.Combine(Path.GetTempPath(), "ui-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(folder);
+                var programu = Program.bazaDanych.FalirueCode;
+                Program.bazaDanych.FalirueCode = new classFalirueCode(folder, Path.Combine(Program.katalogEXE, "Data", "EN"));
+                try
+                {
+                using (var okno = new frmDefaultCode())
+                {
+                    okno.Show();
+                    Application.DoEvents();
+                    var kody = (DataGridView)Pole(okno, "dataGridViewCodes");
+                    kody.CurrentCell = kody.Rows[0].Cells["FAL_Text"];
+                    Assert.Null(okno.GetCurrentFaultCode); // a group heading
+                    kody.CurrentCell = kody.Rows.Cast<DataGridViewRow>().First(r => r.Cells["FAL_Nr"].Value.ToString() == "1.02").Cells["FAL_Text"];
+                    Assert.Equal("1.02", okno.GetCurrentFaultCode);
+                    t.protocolTable.ValuePush(0, "TAB_Warnings", okno.GetCurrentFaultCode, ""); // as EditFalirueCode does
+                    okno.Close();
+                }
+                }
+                finally
+                {
+                    Program.bazaDanych.FalirueCode.Dispose();
+                    Program.bazaDanych.FalirueCode = programu;
+                }
+                t.protocolTable.GetWorningFromRow(0, out long grupa, out string uwaga);
+                Assert.Equal("1.02", uwaga);
+            });
+        }
+
+        [Fact]
+        public void Kg_values_are_added_and_edited_from_the_general_conditions_of_the_continuity_table()
+        {
+            WProtokole(kuchnia =>
+            {
+                var r30 = Tabela(kuchnia, TableAndElements.TableR30);
+                Application.DoEvents();
+                // the general conditions show above the table (an AutoSize header group under Mono)
+                var panel = ((KryptonHeaderGroup)Pole(r30, "PanelGorny")).Panel;
+                Assert.True(panel.Height >= ((Control)Pole(r30, "tableR30WarunkiOgolne")).Height);
+
+                var slowniki = Program.bazaDanych.slowniki;
+                int odswiezenia = 0;
+                using (var kg = new frmKgEdit())
+                {
+                    kg.SetUpdateKgCallbackMetod(() => odswiezenia++);
+                    var wartosc = (KryptonTextBox)Pole(kg, "textBoxValue");
+                    var opis = (KryptonTextBox)Pole(kg, "textBoxText");
+                    kg.SetAddMode();
+                    wartosc.Text = "1,4";
+                    opis.Text = "wet soil";
+                    Wywolaj(kg, "buttonSave_Click", null, EventArgs.Empty);
+                    System.Data.DataRow Wpis() => slowniki.KgGetLista().Rows.Cast<System.Data.DataRow>().Single(r => r["KGT_Text"].ToString().StartsWith("wet "));
+                    long id = (long)Wpis()["KGTk_1_ID"];
+                    try
+                    {
+                        Assert.Equal(1.4m, decimal.Parse(Wpis()["KGT_Value"].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+                        kg.SetEditMode(id, "1.4", "wet soil");
+                        opis.Text = "wet clay";
+                        Wywolaj(kg, "buttonSave_Click", null, EventArgs.Empty);
+                        Assert.Equal("wet clay", Wpis()["KGT_Text"]);
+                        Assert.Equal(2, odswiezenia);
+                    }
+                    finally
+                    {
+                        slowniki.KgDeleteElement(id);
+                    }
+                }
             });
         }
 
