@@ -237,7 +237,8 @@ namespace ComponentFactory.Krypton.Toolkit
         public override Size GetPreferredSize(Size proposedSize)
         {
             if (!AutoSize) return base.GetPreferredSize(proposedSize);
-            var s = _collapsed ? Size.Empty : Panel.GetPreferredSize(proposedSize);
+            var s = Panel.GetPreferredSize(proposedSize);
+            if (_collapsed) s.Height = 0; // the heading keeps the content's width
             int h = (_visiblePrimary ? _primary.Height : 0) + (_visibleSecondary && !_collapsed ? _secondary.Height : 0);
             return new Size(s.Width + Padding.Horizontal, s.Height + h + Padding.Vertical);
         }
