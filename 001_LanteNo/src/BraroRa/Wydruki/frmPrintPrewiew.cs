@@ -18,6 +18,8 @@ namespace BraroRa.Wydruki
 
         private bool lastGenerateIsOK;
 
+        private static readonly bool Mono = Environment.OSVersion.Platform == PlatformID.Unix;
+
         internal frmPrintPrewiew()
         {
             
@@ -47,6 +49,8 @@ namespace BraroRa.Wydruki
         {
             comboBoxZoomList.Items.Insert(0,lang.ReadString(Name, "Auto", "Auto")); //dodanie pozycji Auto do listy predefiniowanych powiekszen
             comboBoxZoomList.SelectedIndex = 0;
+            if (Mono)
+                numericUpDownCurrentPage.TextAlign = HorizontalAlignment.Left; // Mono nie pokazuje w wąskim polu liczby wyrównanej do prawej
 
             parametry = _parametry;
             MouseWheel += FrmPrintPrewiew_MouseWheel;
@@ -116,11 +120,12 @@ namespace BraroRa.Wydruki
         {
             //Przygotowanie interfejsu do wyswietlenia
             printPreviewControl1.Columns = document.multiPageView.X;
-            printPreviewControl1.Rows = document.multiPageView.Y;
+            printPreviewControl1.Rows = document.multiPageView.Y - (Mono ? 1 : 0); // podgląd Mono rysuje Rows+1 wierszy stron
             label2.Text = "/" + document.PageCount.ToString();
             printPreviewControl1_StartPageChanged(null, null);
             kryptonRibbon.Enabled = true;
-            printPreviewControl1.Enabled = true;
+            if (!Mono) // Mono odświeża kontrolkę od razu przy zmianie Enabled, a podgląd generuje się w jej OnPaint
+                printPreviewControl1.Enabled = true;
             Cursor = Cursors.Default;
 
             lastGenerateIsOK = e.Cancel;
@@ -130,12 +135,15 @@ namespace BraroRa.Wydruki
         private void document_BeginPrint(object sender, PrintEventArgs e)
         {
             kryptonRibbon.Enabled = false;
-            printPreviewControl1.Enabled = false;
+            if (!Mono)
+                printPreviewControl1.Enabled = false;
             Cursor = Cursors.WaitCursor;
         }
 
         private void printPreviewControl1_StartPageChanged(object sender, EventArgs e)
         {
+            if (Mono)
+                KsztaltStronyMono();
             numericUpDownCurrentPage.ValueChanged -= numericUpDownCurrentPage_ValueChanged;
 
             numericUpDownCurrentPage.Value = printPreviewControl1.StartPage+1;
@@ -150,9 +158,28 @@ namespace BraroRa.Wydruki
 
         }
 
+        private PreviewPageInfo[] stronyMono;
+        private PreviewPageInfo pierwszaStronaMono;
+
+        /// <summary>
+        /// Podgląd Mono rysuje każdą stronę w kształcie pierwszej (strony poziome ściśnięte): na pierwszym miejscu jego listy stron staje bieżąca strona.
+        /// </summary>
+        private void KsztaltStronyMono()
+        {
+            PreviewPageInfo[] strony = (PreviewPageInfo[])typeof(PrintPreviewControl).GetField("page_infos", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(printPreviewControl1);
+            if (strony == null || strony.Length < 2 || printPreviewControl1.StartPage >= strony.Length)
+                return;
+            if (strony != stronyMono)
+            {
+                stronyMono = strony;
+                pierwszaStronaMono = strony[0];
+            }
+            strony[0] = printPreviewControl1.StartPage == 0 ? pierwszaStronaMono : strony[printPreviewControl1.StartPage];
+        }
+
         private void numericUpDownCurrentPage_ValueChanged(object sender, EventArgs e)
         {
-            printPreviewControl1.StartPage = Convert.ToInt32(numericUpDownCurrentPage.Value) - 1;
+            printPreviewControl1.StartPage = Math.Min(Convert.ToInt32(numericUpDownCurrentPage.Value), document.PageCount) - 1; // przy Rows o 1 mniejszym (Mono) kontrolka nie ogranicza StartPage do ostatniej strony
         }
 
         #region Nawigacja
