@@ -240,6 +240,16 @@ namespace ComponentFactory.Krypton.Toolkit
         public bool HeaderVisiblePrimary { get => _visiblePrimary; set { _visiblePrimary = value; _primary.Visible = value; } }
         public bool HeaderVisibleSecondary { get => _visibleSecondary; set { _visibleSecondary = value; _secondary.Visible = value && !_collapsed; } }
 
+        /// <summary>An AutoSize header group fits its panel's content and headings (Mono leaves a filled child's content out).</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            if (!AutoSize) return base.GetPreferredSize(proposedSize);
+            var s = Panel.GetPreferredSize(proposedSize);
+            if (_collapsed) s.Height = 0; // the heading keeps the content's width
+            int h = (_visiblePrimary ? _primary.Height : 0) + (_visibleSecondary && !_collapsed ? _secondary.Height : 0);
+            return new Size(s.Width + Padding.Horizontal, s.Height + h + Padding.Vertical);
+        }
+
         /// <summary>Only the primary heading is shown; the arrow button spec toggles it.</summary>
         public bool Collapsed
         {
@@ -255,20 +265,12 @@ namespace ComponentFactory.Krypton.Toolkit
             }
         }
 
-        /// <summary>Auto-sized: the visible headings and the inner panel's contents.</summary>
-        public override Size GetPreferredSize(Size proposedSize)
-        {
-            Size inner = _collapsed ? Size.Empty : Panel.GetPreferredSize(proposedSize);
-            return new Size(inner.Width, inner.Height + (_visiblePrimary ? _primary.Height : 0) + (_visibleSecondary && !_collapsed ? _secondary.Height : 0));
-        }
-
         void AddSpec(ButtonSpecHeaderGroup spec)
         {
             spec.Changed = () => spec.Views[0].Parent = spec.HeaderLocation == HeaderLocation.SecondaryHeader ? _secondary : _primary;
             var b = spec.MakeButton();
             b.Dock = DockStyle.Right;
-            if (spec.Type == PaletteButtonSpecStyle.ArrowUp || spec.Type == PaletteButtonSpecStyle.ArrowDown)
-                spec.Click += (s, e) => Collapsed = !Collapsed;
+            spec.Click += (s, e) => { if (spec.Type == PaletteButtonSpecStyle.ArrowUp || spec.Type == PaletteButtonSpecStyle.ArrowDown) Collapsed = !Collapsed; }; // the designer sets the type after adding the spec
             spec.Changed();
         }
 
