@@ -213,6 +213,17 @@ namespace LanteNo.Tests
                     PE5ParametryDrukuClass.Pomieszczenie obiekt = parametry.protokoly.listaPomieszczen.Single(p => p.pomieszczenieInfo.TREk_1_ID == rozdzielnica);
                     Assert.Equal(new[] { ZalcznikiType.Zalacznik1, ZalcznikiType.Zalacznik2, ZalcznikiType.Zalacznik3, ZalcznikiType.Zalacznik4, ZalcznikiType.Zalacznik5Notes }, obiekt.zalacznikiZNormy.ToArray());
                     Assert.Equal(new[] { TableAndElements.EVSE, TableAndElements.PVM_Cat2 }, obiekt.badania.ToArray());
+                    // EVSE rows numbered from I; what follows attachment 4 begins below its texts
+                    Assert.Equal("I", Program.protokol.Zalaczniki.LoadEVSETableToPrint(rozdzielnica).Rows[0]["A_Lp"]);
+                    using (Bitmap kartka = new Bitmap(800, 1100))
+                    using (Graphics g = Graphics.FromImage(kartka))
+                    {
+                        PrintInstruction.kartka = new PrintPageEventArgs(g, new Rectangle(0, 0, 800, 1100), new Rectangle(0, 0, 800, 1100), new PageSettings());
+                        PrintInstruction.obszarZadruku = new RectangleF(0, 0, 800, 1100);
+                        PrintInstruction.CursorY = 0;
+                        printZalacznikiZNormy.PrintZalacznik4(rozdzielnica);
+                        Assert.InRange(PrintInstruction.CursorY, 200, 1100);
+                    }
                 }
                 finally { Zamknij(); }
             });

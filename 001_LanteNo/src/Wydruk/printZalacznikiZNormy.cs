@@ -721,7 +721,7 @@ namespace LanteNo.Wydruk
       if (sch != null)
         PrintInstruction.PrintProporionalImage(PrintInstruction.kartka.Graphics, sch,
           new RectangleF(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, PrintInstruction.obszarZadruku.Width, PrintInstruction.obszarZadruku.Bottom - PrintInstruction.CursorY));
-      PrintInstruction.CursorY = startY + 10;
+      PrintInstruction.CursorY = sch != null ? PrintInstruction.obszarZadruku.Bottom : PrintInstruction.CursorY + 10;
       dane = null;
     }
 

@@ -130,7 +130,7 @@ namespace LanteNo.DastawcyDanych.Protocol
             List<string> list = new List<string>(Program.interfaceLang.ReadStringFromValue("ControlEVSE", "A_Value", "ComboBox", "").Split(';'));
             for (int i = 0; i < tmp.Rows.Count; i++)
             {
-                tmp.Rows[i]["A_Lp"] = BraroRaTools.ToRomaValueString(Convert.ToInt32(tmp.Rows[i]["Ak_1_ID"].ToString()));
+                tmp.Rows[i]["A_Lp"] = BraroRaTools.ToRomaValueString(i + 1);
                 try
                 {
                     tmp.Rows[i]["A_Value"] = list[Convert.ToInt32(tmp.Rows[i]["A_Value"].ToString())];
