@@ -224,6 +224,13 @@ namespace LanteNo.Tests
                         printZalacznikiZNormy.PrintZalacznik4(rozdzielnica);
                         Assert.InRange(PrintInstruction.CursorY, 200, 1100);
                     }
+                    // a remarks row ticked as title (the grid's check box gives a bool) is kept as a title row
+                    using (var okno = ProtocolZalaczniki.UtworzKontrolkeZalacznika(ZalcznikiType.Zalacznik5Notes, rozdzielnica))
+                    {
+                        ((DataTable)Wszystkie(okno).OfType<DataGridView>().Single().DataSource).Rows[0]["TAB_TitleRow"] = true;
+                        okno.SaveData(false);
+                    }
+                    Assert.Equal((long)ProtocolTableBase.rowType.TitleRow, new ProtocolTableE(rozdzielnica).ReLoadRowDataSource().Rows[0]["TAB_RowTyp"]);
                 }
                 finally { Zamknij(); }
             });

@@ -15,6 +15,8 @@ namespace LanteNo.KontrolkiGlowne.zalaczniki
         private readonly ProtocolTableE tabela;
         private readonly KryptonDataGridView siatka;
         private DataTable dane;
+        // wiersz tytułowy w siatce jako bool: Mono rysuje i zapisuje pole wyboru tylko jako bool (TrueValue/FalseValue pomija)
+        private const string kolumnaTytul = "TAB_TitleRow";
 
         internal ControlZalacznik5(int TRE_ID) : base(ZalcznikiType.Zalacznik5Notes, TRE_ID)
         {
@@ -44,7 +46,7 @@ namespace LanteNo.KontrolkiGlowne.zalaczniki
                 AllowUserToAddRows = false,
             };
             siatka.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
-            siatka.Columns.Add(new DataGridViewCheckBoxColumn { DataPropertyName = tabela.SpecyficzneKolumny.ColumnNameRowTyp, TrueValue = (long)ProtocolTableBase.rowType.TitleRow, FalseValue = (long)ProtocolTableBase.rowType.DataRow, FillWeight = 10 });
+            siatka.Columns.Add(new DataGridViewCheckBoxColumn { DataPropertyName = kolumnaTytul, FillWeight = 10 });
             siatka.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = tabela.SpecyficzneKolumny.ColumnNo, ReadOnly = true, FillWeight = 10 });
             siatka.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = tabela.SpecyficzneKolumny.ColumnTitleText, FillWeight = 100 });
             siatka.Columns.Add(new DataGridViewComboBoxColumn { DataPropertyName = tabela.SpecyficzneKolumny.ColumnOcena, DataSource = Program.bazaDanych.LoadFunctionDataToComboBoxColumn(Name, "TAB_Evaluate"), ValueMember = "Key", DisplayMember = "Value", FillWeight = 25 });
@@ -65,6 +67,9 @@ namespace LanteNo.KontrolkiGlowne.zalaczniki
             wczytywanie = true;
             tabela.ReLoadRow();
             dane = tabela.ReLoadRowDataSource();
+            dane.Columns.Add(kolumnaTytul, typeof(bool));
+            foreach (DataRow wiersz in dane.Rows)
+                wiersz[kolumnaTytul] = wiersz[tabela.SpecyficzneKolumny.ColumnNameRowTyp] is long typWiersza && typWiersza == (long)ProtocolTableBase.rowType.TitleRow;
             siatka.DataSource = dane;
             wczytywanie = false;
             isModified = false;
@@ -88,7 +93,7 @@ namespace LanteNo.KontrolkiGlowne.zalaczniki
             foreach (DataRow wiersz in dane.Rows)
             {
                 if (wiersz.RowState == DataRowState.Deleted) continue;
-                bool tytul = wiersz[k.ColumnNameRowTyp] is long typWiersza && typWiersza == (long)ProtocolTableBase.rowType.TitleRow;
+                bool tytul = wiersz[kolumnaTytul] is bool b && b;
                 zapis.Rows.Add(tytul ? (long)ProtocolTableBase.rowType.TitleRow : (long)ProtocolTableBase.rowType.DataRow, (long)zapis.Rows.Count,
                     tytul ? "" : (++numer).ToString(), wiersz[k.ColumnTitleText], tytul ? "" : wiersz[k.ColumnOcena], wiersz[k.ColumnUwagi]);
             }
