@@ -131,7 +131,10 @@ namespace LanteNo
 
         private void buttonOpenDataFile_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(Program.bazaDanych.katalogDanychNoLang);
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start("xdg-open", "\"" + Program.bazaDanych.katalogDanychNoLang + "\"");
+            else
+                System.Diagnostics.Process.Start(Program.bazaDanych.katalogDanychNoLang);
         }
 
         private void radioButtonManualPath_CheckedChanged(object sender, EventArgs e)

@@ -53,12 +53,18 @@ namespace LanteNo.KontrolkiGlowne
      
         private void buttonBRIRODOR_Click(object sender, EventArgs e)
         {
-            Process.Start(@"www.software-house.example");
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", @"""www.software-house.example""");
+            else
+                Process.Start(@"www.software-house.example");
         }
       
         private void buttonTelbetor_Click(object sender, EventArgs e)
         {
-            Process.Start(@"www.meter-maker.example");
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", @"""www.meter-maker.example""");
+            else
+                Process.Start(@"www.meter-maker.example");
         }
 
         private void LoadOstatniePliki()

@@ -342,7 +342,10 @@ namespace About
             }
 
             lastURL = lastURL + "\n" + adres;
-            Process.Start(adres);
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", "\"" + adres + "\"");
+            else
+                Process.Start(adres);
 
             this.CzyZamknac = true;
             this.Close();
@@ -559,7 +562,10 @@ namespace About
                         adres = domainName;
                     }
 
-                    Process.Start(adres);
+                    if (Environment.OSVersion.Platform == PlatformID.Unix)
+                        Process.Start("xdg-open", "\"" + adres + "\"");
+                    else
+                        Process.Start(adres);
                 }
 
                 this.DialogResult = DialogResult.Cancel;
