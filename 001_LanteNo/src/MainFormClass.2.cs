@@ -136,6 +136,7 @@ namespace LanteNo
         {
             Program.bazaDanych.ListaOstatnioOtwartychPlikowDodajNowy(Program.protokol.OriginalFileName == null? plik : Program.protokol.OriginalFileName);
             Program.protokol.ObiectTree.ChangeCurrentTREk_1_ID += new ProtocolClassTree.TreeChangeCurrentEventHandler(this.ObiectTree_ChangeCurrentTREk_1_ID);
+            InitialiseAutoSave();
         }
         this.ResumePaint();
         this.Cursor = Cursors.Default;

@@ -640,12 +640,12 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public abstract class ButtonSpec : Component
     {
-        string _text;
+        string _text, _tipBody;
         public string UniqueName { get; set; } = Guid.NewGuid().ToString("N").ToUpperInvariant();
         public string Text { get => _text; set { _text = value; Update(); } }
         public string ExtraText { get; set; }
         public object Tag { get; set; }
-        public string ToolTipBody { get; set; }
+        public string ToolTipBody { get => _tipBody; set { _tipBody = value; Update(); } }
         public string ToolTipTitle { get; set; }
         public bool AllowInheritToolTipTitle { get; set; }
         public PaletteRelativeEdgeAlign Edge { get; set; }
@@ -694,6 +694,8 @@ namespace ComponentFactory.Krypton.Toolkit
             {
                 b.Text = Caption();
                 ((Button)b).Image = Image;
+                ((Button)b).FlatAppearance.BorderSize = b.Text == "" && Blank(Image) ? 1 : 0;   // a blank placeholder image alone would leave the button unseen
+                Tips.SetToolTip(b, tip);
                 b.Enabled = Enabled != ButtonEnabled.False;
                 b.Visible = Visible;
             }
@@ -706,6 +708,17 @@ namespace ComponentFactory.Krypton.Toolkit
                 t.Available = Visible;
             }
             Changed?.Invoke();
+        }
+
+        static readonly ToolTip Tips = new ToolTip { ShowAlways = true };
+
+        static bool Blank(Image image)
+        {
+            if (!(image is Bitmap bmp)) return image == null;
+            for (int x = 0; x < bmp.Width; x++)
+                for (int y = 0; y < bmp.Height; y++)
+                    if (bmp.GetPixel(x, y) != bmp.GetPixel(0, 0)) return false;
+            return true;
         }
 
         internal void RaiseClick(Control at, Point where)
@@ -723,7 +736,6 @@ namespace ComponentFactory.Krypton.Toolkit
                 TabStop = false, Margin = Padding.Empty, Padding = Padding.Empty, Cursor = Cursors.Default,
                 TextImageRelation = TextImageRelation.ImageBeforeText, BackColor = Color.Transparent
             };
-            b.FlatAppearance.BorderSize = 0;
             b.Click += (s, e) => RaiseClick(b, new Point(0, b.Height));
             Views.Add(b);
             Update();

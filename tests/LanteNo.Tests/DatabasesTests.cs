@@ -135,7 +135,7 @@ namespace LanteNo.Tests
         }
 
         [Fact]
-        public void Measuring_point_added_renamed_and_deleted_and_the_rename_window_wants_a_name()
+        public void Measuring_point_added_renamed_and_deleted_the_rename_window_wants_a_name_and_the_points_window_names_its_buttons()
         {
             App.Run(() =>
             {
@@ -163,6 +163,13 @@ namespace LanteNo.Tests
                 name.Text = "";
                 Assert.False(Find<KryptonButton>(fm, "buttonOK").Enabled);
                 fm.Dispose();
+
+                using (var points = new frmPunktyPomiarowe())   // the window's panel heading and the tips of Add, Edit, Delete from the language file
+                {
+                    Assert.Equal("Insert into the table", Find<KryptonHeaderGroup>(points, "groupPunktyExtend").ValuesPrimary.Heading);
+                    Assert.Equal(new[] { "Add the typed point", "Edit the selected point", "Delete the selected point" },
+                        Find<KryptonTextBox>(points, "textBoxSearchPunkt").ButtonSpecs.Cast<ButtonSpec>().Select(b => b.ToolTipBody));
+                }
             });
         }
 

@@ -158,6 +158,32 @@ namespace LanteNo.Tests
         }
 
         [Fact]
+        public void New_protocol_starts_the_autosave_timer()
+        {
+            string file = Temp("n.sre");
+            App.Run(() =>
+            {
+                var setting = Program.bazaDanych.userProgramSetting;
+                var autoSave = DastawcyDanych.BazaDanych.UniwersalData.userProgramSettingClass.settingElement.AutoSaveInterval;
+                int before = setting.GetValue(autoSave, -1);
+                var timer = (Timer)typeof(MainFormClass).GetField("timer1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Program.mainForm);
+                try
+                {
+                    setting.SetValue(autoSave, 1);
+                    timer.Enabled = false;
+                    Assert.True(Program.mainForm.CreateNew(file, true));
+                    Assert.True(timer.Enabled);
+                    Assert.Equal(60000, timer.Interval);
+                }
+                finally
+                {
+                    setting.SetValue(autoSave, before);
+                    CloseProtocol();
+                }
+            });
+        }
+
+        [Fact]
         public void Zipped_protocol_opens_from_its_temp_folder_and_is_zipped_again_on_save_and_close()
         {
             string sre = Temp("z.sre"), zipped = Temp("z.esonel");

@@ -181,14 +181,20 @@ namespace LanteNo.Tests
                     Enumerable.Range(0, 4).Select(r => t.protocolTable.GetRowType(r)).ToArray());
                 Assert.Equal("Ground floor", t.protocolTable.ValueNeed(1, s.ColumnTitleText));
 
-                // the title is painted across the row (Mono's GetColumnsWidth gives 0 and nothing was drawn)
+                // the title is painted across the row (Mono's GetColumnsWidth gives 0 and nothing was drawn);
+                // a row's first paint may only raise its height to the text's, the next one draws it
                 t.dataGridView.Width = 900;
-                var r1 = new Rectangle(0, t.dataGridView.ColumnHeadersHeight + t.dataGridView.Rows[0].Height, 0, t.dataGridView.Rows[1].Height);
-                using (var bmp = Obraz(t.dataGridView))
+                bool Narysowany()
                 {
-                    Color tlo = bmp.GetPixel(t.dataGridView.RowHeadersWidth + 600, r1.Top + r1.Height / 2);
-                    Assert.Contains(Enumerable.Range(t.dataGridView.RowHeadersWidth, 100), x => Enumerable.Range(r1.Top, r1.Height).Any(y => bmp.GetPixel(x, y) != tlo));
+                    var r1 = new Rectangle(0, t.dataGridView.ColumnHeadersHeight + t.dataGridView.Rows[0].Height, 0, t.dataGridView.Rows[1].Height);
+                    using (var bmp = Obraz(t.dataGridView))
+                    {
+                        Color tlo = bmp.GetPixel(t.dataGridView.RowHeadersWidth + 600, r1.Top + r1.Height / 2);
+                        return Enumerable.Range(t.dataGridView.RowHeadersWidth, 100).Any(x => Enumerable.Range(r1.Top, r1.Height).Any(y => bmp.GetPixel(x, y) != tlo));
+                    }
                 }
+                for (int i = 0; i < 20 && !Narysowany(); i++) Application.DoEvents();
+                Assert.True(Narysowany());
             });
         }
 
@@ -585,6 +591,33 @@ namespace LanteNo.Tests
                 drzewo.CurrentTREk_1_ID = null;
                 drzewo.DeleteObiect(lazienka, 0, kuchnia, "Bathroom");
                 Assert.Null(drzewo.GetObjectFromTree(lazienka));
+            });
+        }
+
+        [Fact]
+        public void Insulation_riso_at_the_reference_temperature_is_computed_in_megaohms_from_the_typed_values()
+        {
+            WProtokole(kuchnia =>
+            {
+                var t = Tabela(kuchnia, TableAndElements.NoTableTyp);
+                t.AddNewDataRowInEndTable(2);
+                // typed as the user types them (Riso in MΩ), each cell ended as the grid ends an edit
+                void Wpisz(int wiersz, string kolumna, string wartosc)
+                {
+                    t.dataGridView[kolumna, wiersz].Value = wartosc;
+                    t.kryptonDataGridView1_CellEndEdit(t.dataGridView, new DataGridViewCellEventArgs(t.dataGridView.Columns[kolumna].Index, wiersz));
+                }
+                foreach (var (wiersz, riso, pokoj, tk) in new[] { (0, "550", "20", "20"), (1, "620", "40", "80") })
+                {
+                    Wpisz(wiersz, "TAB_RoomTemp", pokoj);
+                    Wpisz(wiersz, "TAB_TempTk", tk);
+                    Wpisz(wiersz, "TAB_TempTm", "20");
+                    Wpisz(wiersz, "TAB_RISO", riso);
+                }
+                // Riso·(room+Tk)/(Tm+Tk): 550 MΩ·1 and 620 MΩ·120/100
+                Assert.Equal(550e6, Convert.ToDouble(t.protocolTable.ValueNeed(0, "TAB_RISOTCOMP")), 3);
+                Assert.Equal(744e6, Convert.ToDouble(t.protocolTable.ValueNeed(1, "TAB_RISOTCOMP")), 3);
+                Assert.Equal("744.00", t.dataGridView["TAB_RISOTCOMP", 1].FormattedValue);
             });
         }
     }

@@ -61,7 +61,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                 double RoomTemp = Convert.ToDouble(dataGridView["TAB_RoomTemp", RowIndex].Value);
                 double TempTk = Convert.ToDouble(dataGridView["TAB_TempTk", RowIndex].Value);
                 double TempTm = Convert.ToDouble(dataGridView["TAB_TempTm", RowIndex].Value);
-                double RISO = Convert.ToDouble(dataGridView["TAB_RISO", RowIndex].Value) / 1000000000;
+                double RISO = Convert.ToDouble(dataGridView["TAB_RISO", RowIndex].Value) / 1000000;
 
                 dataGridView["TAB_RISOTCOMP", RowIndex].Value = ((RISO * ((RoomTemp + TempTk) / (TempTm + TempTk))).ToString());
             }
