@@ -77,6 +77,7 @@ namespace LanteNo.Tests
             if (Program.protokol != null)
                 Program.protokol.isModified = false;
             Program.mainForm.ZamknijProtokol();
+            Program.mainForm.ShowStartControlChild();
             foreach (string plik in Directory.GetFiles(Path.GetTempPath(), "lanteno-print-*"))
                 File.Delete(plik);
         }
