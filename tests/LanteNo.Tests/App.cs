@@ -41,5 +41,13 @@ namespace LanteNo.Tests
                 throw new Exception(error.Message, error);
             return result;
         }
+
+        /// <summary>Closes the open protocol without asking to save it and shows the start page again, as File > Close does.</summary>
+        internal static void CloseProtocol()
+        {
+            if (Program.protokol != null) Program.protokol.isModified = false;
+            Program.mainForm.ZamknijProtokol();
+            Program.mainForm.ShowStartControlChild();
+        }
     }
 }

@@ -91,7 +91,7 @@ namespace LanteNo.Tests
                     Assert.Equal(2, Miniatury(pokoj));
                     Assert.True(Program.protokol.Zasoby.ZalacznikDelete(pokoj, Program.protokol.Zasoby.GetZalacznikiForObiekt(pokoj, true)[0].name, null));
                     Program.protokol.Save();
-                    Zamknij();
+                    App.CloseProtocol();
 
                     Assert.True(Program.mainForm.OtworzProtokol(plik));
                     Assert.Equal(2, Miniatury(-1));
@@ -103,7 +103,7 @@ namespace LanteNo.Tests
                     using (Image obraz = Image.FromFile(eksport))
                         Assert.Equal(new Size(400, 300), obraz.Size);
                 }
-                finally { Zamknij(); }
+                finally { App.CloseProtocol(); }
             });
         }
 
@@ -134,7 +134,7 @@ namespace LanteNo.Tests
                     Assert.Equal(eksport, Program.protokol.Zasoby.ExportZalacznik(zalaczniki[0].id, eksport));
                     Assert.Equal(schemat, File.ReadAllText(eksport));
                 }
-                finally { Zamknij(); }
+                finally { App.CloseProtocol(); }
             });
         }
 
@@ -232,7 +232,7 @@ namespace LanteNo.Tests
                     }
                     Assert.Equal((long)ProtocolTableBase.rowType.TitleRow, new ProtocolTableE(rozdzielnica).ReLoadRowDataSource().Rows[0]["TAB_RowTyp"]);
                 }
-                finally { Zamknij(); }
+                finally { App.CloseProtocol(); }
             });
         }
 
@@ -263,7 +263,7 @@ namespace LanteNo.Tests
                         Assert.Equal("2", podsumowanie["Objects:"]);
                     }
                 }
-                finally { Zamknij(); }
+                finally { App.CloseProtocol(); }
             });
         }
 
@@ -282,7 +282,7 @@ namespace LanteNo.Tests
                             uwagi.Rows.Cast<DataRow>().Select(r => string.Join(" ", new[] { r["UWA_RowTyp"], r["UWA_Symbol"], r["UWA_Name"], r["UWA_Comments"] }.Select(o => o.ToString()).Where(t => t != ""))));
                     }
                 }
-                finally { Zamknij(); }
+                finally { App.CloseProtocol(); }
             });
         }
 
@@ -322,7 +322,7 @@ namespace LanteNo.Tests
                 {
                     HereMaps.Maps.MapsAddress = adres;
                     if (!serwer.HasExited) serwer.Kill();
-                    Zamknij();
+                    App.CloseProtocol();
                 }
             });
         }
@@ -339,7 +339,7 @@ namespace LanteNo.Tests
                     Program.protokol.ObiectTree.AddChild(1, "Room 2", 1, TreeElements.Obiect, "", DateTime.Today.AddYears(1).ToShortDateString());
                     Program.protokol.ObiectTree.AddChild(1, "Room 3", 2, TreeElements.Obiect, "", DateTime.Today.AddDays(-1).ToShortDateString());
                     Program.protokol.Save();
-                    Zamknij();
+                    App.CloseProtocol();
                     Assert.True(Program.mainForm.OtworzProtokol(plik));
                     using (KontrolkiGlowne.kontrolki.frmHarmonogramNotification okno = Application.OpenForms.OfType<KontrolkiGlowne.kontrolki.frmHarmonogramNotification>().Single())
                         Assert.StartsWith("1 of 2 objects", Kontrolka<Control>(okno, "labelList").Text);
@@ -347,15 +347,8 @@ namespace LanteNo.Tests
                     KontrolkiGlowne.kontrolki.frmHarmonogramNotification.ShowForProtocol();
                     Assert.Empty(Application.OpenForms.OfType<KontrolkiGlowne.kontrolki.frmHarmonogramNotification>());
                 }
-                finally { Zamknij(); }
+                finally { App.CloseProtocol(); }
             });
-        }
-
-        internal static void Zamknij()
-        {
-            if (Program.protokol != null) Program.protokol.isModified = false;
-            Program.mainForm.ZamknijProtokol();
-            Program.mainForm.ShowStartControlChild();
         }
     }
 }

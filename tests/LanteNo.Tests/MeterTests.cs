@@ -63,9 +63,7 @@ MIE_RISOPV_RISOPV_PLUS=170MΩ | MIE_RISOPV_RISOPV_MIN=180MΩ | MIE_RISO_UISO=100
                 }
                 finally
                 {
-                    Program.protokol.isModified = false;
-                    if (Program.mainForm.ZamknijProtokol())
-                        Program.mainForm.ShowStartControlChild();
+                    App.CloseProtocol();
                 }
             });
         }

@@ -74,10 +74,7 @@ namespace LanteNo.Tests
 
         static void Zamknij()
         {
-            if (Program.protokol != null)
-                Program.protokol.isModified = false;
-            Program.mainForm.ZamknijProtokol();
-            Program.mainForm.ShowStartControlChild();
+            App.CloseProtocol();
             foreach (string plik in Directory.GetFiles(Path.GetTempPath(), "lanteno-print-*"))
                 File.Delete(plik);
         }

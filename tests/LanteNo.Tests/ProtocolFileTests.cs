@@ -30,13 +30,6 @@ namespace LanteNo.Tests
                 Program.interfaceLang.ReadString("Undo", "AddDataRowOnEnd", "").Replace("%1%", "1"));
         }
 
-        static void CloseProtocol()
-        {
-            if (Program.protokol != null) Program.protokol.isModified = false;
-            Program.mainForm.ZamknijProtokol();
-            Program.mainForm.ShowStartControlChild();
-        }
-
         // New protocol as the program makes it, with its HOME object and one object under it.
         static int NewWithObject(string file)
         {
@@ -74,7 +67,7 @@ namespace LanteNo.Tests
                     Assert.Equal("Room 1", Program.protokol.ObiectTree.GetObjectFromTree(room).name);
                     Assert.Equal(1, Rows(TableAndElements.TableGPS, room));
                 }
-                finally { CloseProtocol(); }
+                finally { App.CloseProtocol(); }
             });
         }
 
@@ -104,7 +97,7 @@ namespace LanteNo.Tests
                     Assert.True(Program.protokol.UNDORollbackLast());
                     Assert.Equal(1, Rows(TableAndElements.TableGPS, room));
                 }
-                finally { CloseProtocol(); }
+                finally { App.CloseProtocol(); }
                 using (var c = new SQLiteConnection("Data Source=" + other + ";Version=3;", true))
                 {
                     c.Open();
@@ -152,7 +145,7 @@ namespace LanteNo.Tests
                 finally
                 {
                     setting.SetValue(autoSave, before);
-                    CloseProtocol();
+                    App.CloseProtocol();
                 }
             });
         }
@@ -178,7 +171,7 @@ namespace LanteNo.Tests
                 finally
                 {
                     setting.SetValue(autoSave, before);
-                    CloseProtocol();
+                    App.CloseProtocol();
                 }
             });
         }
@@ -193,7 +186,7 @@ namespace LanteNo.Tests
                 {
                     int room = NewWithObject(sre);
                     Program.protokol.Save();
-                    CloseProtocol();
+                    App.CloseProtocol();
                     // a plain protocol under the zipped name goes into the temp folder as it is
                     File.Copy(sre, zipped);
                     Assert.True(Program.mainForm.OtworzProtokol(zipped));
@@ -212,7 +205,7 @@ namespace LanteNo.Tests
                         Directory.GetFiles(Path.GetDirectoryName(Program.protokol.FileName)).Select(Path.GetFileName).Where(n => !n.EndsWith("_")).OrderBy(n => n).ToArray());
                     Assert.Equal(2, Rows(TableAndElements.TableGPS, room));
                 }
-                finally { CloseProtocol(); }
+                finally { App.CloseProtocol(); }
             });
         }
 
@@ -250,7 +243,7 @@ namespace LanteNo.Tests
                     Assert.Equal(Program.bazaDanych.defaultProtocolSetting.VersionSettin.ToString(),
                         Program.protokol.ExecuteScalar(new SQLiteCommand("SELECT SET_Value FROM Settings_SrePlus WHERE SET_Key='VersionSettin'")));
                 }
-                finally { CloseProtocol(); }
+                finally { App.CloseProtocol(); }
             });
         }
 
@@ -282,7 +275,7 @@ namespace LanteNo.Tests
                     Assert.Equal(new[] { "B:0", "C:1" }, tree.GetNodsChildFor(1).Select(n => n.Text + ":" + ((ProtocolClassTree.TreeObject)n.Tag).No).ToArray());
                     Assert.Equal(new[] { "B1:0", "A2:1" }, tree.GetNodsChildFor(b).Select(n => n.Text + ":" + ((ProtocolClassTree.TreeObject)n.Tag).No).ToArray());
                 }
-                finally { CloseProtocol(); }
+                finally { App.CloseProtocol(); }
             });
         }
     }

@@ -38,8 +38,7 @@ namespace LanteNo.Tests
                 }
                 finally
                 {
-                    Program.protokol.isModified = false;
-                    if (Program.mainForm.ZamknijProtokol()) Program.mainForm.ShowStartControlChild(); // as the close button does
+                    App.CloseProtocol();
                 }
             });
         }
