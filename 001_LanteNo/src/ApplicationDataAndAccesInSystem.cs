@@ -29,7 +29,7 @@ internal class ApplicationDataAndAccesInSystem
                 if (fileSecurity == null)
                     return;
 
-                arc = null;
+                arc = fileSecurity.GetAccessRules(true, true, typeof(SecurityIdentifier));
                 usersSid = new SecurityIdentifier(WellKnownSidType.AuthenticatedUserSid, null);
             }
             catch (Exception msg2)
@@ -157,7 +157,7 @@ internal class ApplicationDataAndAccesInSystem
             if (!Directory.Exists(Path.GetDirectoryName(path + destinationFile)))
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(path + destinationFile));
-                SetFileAttributes(Path.GetDirectoryName(path + destinationFile));
+                SetDirectoryAttributes(Path.GetDirectoryName(path + destinationFile));
             }
             File.Copy(sourceFile, path + destinationFile);
             SetFileAttributes(path + destinationFile);
