@@ -52,17 +52,17 @@ namespace BraroRa.Wydruki
 
             if (_loadUserSetting)
             {
-                Header1.font = new Font(Header1.font, (FontStyle)Program.bazaDanych.userProgramSetting.GetIntValue(stylKeySettinName + SchematElements.Header1FontStyle.ToString(), (int)Header1.font.Style));
+                using (Font f = Header1.font) Header1.font = new Font(f, (FontStyle)Program.bazaDanych.userProgramSetting.GetIntValue(stylKeySettinName + SchematElements.Header1FontStyle.ToString(), (int)f.Style));
                 Header1.wyrownanie = (StringAlignment)Program.bazaDanych.userProgramSetting.GetIntValue(stylKeySettinName + SchematElements.Header1Alligment.ToString(), (int)Header1.wyrownanie);
                 Header1.fontColor = Color.FromArgb(Program.bazaDanych.userProgramSetting.GetIntValue(stylKeySettinName + SchematElements.Header1TextColor.ToString(), Header1.fontColor.ToArgb()));
                 Header1.backgroundColor = Color.FromArgb(Program.bazaDanych.userProgramSetting.GetIntValue(stylKeySettinName + SchematElements.Header1BackgroundColor.ToString(), Header1.backgroundColor.ToArgb()));
 
-                Header2.font = new Font(Header2.font, (FontStyle)Program.bazaDanych.userProgramSetting.GetIntValue(stylKeySettinName + SchematElements.Header2FontStyle.ToString(), (int)Header2.font.Style));
+                using (Font f = Header2.font) Header2.font = new Font(f, (FontStyle)Program.bazaDanych.userProgramSetting.GetIntValue(stylKeySettinName + SchematElements.Header2FontStyle.ToString(), (int)f.Style));
                 Header2.wyrownanie = (StringAlignment)Program.bazaDanych.userProgramSetting.GetIntValue(stylKeySettinName + SchematElements.Header2Alligment.ToString(), (int)Header2.wyrownanie);
                 Header2.fontColor = Color.FromArgb(Program.bazaDanych.userProgramSetting.GetIntValue(stylKeySettinName + SchematElements.Header2TextColor.ToString(), Header2.fontColor.ToArgb()));
                 Header2.backgroundColor = Color.FromArgb(Program.bazaDanych.userProgramSetting.GetIntValue(stylKeySettinName + SchematElements.Header2BackgroundColor.ToString(), Header2.backgroundColor.ToArgb()));
 
-                Header3.font = new Font(Header3.font, (FontStyle)Program.bazaDanych.userProgramSetting.GetIntValue(stylKeySettinName + SchematElements.Header3FontStyle.ToString(), (int)Header3.font.Style));
+                using (Font f = Header3.font) Header3.font = new Font(f, (FontStyle)Program.bazaDanych.userProgramSetting.GetIntValue(stylKeySettinName + SchematElements.Header3FontStyle.ToString(), (int)f.Style));
                 Header3.wyrownanie = (StringAlignment)Program.bazaDanych.userProgramSetting.GetIntValue(stylKeySettinName + SchematElements.Header3Alligment.ToString(), (int)Header3.wyrownanie);
                 Header3.fontColor = Color.FromArgb(Program.bazaDanych.userProgramSetting.GetIntValue(stylKeySettinName + SchematElements.Header3TextColor.ToString(), Header3.fontColor.ToArgb()));
                 Header3.backgroundColor = Color.FromArgb(Program.bazaDanych.userProgramSetting.GetIntValue(stylKeySettinName + SchematElements.Header3BackgroundColor.ToString(), Header3.backgroundColor.ToArgb()));
@@ -82,6 +82,9 @@ namespace BraroRa.Wydruki
         protected override void setBlackEndWhiteMode()
         {
             base.setBlackEndWhiteMode();
+            Header1.font.Dispose();
+            Header2.font.Dispose();
+            Header3.font.Dispose();
             InicjujStyle();
         }
 
