@@ -17,6 +17,10 @@ namespace BraroRa.Wydruki
 
         public PE5ParametryDrukuClass()
         {
+            if (logo != null)
+            {
+                logo.Dispose();
+            }
             logo = null;
         }
 
@@ -128,21 +132,25 @@ namespace BraroRa.Wydruki
             paramiters.width_pix = x1;
             paramiters.text = Program.Lang.ReadString("controlDefinicje", "labelReportTitle", "labelReportTitle");
             PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, paramiters, PrintInstruction.BorderTyp.Empty);
+            paramiters.font.Dispose();
             paramiters.font = new Font(FooterFont.FontFamily, 10, FontStyle.Bold);
             paramiters.text = Program.Lang.ReadString("controlDefinicje", "labelReportTitle2", "labelReportTitle2");
             PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, paramiters, PrintInstruction.BorderTyp.Empty);
             PrintInstruction.PrintLineW(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, x1, PrintInstruction.BorderTyp.Normal);
 
+            paramiters.font.Dispose();
             paramiters.font = new Font(FooterFont.FontFamily, 12, FontStyle.Bold);
             paramiters.text = Program.Lang.ReadString("controlDefinicje", "labelProtocolNumber", "labelProtocolNumber") + Program.protokol.mainInformationData.NumerProtokoluValue;
             float externalY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, paramiters, PrintInstruction.BorderTyp.Empty);
 
+            paramiters.font.Dispose();
             paramiters.font = new Font(FooterFont, FontStyle.Bold);
             paramiters.format.Alignment = StringAlignment.Far;
             paramiters.text = Program.Lang.ReadString("Print", "page", "page").Replace("%1%", PE5ParametryDrukuClass.currentPageInformation);
             paramiters.format.LineAlignment = StringAlignment.Far;
             PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, paramiters, PrintInstruction.BorderTyp.Empty, externalY - PrintInstruction.CursorY);
 
+            paramiters.font.Dispose();
             paramiters.font = FooterFont;
             paramiters.format.Alignment = StringAlignment.Near;
 
@@ -227,6 +235,7 @@ namespace BraroRa.Wydruki
             paramiters.text = Program.Lang.ReadString("underHeader", "Col1Line1", "Col1Line1");
             paramiters.width_pix = x1;
             Y = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, Y, paramiters, PrintInstruction.BorderTyp.Empty);
+            paramiters.font.Dispose();
             paramiters.font = DownFooterFont;
             paramiters.text = Program.Lang.ReadString("underHeader", "Col1Line2", "Col1Line2");
             paramiters.format.Alignment = StringAlignment.Near;
@@ -265,6 +274,7 @@ namespace BraroRa.Wydruki
             paramiters.text = Program.Lang.ReadString("underHeader", "Col2Line1", "Col2Line1");
             paramiters.width_pix = x1;
             Y = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X + x1, Y, paramiters, PrintInstruction.BorderTyp.Empty);
+            paramiters.font.Dispose();
             paramiters.font = DownFooterFont;
             paramiters.format.Alignment = StringAlignment.Near;
             paramiters.text = Program.Lang.ReadString("underHeader", "Col2Line2", "Col2Line2");
