@@ -336,6 +336,7 @@ namespace BraroRa.Wydruki {
             SizeF textSize = TextSize(text.text, text.font, new SizeF(maxWidth - labelSize.Width, 0), text.format);
             SizeF boxSize = new SizeF((float)maxWidth, (float)labelSize.Height);
             if (boxSize.Height < textSize.Height) boxSize.Height = textSize.Height;
+            if (boxSize.Height < minimumHeight) boxSize.Height = minimumHeight;
 
             RectangleF textBox;
             textBox = new RectangleF(startX, startY, labelSize.Width, labelSize.Height);
@@ -385,7 +386,7 @@ namespace BraroRa.Wydruki {
             string znacznik = "<sub>";
             do {
                 int poz = temp.IndexOf(znacznik);
-                if (poz > 0) {
+                if (poz >= 0) {
                     if (znacznik == "<sub>") {
                         slowa.Add(new KeyValuePair<byte, string>(0, temp.Substring(0, poz)));
                         temp = temp.Substring(poz + znacznik.Length);
@@ -452,7 +453,7 @@ namespace BraroRa.Wydruki {
             string znacznik = "<sub>";
             do {
                 int poz = text.IndexOf(znacznik);
-                if (poz > 0) {
+                if (poz >= 0) {
                     if (znacznik == "<sub>") {
                         slowa.Add(new KeyValuePair<byte, string>(0, text.Substring(0, poz)));
                         text = text.Substring(poz + znacznik.Length);
@@ -535,7 +536,9 @@ namespace BraroRa.Wydruki {
             Image returnImage = null;
             try {
                 ms.Write(byteArray, 0, byteArray.Length);
-                returnImage = new Bitmap(ms);
+                using (Bitmap zrodlo = new Bitmap(ms)) {
+                    returnImage = new Bitmap(zrodlo);
+                }
 
             }
             finally {
@@ -626,7 +629,7 @@ namespace BraroRa.Wydruki {
                                 if (((DataTable)((DataGridViewComboBoxColumn)listaKolumn[iColumn]).DataSource).PrimaryKey.Length > 0) {
                                     var row = ((DataTable)((DataGridViewComboBoxColumn)listaKolumn[iColumn]).DataSource).Rows.Find(celltext);
                                     if (row != null) {
-                                        celltext = row["Value"];
+                                        celltext = row["Value"].ToString();
                                     }
                                     else {
                                         celltext = "";
@@ -685,6 +688,7 @@ namespace BraroRa.Wydruki {
                             kartka.Graphics.DrawString(output, staticTableStyle.tableFont, new SolidBrush(staticTableStyle.tableFontColor), textCell, format);
                         } else if (currentRow[i] is System.Drawing.Image) {
                             PrintProporionalImage(kartka.Graphics, (System.Drawing.Image)currentRow[i], textCell);
+                            ((System.Drawing.Image)currentRow[i]).Dispose();
                         } else {
                             currentRow[i].GetType().ToString();
                         }
@@ -739,6 +743,7 @@ namespace BraroRa.Wydruki {
             foreach (DataColumn item in dataTable.Columns) {
                 DataGridViewColumn kolumna = new DataGridViewColumn();
                 kolumna.Name = item.ColumnName;
+                kolumna.HeaderText = item.ColumnName;
                 columnsList.Add(kolumna);
             }
             return PrintStaticTableMultiPage(columnsList, dataTable, null, startX, startY, Width, minimumRowHeight, startWithRow, out lastRow);
@@ -894,6 +899,8 @@ namespace BraroRa.Wydruki {
             for (int i = 0; i < dane.Length; i++) {
                 if (hight + PrintGridRow_CalculateHeight(percentWidthColumn, dane[i], stylRamki, XPosition, hight, width) < YPosition + maxHeight)
                     hight = PrintGridRow(percentWidthColumn, dane[i], stylRamki, XPosition, hight, width);
+                else
+                    break;
             }
             return hight;
         }
@@ -953,6 +960,7 @@ namespace BraroRa.Wydruki {
                 }
 
                 warrningPostion = 5;
+                Image zrodloObrazka = obrazek;
                 if (parametry.schematKolorow.BlacAndWhiteMode) {
                     warrningPostion = 6;
                     obrazek = BraroRaTools.MakeColorImageToGrayscale(obrazek);
@@ -960,9 +968,12 @@ namespace BraroRa.Wydruki {
                 }
 
                 warrningPostion = 8;
-                obrazek = PrepareImage(obrazek, newObszar);
+                Bitmap przeskalowany = PrepareImage(obrazek, newObszar);
+                if (!ReferenceEquals(obrazek, zrodloObrazka)) obrazek.Dispose();
+                obrazek = przeskalowany;
 
                 gg.DrawImage(obrazek, newObszar);
+                obrazek.Dispose();
 
                 return newObszar;
             }
