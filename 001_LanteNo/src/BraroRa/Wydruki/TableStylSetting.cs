@@ -96,11 +96,11 @@ namespace BraroRa.Wydruki
                 return;
             }
 
-            CzcionkaNaglowka = new Font(CzcionkaNaglowka, (FontStyle)Program.bazaDanych.userProgramSetting.GetIntValue(stylKeySettinName + TableStylElements.TestTableHeaderRowFontStyle.ToString(), (int)FontStyle.Regular));
+            CzcionkaNaglowka = new Font(CzcionkaNaglowka, (FontStyle)Program.bazaDanych.userProgramSetting.GetIntValue(stylKeySettinName + TableStylElements.TestTableHeaderRowFontStyle.ToString(), (int)CzcionkaNaglowka.Style));
             KolorNaglowkaText = Color.FromArgb(Program.bazaDanych.userProgramSetting.GetIntValue(stylKeySettinName + TableStylElements.TestTableHeaderRowTextColor.ToString(), KolorNaglowkaText.ToArgb()));
             KolorNagowkaTlo = Color.FromArgb(Program.bazaDanych.userProgramSetting.GetIntValue(stylKeySettinName + TableStylElements.TestTableHeaderRowBackgroundColor.ToString(), KolorNagowkaTlo.ToArgb()));
 
-            CzcionkaTytul = new Font(CzcionkaTytul, (FontStyle)Program.bazaDanych.userProgramSetting.GetIntValue(stylKeySettinName + TableStylElements.TestTableTitleRowFontStyle.ToString(), (int)FontStyle.Regular));
+            CzcionkaTytul = new Font(CzcionkaTytul, (FontStyle)Program.bazaDanych.userProgramSetting.GetIntValue(stylKeySettinName + TableStylElements.TestTableTitleRowFontStyle.ToString(), (int)CzcionkaTytul.Style));
             KolorTitleText = Color.FromArgb(Program.bazaDanych.userProgramSetting.GetIntValue(stylKeySettinName + TableStylElements.TestTableTitleRowTextColor.ToString(), KolorTitleText.ToArgb()));
             KolorTitleTlo = Color.FromArgb(Program.bazaDanych.userProgramSetting.GetIntValue(stylKeySettinName + TableStylElements.TestTableTitleRowBackgroundColor.ToString(), KolorTitleTlo.ToArgb()));
 
