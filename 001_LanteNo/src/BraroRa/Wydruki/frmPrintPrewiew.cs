@@ -64,12 +64,12 @@ namespace BraroRa.Wydruki
                 {
                     if (e.Delta > 0)
                     {
-                        buttonGoToNext_Click(buttonGoToNext, new EventArgs());
+                        buttonGoToPrevious_Click(buttonGoToPrevious, new EventArgs());
                     }
                     else
                         if (e.Delta < 0)
                         {
-                            buttonGoToPrevious_Click(buttonGoToPrevious, new EventArgs());
+                            buttonGoToNext_Click(buttonGoToNext, new EventArgs());
                         }
                 }
             }
@@ -260,7 +260,7 @@ namespace BraroRa.Wydruki
 
         private void buttonZoomOut_Click(object sender, EventArgs e)
         {
-            if (comboBoxZoomList.SelectedIndex < comboBoxZoomList.Items.Count - 2)
+            if (comboBoxZoomList.SelectedIndex < comboBoxZoomList.Items.Count - 1)
             {
                 comboBoxZoomList.SelectedIndex ++; //wiekch index mniejszy zoom
             }
@@ -387,6 +387,7 @@ namespace BraroRa.Wydruki
             PageSetupDialog ps= new PageSetupDialog();
             ps.PrinterSettings = parametry.ustawieniaDrukarki;
             ps.PageSettings = parametry.ustawieniaStrony;
+            Margins marginesy = parametry.ustawieniaStrony.Margins;
 
             //wartości w stropach ustawione w centymetrach? a bez uruchomenia o UI w PaperSetupDialog to zadziała niepoprawnie
             if (System.Globalization.RegionInfo.CurrentRegion.IsMetric)
@@ -397,6 +398,10 @@ namespace BraroRa.Wydruki
             if (ps.ShowDialog(this) == DialogResult.OK)
             {
                 printPreviewControl1.InvalidatePreview();
+            }
+            else
+            {
+                parametry.ustawieniaStrony.Margins = marginesy;
             }
 
             ps.Dispose();
