@@ -114,7 +114,8 @@ namespace LanteNo.DastawcyDanych.BazaDanych.FalirueCode
         }
         void CheckVersion()
         {
-            object obj = new SQLiteCommand("SELECT `CON_Value` FROM `Config` WHERE `CON_Key`='Version';") { Connection = _connection }.ExecuteScalar();
+            object obj;
+            using (SQLiteCommand cmd = new SQLiteCommand("SELECT `CON_Value` FROM `Config` WHERE `CON_Key`='Version';") { Connection = _connection }) obj = cmd.ExecuteScalar();
             if (obj is long) thisFileVersion = (long)obj;
             else
             {
@@ -141,7 +142,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.FalirueCode
                     }
 
                     //nowa
-                    obj = new SQLiteCommand("SELECT `CON_Value` FROM `Config` WHERE `CON_Key`='Version';") { Connection = tmpConnection }.ExecuteScalar();
+                    using (SQLiteCommand cmd = new SQLiteCommand("SELECT `CON_Value` FROM `Config` WHERE `CON_Key`='Version';") { Connection = tmpConnection }) obj = cmd.ExecuteScalar();
                     if (obj is long) programFilesFileVersion = (long)obj;
                     else
                     {
@@ -166,12 +167,15 @@ namespace LanteNo.DastawcyDanych.BazaDanych.FalirueCode
         }
         void UpateIfNeed()
         {
-            if (thisFileVersion == programFilesFileVersion) return;
+            if (thisFileVersion >= programFilesFileVersion) return;
             if (programFilesFileVersion == -1) return;
             if (File.Exists(plikWorcowy))
             {
+                _connection.Close();
+                SQLiteConnection.ClearAllPools();
                 File.Copy(plikWorcowy, _PlikBazyFalirueCode, true);
                 ApplicationDataAndAccesInSystem.SetFileAttributes(_PlikBazyFalirueCode);
+                _connection.Open();
             }
         }
 
@@ -316,7 +320,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.FalirueCode
                     {
                         if (where.Length > 0) where += " AND (";
                         else where = "(";
-                        where += "FAL_Text IS NOT NULL";
+                        where += "FAL_Text IS NOT NULL AND FAL_Text <> ''";
                         where += ")";
                     }
 
@@ -341,9 +345,11 @@ namespace LanteNo.DastawcyDanych.BazaDanych.FalirueCode
         {
             try
             {
-                SQLiteCommand cmd = new SQLiteCommand("SELECT `FAL_Text` from `FalirueCode` where `FAL_ID` = @FAL_ID", _connection);
-                cmd.Parameters.Add("@FAL_ID", DbType.String, 255).Value = id;
-                return cmd.ExecuteScalar().ToString();
+                using (SQLiteCommand cmd = new SQLiteCommand("SELECT `FAL_Text` from `FalirueCode` where `FAL_ID` = @FAL_ID", _connection))
+                {
+                    cmd.Parameters.Add("@FAL_ID", DbType.String, 255).Value = id;
+                    return cmd.ExecuteScalar().ToString();
+                }
             }
             catch (Exception)
             {
@@ -354,11 +360,13 @@ namespace LanteNo.DastawcyDanych.BazaDanych.FalirueCode
         {
             try
             {
-                SQLiteCommand cmd = new SQLiteCommand("UPDATE `FalirueCode`  SET `FAL_Nr` = @FAL_Nr,`FAL_Text` = @FAL_Text" +
-                    " WHERE `FAL_ID`=" + id.ToString(), _connection);
-                cmd.Parameters.Add("@FAL_Nr", DbType.String, 255).Value = cod;
-                cmd.Parameters.Add("@FAL_Text", DbType.String, 255).Value = description;
-                cmd.ExecuteNonQuery();
+                using (SQLiteCommand cmd = new SQLiteCommand("UPDATE `FalirueCode`  SET `FAL_Nr` = @FAL_Nr,`FAL_Text` = @FAL_Text" +
+                    " WHERE `FAL_ID`=" + id.ToString(), _connection))
+                {
+                    cmd.Parameters.Add("@FAL_Nr", DbType.String, 255).Value = cod;
+                    cmd.Parameters.Add("@FAL_Text", DbType.String, 255).Value = description;
+                    cmd.ExecuteNonQuery();
+                }
                 return true;
             }
             catch (Exception ex)
