@@ -122,12 +122,18 @@ namespace LanteNo.DastawcyDanych.BazaDanych.FalirueCode
 				.Length != 0)
 			{
 				RectangleF layoutRectangle = new RectangleF(0f, e.CellBounds.Top, dataGridViewCodes.ClientRectangle.Width, e.CellBounds.Height);
-				e.Graphics.FillRectangle(new SolidBrush(Program.kryptonManager.GlobalPalette.GetBackColor1(PaletteBackStyle.ButtonListItem, PaletteState.Disabled)), layoutRectangle);
-				StringFormat stringFormat = new StringFormat();
-				stringFormat.LineAlignment = StringAlignment.Center;
-				e.Graphics.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
-				e.Graphics.DrawString(dataGridViewCodes.Rows[e.RowIndex].Cells["FAL_Text"].Value.ToString(), new Font(Program.kryptonManager.GlobalPalette.GetContentShortTextFont(PaletteContentStyle.GridHeaderColumnSheet, PaletteState.Disabled), FontStyle.Italic | FontStyle.Bold), new SolidBrush(Program.kryptonManager.GlobalPalette.GetContentShortTextColor1(PaletteContentStyle.GridHeaderColumnSheet, PaletteState.Disabled)), layoutRectangle, stringFormat);
+				using (SolidBrush backBrush = new SolidBrush(Program.kryptonManager.GlobalPalette.GetBackColor1(PaletteBackStyle.ButtonListItem, PaletteState.Disabled)))
+				using (SolidBrush textBrush = new SolidBrush(Program.kryptonManager.GlobalPalette.GetContentShortTextColor1(PaletteContentStyle.GridHeaderColumnSheet, PaletteState.Disabled)))
+				using (Font headerFont = new Font(Program.kryptonManager.GlobalPalette.GetContentShortTextFont(PaletteContentStyle.GridHeaderColumnSheet, PaletteState.Disabled), FontStyle.Italic | FontStyle.Bold))
+				using (StringFormat stringFormat = new StringFormat())
+				{
+					e.Graphics.FillRectangle(backBrush, layoutRectangle);
+					stringFormat.LineAlignment = StringAlignment.Center;
+					e.Graphics.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
+					e.Graphics.DrawString(dataGridViewCodes.Rows[e.RowIndex].Cells["FAL_Text"].Value.ToString(), headerFont, textBrush, layoutRectangle, stringFormat);
+				}
 				e.Graphics.Flush();
+				e.Handled = true;
 			}
 		}
 
@@ -192,15 +198,17 @@ namespace LanteNo.DastawcyDanych.BazaDanych.FalirueCode
 
 		private void buttonEdit_Click(object sender, EventArgs e)
 		{
-            LanteNo.DastawcyDanych.BazaDanych.LangData.FalirueCode.frmCodeEdit frmCodeEdit = new LanteNo.DastawcyDanych.BazaDanych.LangData.FalirueCode.frmCodeEdit(dataGridViewCodes.Rows[dataGridViewCodes.CurrentCell.RowIndex].Cells["FAL_ID"].Value.ToString(), dataGridViewCodes.Rows[dataGridViewCodes.CurrentCell.RowIndex].Cells["FAL_Nr"].Value.ToString(), dataGridViewCodes.Rows[dataGridViewCodes.CurrentCell.RowIndex].Cells["FAL_Group"].Value.ToString(), dataGridViewCodes.Rows[dataGridViewCodes.CurrentCell.RowIndex].Cells["FAL_Text"].Value.ToString());
-			if (frmCodeEdit.ShowDialog() == DialogResult.OK)
+            using (LanteNo.DastawcyDanych.BazaDanych.LangData.FalirueCode.frmCodeEdit frmCodeEdit = new LanteNo.DastawcyDanych.BazaDanych.LangData.FalirueCode.frmCodeEdit(dataGridViewCodes.Rows[dataGridViewCodes.CurrentCell.RowIndex].Cells["FAL_ID"].Value.ToString(), dataGridViewCodes.Rows[dataGridViewCodes.CurrentCell.RowIndex].Cells["FAL_Nr"].Value.ToString(), dataGridViewCodes.Rows[dataGridViewCodes.CurrentCell.RowIndex].Cells["FAL_Group"].Value.ToString(), dataGridViewCodes.Rows[dataGridViewCodes.CurrentCell.RowIndex].Cells["FAL_Text"].Value.ToString()))
 			{
-				string text = Program.bazaDanych.FalirueCode.Get_FalirueCode(dataGridViewCodes.Rows[dataGridViewCodes.CurrentCell.RowIndex].Cells["FAL_ID"].Value.ToString());
-				dataGridViewCodes.Rows[dataGridViewCodes.CurrentCell.RowIndex].Cells["FAL_Text"].Value = text;
-			}
-			else
-			{
-				frmCodeEdit.Close();
+				if (frmCodeEdit.ShowDialog() == DialogResult.OK)
+				{
+					string text = Program.bazaDanych.FalirueCode.Get_FalirueCode(dataGridViewCodes.Rows[dataGridViewCodes.CurrentCell.RowIndex].Cells["FAL_ID"].Value.ToString());
+					dataGridViewCodes.Rows[dataGridViewCodes.CurrentCell.RowIndex].Cells["FAL_Text"].Value = text;
+				}
+				else
+				{
+					frmCodeEdit.Close();
+				}
 			}
 		}
 
@@ -305,6 +313,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.FalirueCode
 			checkBoxHideEmpty.TabIndex = 2;
 			checkBoxHideEmpty.Tag = "checkBoxHideEmpty";
 			checkBoxHideEmpty.Text = "checkBoxHideEmpty";
+			checkBoxHideEmpty.CheckedChanged += timer1_Tick;
 			checkBoxHideEmpty.Values.Text = "checkBoxHideEmpty";
 			buttonSelect.Anchor = AnchorStyles.Left;
 			buttonSelect.AutoSize = true;
