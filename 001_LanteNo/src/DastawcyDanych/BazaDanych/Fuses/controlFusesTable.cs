@@ -151,6 +151,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.Fuses
             {
                 selectedFuseChange(FuseType.NaN, null, null, 0);
             }
+            base.DestroyHandle();
         }
         internal void UpdateFuseView()
         {
