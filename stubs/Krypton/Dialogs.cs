@@ -111,6 +111,7 @@ namespace ComponentFactory.Krypton.Toolkit
             var strings = KryptonManager.Strings;
             if ((task.CommonButtons & TaskDialogButtons.Yes) != 0) row.Controls.Add(Common(strings.Yes, DialogResult.Yes));
             if ((task.CommonButtons & TaskDialogButtons.OK) != 0) row.Controls.Add(Common(strings.OK, DialogResult.OK));
+            if ((task.CommonButtons & TaskDialogButtons.Cancel) != 0) row.Controls.Add(Common(strings.Cancel, DialogResult.Cancel));
             body.Controls.Add(row);
             Controls.Add(body);
         }

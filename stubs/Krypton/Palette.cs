@@ -50,7 +50,7 @@ namespace ComponentFactory.Krypton.Toolkit
     public enum VisualOrientation { Top, Left, Right }
     public enum GridStyle { Sheet }
     public enum DataGridViewStyle { Sheet, Mixed }
-    [Flags] public enum TaskDialogButtons { OK = 1, Yes = 2 }
+    [Flags] public enum TaskDialogButtons { OK = 1, Yes = 2, Cancel = 8 }
 
     /// <summary>The colour and font queries the program uses for its own painting.</summary>
     public interface IPalette

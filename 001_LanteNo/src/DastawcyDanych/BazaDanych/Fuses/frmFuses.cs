@@ -276,7 +276,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.Fuses
             ktd.MainInstruction = Program.Lang.ReadString(this.Name, "clearItemMainText", "clearItemMainText");
             ktd.Content = Program.Lang.ReadString(this.Name, "clearItemInfoText", "clearItemInfoText");
             ktd.Icon = MessageBoxIcon.Question;
-            ktd.CommonButtons = TaskDialogButtons.Yes;
+            ktd.CommonButtons = TaskDialogButtons.Cancel;
 
             KryptonTaskDialogCommand k1 = new KryptonTaskDialogCommand();
             k1.Text = Program.Lang.ReadString(this.Name, "clearItemClearAction", "clearItemClearAction");
