@@ -91,6 +91,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.PunktyPomiarowe
                 command.Connection = connection;
                 command.CommandText = "pragma integrity_check";
                 string result = command.ExecuteScalar().ToString();
+                command.Dispose();
 
                 if (string.Equals(result, "ok", StringComparison.OrdinalIgnoreCase))
                 {
@@ -112,21 +113,25 @@ namespace LanteNo.DastawcyDanych.BazaDanych.PunktyPomiarowe
 
             sez.CommandText = "INSERT INTO `Config` (`CON_Key`,`CON_Value`) VALUES ('Version','" + this.thisFileVersion.ToString() + "')";
             sez.ExecuteNonQuery();
+            sez.Dispose();
 
             zapt = "CREATE TABLE IF NOT EXISTS `PUNKTYPOMIAROWE` (PUNk_1_ID INTEGER PRIMARY KEY,PUN_Filtr INTEGER,PUN_Name TEXT);";
             SQLiteCommand ser = new SQLiteCommand(this._connection);
             ser.CommandText = zapt;
             ser.ExecuteNonQuery();
+            ser.Dispose();
 
             zapt = "CREATE TABLE IF NOT EXISTS `GRUPYPOMIAROWE` (GRUk_1_ID INTEGER PRIMARY KEY,GRU_Filtr INTEGER,GRU_ShowTitle INTEGER,GRU_Name TEXT);";
             SQLiteCommand serGrupy = new SQLiteCommand(this._connection);
             serGrupy.CommandText = zapt;
             serGrupy.ExecuteNonQuery();
+            serGrupy.Dispose();
 
             zapt = "CREATE TABLE IF NOT EXISTS `GRUPYPOMIAROWE_merge` (GRMk_1_ID INTEGER PRIMARY KEY,GRU_ID INTEGER,GRM_Index INTEGER,GRM_Name TEXT);";
             SQLiteCommand serElementy = new SQLiteCommand(this._connection);
             serElementy.CommandText = zapt;
             serElementy.ExecuteNonQuery();
+            serElementy.Dispose();
 
             SQLiteCommand comm = new SQLiteCommand("CREATE TRIGGER IF NOT EXISTS `ClearElementOnGrupaPunktow` BEFORE DELETE ON `GRUPYPOMIAROWE` FOR EACH ROW BEGIN DELETE FROM `GRUPYPOMIAROWE_merge` WHERE OLD.`GRUk_1_ID`=`GRUPYPOMIAROWE_merge`.`GRU_ID`; END", this._connection);
             comm.ExecuteNonQuery();
@@ -134,11 +139,14 @@ namespace LanteNo.DastawcyDanych.BazaDanych.PunktyPomiarowe
         }
         private void CheckVersion()
         {
-            object result = new SQLiteCommand("SELECT `CON_Value` FROM `Config` WHERE `CON_Key`='Version';")
+            object result;
+            using (SQLiteCommand versionCommand = new SQLiteCommand("SELECT `CON_Value` FROM `Config` WHERE `CON_Key`='Version';")
             {
                 Connection = this._connection,
+            })
+            {
+                result = versionCommand.ExecuteScalar();
             }
-            .ExecuteScalar();
 
             if (result is long localVersion)
             {
@@ -170,11 +178,13 @@ namespace LanteNo.DastawcyDanych.BazaDanych.PunktyPomiarowe
                         connection.Open();
                     }
 
-                    result = new SQLiteCommand("SELECT `CON_Value` FROM `Config` WHERE `CON_Key`='Version';")
+                    using (SQLiteCommand templateCommand = new SQLiteCommand("SELECT `CON_Value` FROM `Config` WHERE `CON_Key`='Version';")
                     {
                         Connection = connection,
+                    })
+                    {
+                        result = templateCommand.ExecuteScalar();
                     }
-                    .ExecuteScalar();
                     if (result is long templateVersion)
                     {
                         this.programFilesFileVersion = templateVersion;
@@ -210,7 +220,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.PunktyPomiarowe
         }
         private void UpateIfNeed()
         {
-            if (this.thisFileVersion == this.programFilesFileVersion) return;
+            if (this.thisFileVersion >= this.programFilesFileVersion) return;
             if (this.programFilesFileVersion == -1) return;
             if (this.programFilesFileVersion <= 2)
             {
@@ -227,6 +237,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.PunktyPomiarowe
                 {
                     Logger.WriteError("classPunktyPomiarowe.UpateIfNeed:" + ex.Message, true);
                     KryptonMessageBox.Show("classPunktyPomiarowe.UpateIfNeed:" + ex.Message);
+                    if (this._connection.State != ConnectionState.Open) this._connection.Open();
                 }
             }
         }
