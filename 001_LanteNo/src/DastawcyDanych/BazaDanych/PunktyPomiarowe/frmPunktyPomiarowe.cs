@@ -254,10 +254,12 @@ namespace LanteNo.DastawcyDanych.BazaDanych.PunktyPomiarowe {
         [System.Diagnostics.DebuggerStepThrough]
         private void dataGridView_Paint(object sender, PaintEventArgs e) {
             if (((ComponentFactory.Krypton.Toolkit.KryptonDataGridView)sender).Rows.Count == 0) {
-                StringFormat format = new StringFormat();
-                format.Alignment = StringAlignment.Center;
-                e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-                e.Graphics.DrawString(Program.interfaceLang.ReadString(this.Name, "tableIsEmpty", "tableIsEmpty"), new Font("Arial", 10, FontStyle.Bold | FontStyle.Italic), Brushes.Silver, e.ClipRectangle, format);
+                using (StringFormat format = new StringFormat())
+                using (Font font = new Font("Arial", 10, FontStyle.Bold | FontStyle.Italic)) {
+                    format.Alignment = StringAlignment.Center;
+                    e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+                    e.Graphics.DrawString(Program.interfaceLang.ReadString(this.Name, "tableIsEmpty", "tableIsEmpty"), font, Brushes.Silver, e.ClipRectangle, format);
+                }
             }
         }
 
