@@ -28,9 +28,11 @@ namespace LanteNo.DastawcyDanych.BazaDanych.Slowniki
         {
             try
             {                
-                SQLiteCommand comm = new SQLiteCommand() { Connection = connection, CommandText = "pragma integrity_check" };
-                if (comm.ExecuteScalar().ToString().Equals("ok", StringComparison.OrdinalIgnoreCase))
-                    return true;
+                using (SQLiteCommand comm = new SQLiteCommand() { Connection = connection, CommandText = "pragma integrity_check" })
+                {
+                    if (comm.ExecuteScalar().ToString().Equals("ok", StringComparison.OrdinalIgnoreCase))
+                        return true;
+                }
             }
             catch (Exception) { }
             return false;
@@ -249,15 +251,24 @@ namespace LanteNo.DastawcyDanych.BazaDanych.Slowniki
             };
             comm.Parameters["@DIC_DictionaryName"].Value= slownikName;
 
-            SQLiteDataReader reader = comm.ExecuteReader();
-            if (reader != null)
+            using (comm)
             {
-                while (reader.Read())
+                SQLiteDataReader reader = comm.ExecuteReader();
+                if (reader != null)
                 {
-                    tmp.Add(reader.GetString(0));
+                    try
+                    {
+                        while (reader.Read())
+                        {
+                            tmp.Add(reader.GetString(0));
+                        }
+                    }
+                    finally
+                    {
+                        reader.Close();
+                        reader.Dispose();
+                    }
                 }
-                reader.Close();
-                reader.Dispose();
             }
             return tmp.ToArray();
         }
@@ -291,6 +302,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.Slowniki
             SQLiteDataAdapter reader = new SQLiteDataAdapter(comm);
             reader.Fill(tmp);
             reader.Dispose();
+            comm.Dispose();
             return tmp;          
         }
 
