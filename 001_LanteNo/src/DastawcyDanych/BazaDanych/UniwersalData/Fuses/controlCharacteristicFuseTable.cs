@@ -437,7 +437,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.UniwersalData.Fuses
                 r.Width -= 1;
                 r.Height -= 1;
                 // Draw a black border around the cell
-                e.Graphics.DrawRectangle(new System.Drawing.Pen(Color.Black), r);
+                e.Graphics.DrawRectangle(Pens.Black, r);
                 e.Handled = true;
             }
         }
