@@ -227,7 +227,8 @@ namespace LanteNo.DastawcyDanych.BazaDanych.UniwersalData.Fuses
             {
                 e.Handled = true;
                 ((ComponentFactory.Krypton.Toolkit.KryptonTextBox)sender).Text
-                    = ((ComponentFactory.Krypton.Toolkit.KryptonTextBox)sender).Text.Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
+                    = ((ComponentFactory.Krypton.Toolkit.KryptonTextBox)sender).Text.Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator)
+                    .Replace(",", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
                 ((ComponentFactory.Krypton.Toolkit.KryptonTextBox)sender).SelectionStart = ((ComponentFactory.Krypton.Toolkit.KryptonTextBox)sender).Text.Length;
             }
         }
