@@ -81,7 +81,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.UniwersalData.Fuses
 			frmNameCharacteristicEdit2.labelTyp.Enabled = false;
 			if (frmNameCharacteristicEdit2.ShowDialog(owner) == DialogResult.OK)
 			{
-				nazwa = frmNameCharacteristicEdit2.textBoxName.Text;
+				nazwa = frmNameCharacteristicEdit2.textBoxName.Text.Trim();
 				result = true;
 			}
 			frmNameCharacteristicEdit2.Dispose();
