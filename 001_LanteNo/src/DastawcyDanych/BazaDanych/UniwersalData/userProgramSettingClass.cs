@@ -419,7 +419,7 @@ doubleRowFillOnlyEmptyCell,
             if (File.Exists(path))
             {
                 sciezka = path;
-                img = Image.FromFile(path);
+                using (Image plik = Image.FromFile(path)) img = new Bitmap(plik);
                 isProgramLogo = false;
             }
             else
