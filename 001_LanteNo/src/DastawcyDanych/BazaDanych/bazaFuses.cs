@@ -133,7 +133,8 @@ namespace LanteNo.DastawcyDanych.BazaDanych
         {
             try
             {
-                return string.Equals(new SQLiteCommand { Connection = connection, CommandText = "pragma integrity_check" }.ExecuteScalar().ToString(), "ok", StringComparison.OrdinalIgnoreCase);
+                using (SQLiteCommand sqliteCommand = new SQLiteCommand { Connection = connection, CommandText = "pragma integrity_check" })
+                    return string.Equals(sqliteCommand.ExecuteScalar().ToString(), "ok", StringComparison.OrdinalIgnoreCase);
             }
             catch (Exception)
             { }
@@ -146,7 +147,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych
         private void CheckVersion()
         {
             object o;
-            o = new SQLiteCommand(@"SELECT `CON_Value` FROM `Config` WHERE `CON_Key`='Version';") { Connection = _connection }.ExecuteScalar();
+            using (SQLiteCommand sqliteCommand = new SQLiteCommand(@"SELECT `CON_Value` FROM `Config` WHERE `CON_Key`='Version';") { Connection = _connection }) o = sqliteCommand.ExecuteScalar();
             if (o is long)
             {
                 thisFileVersion = (long)o;
@@ -247,6 +248,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych
                 catch (Exception ex)
                 {
                     Logger.WriteError("bazaFuses.UpateIfNeed:" + ex.Message, true);
+                    if (_connection.State != ConnectionState.Open) _connection.Open();
                     return;
                 }
             }
@@ -433,7 +435,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych
                 sqliteCommand.Parameters["@FUS_Typ"].Value = (int)typ;
                 if (!string.IsNullOrEmpty(filtr))
                 {
-                    sqliteCommand.CommandText += @" AND `FUS_Name` LIKE @FUS_Name;";
+                    sqliteCommand.CommandText += @" AND `FUS_Name` LIKE @FUS_Name";
                     sqliteCommand.Parameters.Add("@FUS_Name", DbType.String);
                     sqliteCommand.Parameters["@FUS_Name"].Value = filtr + "%";
                 }
@@ -763,6 +765,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych
                     {
                         sqliteCommand = new SQLiteCommand(@"INSERT INTO `Merge` (`FUS_ID`,`CHA_ID`) VALUES (" + fusID.ToString() + "," + charID.ToString() + ")", this._connection);
                         sqliteCommand.ExecuteNonQuery();
+                        sqliteCommand.Dispose();
                     }
                 }
             }
@@ -801,6 +804,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych
                     {
                         sqliteCommand = new SQLiteCommand(@"INSERT INTO `Merge` (`FUS_ID`,`CHA_ID`) VALUES (" + fusID.ToString() + "," + charID.ToString() + ")", this._connection);
                         sqliteCommand.ExecuteNonQuery();
+                        sqliteCommand.Dispose();
                     }
                 }
             }
@@ -842,6 +846,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych
             newID = long.MinValue;
             if (charID != long.MinValue)
             {
+                RollBackTransaction();
                 return false;
             }
             else
@@ -938,8 +943,9 @@ namespace LanteNo.DastawcyDanych.BazaDanych
                 }
                 CommitTransaction();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logger.WriteError("bazaFuses.AddCharacteristic:" + ex.Message, true);
                 RollBackTransaction();
             }
 
