@@ -45,7 +45,7 @@ namespace LanteNo.DastawcyDanych.Export
         public string ReplaceSpecialCharacters(string fileName)
         {
             // Step 1: Normalize the name
-            var normalized = fileName.Normalize(NormalizationForm.FormC);
+            var normalized = fileName.Normalize(NormalizationForm.FormD);
 
             // Step 2: Remove all special marks from characters
             var sb = new StringBuilder();
@@ -236,7 +236,7 @@ namespace LanteNo.DastawcyDanych.Export
                 command.CommandText = ("INSERT OR REPLACE INTO `Tree` ( idParentNode , typeNode , shortName, name , dateTime ) Values ( @idParentNode , @typeNode , @shortName, @name  , @dateTime )");
                 command.Parameters.Add("@idParentNode", DbType.Int64).Value = parentId;
                 command.Parameters.Add("@typeNode", DbType.Int32).Value = typeNode;
-                command.Parameters.Add("@shortName", DbType.String).Value = "";
+                command.Parameters.Add("@shortName", DbType.String).Value = shortName ?? string.Empty;
                 command.Parameters.Add("@name", DbType.String).Value = name;
                 command.Parameters.Add("@dateTime", DbType.DateTime).Value = DateTime.Now;
                 command.ExecuteNonQuery();
@@ -356,7 +356,7 @@ namespace LanteNo.DastawcyDanych.Export
                 command.CommandText = ("INSERT OR REPLACE INTO `Tree` ( idParentNode , typeNode , shortName, name , dateTime ) Values ( @idParentNode , @typeNode , @shortName, @name  , @dateTime )");
                 command.Parameters.Add("@idParentNode", DbType.Int64).Value = parentId;
                 command.Parameters.Add("@typeNode", DbType.Int32).Value = typeNode;
-                command.Parameters.Add("@shortName", DbType.String).Value = "";
+                command.Parameters.Add("@shortName", DbType.String).Value = shortName ?? string.Empty;
                 command.Parameters.Add("@name", DbType.String).Value = name;
                 command.Parameters.Add("@dateTime", DbType.DateTime).Value = DateTime.Now;
                 command.ExecuteNonQuery();
