@@ -176,6 +176,12 @@ namespace LanteNo.DastawcyDanych
             }
             catch (Exception)
             {
+                if (_Connection != null)
+                {
+                    _Connection.Close();
+                    _Connection.Dispose();
+                    SQLiteConnection.ClearAllPools();
+                }
                 tempPathbaza = null;
             }
         }
@@ -342,7 +348,8 @@ namespace LanteNo.DastawcyDanych
                 else
                     ID--;
 
-                parentID = ID;
+                if (NodeToTest.Tree_NO < maxObjectInNode)
+                    parentID = ID;
                 for (int i = 0; i < node.ChildNodes.Count; i++)
                 {
                     TurncateObject(node.ChildNodes[i], parentID, TreeType.Obiect, level + 1);
@@ -359,7 +366,7 @@ namespace LanteNo.DastawcyDanych
             else
                 ID--;
 
-            if (level < maxLevel)
+            if (level < maxLevel && NodeToTest.Tree_NO < maxObjectInNode)
                 parentID = ID;
             for (int i = 0; i < node.ChildNodes.Count; i++)
             {
