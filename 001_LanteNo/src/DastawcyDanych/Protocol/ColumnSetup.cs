@@ -22,7 +22,8 @@ namespace LanteNo.DastawcyDanych.Protocol
             {
                 if (string.IsNullOrEmpty(round)) return 0;
                 int ValidRound = round.LastIndexOf('.');
-                ValidRound = round.Length - ValidRound;
+                if (ValidRound < 0) return 0;
+                ValidRound = round.Length - ValidRound - 1;
                 if (ValidRound < 0) ValidRound = 0;
                 return ValidRound;
             }
