@@ -23,7 +23,8 @@ namespace LanteNo.DastawcyDanych.Protocol
         /// </summary>
         private void CreateTableSettings()
         {
-            SQLiteCommand command = new SQLiteCommand();
+            using (SQLiteCommand command = new SQLiteCommand())
+            {
             command.CommandText = "CREATE TABLE IF NOT EXISTS`SettingShortString`(SETk_1_ID INTEGER PRIMARY KEY, SET_Key TEXT, SET_Value TEXT);";
 
             if (owner.CreateTable(command, "PROGRAM") == false) throw new Exception("ProtocolClassMainSettings.CreateTableSettings: Error in create table SettingShortString");
@@ -33,6 +34,7 @@ namespace LanteNo.DastawcyDanych.Protocol
             command.CommandText += ");";
 
             if (owner.CreateTable(command, "PROGRAM") == false) throw new Exception("ProtocolClassMainSettings.CreateTableSettings: Error in create table SettingShortTable");
+            }
         }
 
         public string NumerProtokoluValue
@@ -104,13 +106,15 @@ namespace LanteNo.DastawcyDanych.Protocol
             {
                 for (int i=0;i<lista.Count;i++)
                 {
-                    SQLiteCommand command = new SQLiteCommand();
+                    using (SQLiteCommand command = new SQLiteCommand())
+                    {
                     command.CommandText = "INSERT INTO `SettingShortString` (`SET_Key`,`SET_Value`) VALUES ('ProtocolClassMainSettings.Attachments',@SET_Value);";
                     command.Parameters.Add("@SET_Value", DbType.String);
                     command.Parameters["@SET_Value"].Value = lista[i];
                     if (owner.WykonajPolecenie(command, null) == false)
                     {
                         return false;
+                    }
                     }
                 }
                 return true;
@@ -125,6 +129,7 @@ namespace LanteNo.DastawcyDanych.Protocol
             SQLiteCommand command = new SQLiteCommand();
             command.CommandText = "DELETE FROM `SettingShortString` WHERE `SET_Key`='ProtocolClassMainSettings.Attachments'";
             bool return_value = owner.WykonajPolecenie(command, null);
+            command.Dispose();
             owner.isModified = true;
             return return_value;
         }
