@@ -710,8 +710,8 @@ namespace LanteNo.DastawcyDanych.Protocol
                     {
                         name.Append(",`").Append(itemKey).Append('`');
                         valueString.Append(",@").Append(itemKey);
-                        if (item.Value.GetType() == typeof(int) ||
-                            item.Value.GetType() == typeof(long))
+                        if (item.Value is int ||
+                            item.Value is long)
                         {
                             command.Parameters.Add("@" + itemKey, DbType.Int64);
                             command.Parameters["@" + itemKey].Value = item.Value;
@@ -752,7 +752,7 @@ namespace LanteNo.DastawcyDanych.Protocol
                     command.Parameters.Add("@Table", DbType.String, table.Length).Value = table;
                     using (SQLiteDataReader reader = command.ExecuteReader())
                     {
-                        if (reader.Read()) return reader.GetString(0).IndexOf(column) > -1;
+                        if (reader.Read()) return reader.GetString(0).Split(new[] { ' ', '\t', '\r', '\n', '(', ')', ',', '`', '"', '[', ']', '\'' }, StringSplitOptions.RemoveEmptyEntries).Any(t => string.Equals(t, column, StringComparison.OrdinalIgnoreCase));
                         else return false;
                     }
                 }
