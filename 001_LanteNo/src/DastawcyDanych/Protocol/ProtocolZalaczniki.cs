@@ -123,7 +123,7 @@ namespace LanteNo.DastawcyDanych.Protocol
                 command.CommandText += " FROM `SettingShortTable` WHERE `SET_Key`='" + Key + ZalcznikiType.EVSE.ToString() + "." + TREk_1_ID + "." + tableName + "'";
                 if (!owner.Execute(command, tmp))
                 {
-                    tmp = null;
+                    return new DataTable();
                 }
             }
             //tutaj przepisujemy index na odpowienia wybor string
