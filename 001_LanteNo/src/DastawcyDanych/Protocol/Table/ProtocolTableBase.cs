@@ -572,7 +572,7 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
                 if (!string.IsNullOrEmpty(currentSymbol))
                 {
                     currentSymbol = TryGenerateNextSymbol(currentSymbol);
-                    singleData.Add(SpecyficzneKolumny.ColumnSymbol, currentSymbol);
+                    singleData[SpecyficzneKolumny.ColumnSymbol] = currentSymbol;
                 }
                 lista.Add(singleData);
             }
@@ -583,9 +583,9 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
         {
             if (dane == null)
                 dane = new Dictionary<string, object>();
-            dane.Add("TAB_TreID", TREk_1_ID);
-            dane.Add("TAB_RowTyp", (long)rowType.TitleRow);
-            dane.Add("TAB_Index", LastIndex + 1);
+            dane["TAB_TreID"] = TREk_1_ID;
+            dane["TAB_RowTyp"] = (long)rowType.TitleRow;
+            dane["TAB_Index"] = LastIndex + 1;
             return dane;
         }
 
@@ -603,6 +603,8 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
         {
             if (dane == null)
                 dane = new Dictionary<string, object>();
+            else
+                dane = new Dictionary<string, object>(dane);
             dane.Add("TAB_TreID", TREk_1_ID);
             if (dane.ContainsKey(specyficzneKolumny.ColumnNameRowTyp))
                 dane.Remove(specyficzneKolumny.ColumnNameRowTyp);
@@ -663,7 +665,8 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
         internal virtual void UpdateDataRow(int updateRowIndex, List<Dictionary<string, object>> ListNowychDanychWierszy, bool updateOnlyEmpty, List<string> updateIfNoEmpty, string undoString)
         {
             bool needToInsert = false;
-            for (int reff = 0; reff < ListNowychDanychWierszy.Count; reff++)
+            int reff = 0;
+            for (; reff < ListNowychDanychWierszy.Count; reff++)
             {
                 if (updateRowIndex + reff >= CacheRow.Count)
                 {
@@ -680,7 +683,7 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
             }
             if (needToInsert)
             {
-                InsertDataRow(null, ListNowychDanychWierszy, undoString);
+                InsertDataRow(null, ListNowychDanychWierszy.GetRange(reff, ListNowychDanychWierszy.Count - reff), undoString);
             }
         }
 
@@ -791,7 +794,7 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
                 if (o != null)
                 {
                     string specImport = o.ToString();
-                    if (noweDaneWiersza[specyficzneKolumny.ColumnRowInfo] == (object)"SS")
+                    if ((noweDaneWiersza[specyficzneKolumny.ColumnRowInfo] as string) == "SS")
                     {
                         specImport = specImport.Replace("\nSS", null);
                         noweDaneWiersza[specyficzneKolumny.ColumnRowInfo] = specImport + "\nSS";
@@ -966,19 +969,25 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
                                     case "tAMul50":
                                         key = "RCDAuto_ta50_";
                                         break;
+
+                                    default:
+                                        continue;
                                 }
                             }
                             else
                             {
-                                switch (kv.Key)
+                                switch (test)
                                 {
                                     case "IA":
                                         key = "RCDAuto_ia_";
                                         break;
 
-                                    case "tAI":
+                                    case "TAI":
                                         key = "RCDAuto_ta1_";
                                         break;
+
+                                    default:
+                                        continue;
                                 }
                             }
 
