@@ -91,7 +91,8 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
                     if ( CheckIfPairIsPredefined(pair))
                     {
                         string value;
-                        if (data.TryGetValue(data.Keys.FirstOrDefault(k => string.Equals(k, "Riso" + pair, StringComparison.OrdinalIgnoreCase)), out value))
+                        string risoKey = data.Keys.FirstOrDefault(k => string.Equals(k, "Riso" + pair, StringComparison.OrdinalIgnoreCase));
+                        if (risoKey != null && data.TryGetValue(risoKey, out value))
                         {
                             data.Add(pair, value);
                         }
@@ -114,8 +115,10 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
 
                 
             }
-            catch (Exception)
-            { }
+            catch (Exception e)
+            {
+                Logger.WriteError("ProtocolTableR08.TransformSingleEsonel:" + e.Message, true);
+            }
 
             base.TransformSingleEsonel(data);
         }
@@ -239,6 +242,8 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
                         continue;
 
 
+                    if (Ra == null)
+                        continue;
                     if ((decimal)Rx < (decimal)Ra)
                     {
                         ocena = Program.interfaceLang.ReadString(@"tableGPSEvaluate", "negative", "Negative");
@@ -642,7 +647,7 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
             if (dane == null)
                 dane = new Dictionary<string, object>();
 
-            if (groupFuseField[0].Contains(columnName + ";"))
+            if ((groupFuseField[0] + ";").Contains(columnName + ";"))
             {
 
 
