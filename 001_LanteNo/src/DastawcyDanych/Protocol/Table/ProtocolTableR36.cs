@@ -15,7 +15,6 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
                 "TAB_Umpp",
                 "TAB_Impp",
                 "TAB_Uoc",
-                "TAB_Idc",
                 "TAB_Isc",
                 "TAB_NOCT",
                 "TAB_alpha",
