@@ -264,8 +264,8 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
 
                     data.TryGetValue(secondaryType, out string value2);
                     data.Add(measure, value2);
-                    limitMin = data.FirstOrDefault(x => x.Key.ToUpperInvariant() == secondaryType + "_MIN").Value;
-                    limitMax = data.FirstOrDefault(x => x.Key.ToUpperInvariant() == secondaryType + "_MAX").Value;
+                    limitMin = data.FirstOrDefault(x => x.Key.ToUpperInvariant() == secondaryType.ToUpperInvariant() + "_MIN").Value;
+                    limitMax = data.FirstOrDefault(x => x.Key.ToUpperInvariant() == secondaryType.ToUpperInvariant() + "_MAX").Value;
                     if(!String.IsNullOrEmpty(limitMin)) data.Add(measure+"_MIN", limitMin);
                     if(!String.IsNullOrEmpty(limitMax)) data.Add(measure+"_MAX", limitMax);
                     if (!String.IsNullOrEmpty(limitMax)) data.Add(measure + "_Rate", rate);
@@ -586,7 +586,7 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
                         case WaveShapeType.PulseDCPlus:
                         case WaveShapeType.PulseDCMinus:
                             limitMinEach = Idn * 0.35;
-                            if (Idn == 10) limitMaxEach = Idn * 2;
+                            if (Idn == 0.01) limitMaxEach = Idn * 2;
                             else limitMaxEach = Idn * 1.4;
                             break;
 
@@ -693,7 +693,7 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
                         dane.Add("TAB_Type", FuseDeleyDescription[FuseDeley.None]);
 
                     }
-                    else if (!Enum.TryParse(obj as string, out fuseDeletyType)) fuseDeletyType = FuseDeley.None;
+                    else if (!Enum.TryParse((obj as string)?.Trim('[', ']'), out fuseDeletyType)) fuseDeletyType = FuseDeley.None;
                     if (!dane.TryGetValue("TAB_FuseIdn", out obj)) obj = ValueNeed(rowIndex, "TAB_FuseIdn");
 
                     if (obj is decimal) idn = Convert.ToDouble(obj);
@@ -808,7 +808,7 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
         internal override bool InsertFuseIntoField(string columnName, Fuse bezpiecznik, Dictionary<string, object> dane)
         {
             if (dane == null) dane = new Dictionary<string, object>();
-            if (groupFuseField[0].Contains(columnName + ";"))
+            if ((groupFuseField[0] + ";").Contains(columnName + ";"))
             {
                 if (dane.ContainsKey("TAB_FuseName")) dane.Remove("TAB_FuseName");
                 dane.Add("TAB_FuseName", bezpiecznik.Name);
