@@ -75,19 +75,19 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
                 }
 
                 // Jeśli RCMIN i RCMAX są puste, obliczamy je na podstawie IMAX
-                if (rcMin == 0 && rcMax == 0 && data.TryGetValue("TAB_Imax", out object imaxValue))
+                if (rcMin == 0 && rcMax == 0 && data.TryGetValue("TAB_IMAX", out object imaxValue))
                 {
                     decimal iMax = ConvertStringToDecimal(imaxValue.ToString());
                     DecideRcMinMax(iMax, out rcMin, out rcMax);
                 }
                 else if (rowIndex > -1)  // Jeśli RCMIN i RCMAX są wypełnione, użyj ich wartości
                 {
-                    rcMinValue = ValueNeed(rowIndex, "TAB_RCMIN");
-                    rcMaxValue = ValueNeed(rowIndex, "TAB_RCMAX");
+                    rcMinValue ??= ValueNeed(rowIndex, "TAB_RCMIN");
+                    rcMaxValue ??= ValueNeed(rowIndex, "TAB_RCMAX");
 
                     if (string.IsNullOrEmpty(rcMinValue.ToString()) || string.IsNullOrEmpty(rcMaxValue.ToString()))
                     {
-                        decimal iMaxFromRow = ConvertStringToDecimal(ValueNeed(rowIndex, "TAB_Imax").ToString());
+                        decimal iMaxFromRow = ConvertStringToDecimal((data.TryGetValue("TAB_IMAX", out object imaxData) ? imaxData : ValueNeed(rowIndex, "TAB_Imax")).ToString());
                         DecideRcMinMax(iMaxFromRow, out rcMin, out rcMax);
                     }
                     else
@@ -112,12 +112,12 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
             {
                 BraroraUnit.ParseToDefaultUnit(ValueNeed(rowIndex, "TAB_RC").ToString(), out decimal rc);
 
-                object rcMinValue = ValueNeed(rowIndex, "TAB_RCMIN");
-                object rcMaxValue = ValueNeed(rowIndex, "TAB_RCMAX");
+                if (!data.TryGetValue("TAB_RCMIN", out object rcMinValue)) rcMinValue = ValueNeed(rowIndex, "TAB_RCMIN");
+                if (!data.TryGetValue("TAB_RCMAX", out object rcMaxValue)) rcMaxValue = ValueNeed(rowIndex, "TAB_RCMAX");
 
                 if (string.IsNullOrEmpty(rcMinValue.ToString()) && string.IsNullOrEmpty(rcMaxValue.ToString()))
                 {
-                    decimal iMax = ConvertStringToDecimal(ValueNeed(rowIndex, "TAB_Imax").ToString());
+                    decimal iMax = ConvertStringToDecimal((data.TryGetValue("TAB_IMAX", out object imaxData) ? imaxData : ValueNeed(rowIndex, "TAB_Imax")).ToString());
                     DecideRcMinMax(iMax, out rcMin, out rcMax);
                 }
                 else
