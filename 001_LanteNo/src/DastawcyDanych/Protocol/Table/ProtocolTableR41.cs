@@ -99,9 +99,11 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
                         }
                         else if (tOffValue is string offString && offString != "---")
                         {
-                            BraroraUnit.ParseToDefaultUnit(offString, out decimal parsedTOff);
-                            // Logika obliczeń dla liczby
-                            wynik = (parsedTOff >= range.min && parsedTOff <= range.max) ? Program.interfaceLang.ReadString("tableGPSEvaluate", "positive", "Positive") : Program.interfaceLang.ReadString("tableGPSEvaluate", "negative", "Negative");
+                            if (BraroraUnit.ParseToDefaultUnit(offString, out decimal parsedTOff))
+                            {
+                                // Logika obliczeń dla liczby
+                                wynik = (parsedTOff >= range.min && parsedTOff <= range.max) ? Program.interfaceLang.ReadString("tableGPSEvaluate", "positive", "Positive") : Program.interfaceLang.ReadString("tableGPSEvaluate", "negative", "Negative");
+                            }
                         }
                     }
                 }
