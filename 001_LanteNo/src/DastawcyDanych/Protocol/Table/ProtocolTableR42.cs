@@ -95,9 +95,8 @@ namespace LanteNo.DastawcyDanych.Protocol.Table
                             // Logika obliczeń dla liczby
                             wynik = (tOff >= range.min && tOff <= range.max) ? Program.interfaceLang.ReadString("tableGPSEvaluate", "positive", "Positive") : Program.interfaceLang.ReadString("tableGPSEvaluate", "negative", "Negative");
                         }
-                        else if (tOffValue is string offString && offString != "---")
+                        else if (tOffValue is string offString && offString != "---" && BraroraUnit.ParseToDefaultUnit(offString, out decimal parsedTOff))
                         {
-                            BraroraUnit.ParseToDefaultUnit(offString, out decimal parsedTOff);
                             // Logika obliczeń dla liczby
                             wynik = (parsedTOff >= range.min && parsedTOff <= range.max) ? Program.interfaceLang.ReadString("tableGPSEvaluate", "positive", "Positive") : Program.interfaceLang.ReadString("tableGPSEvaluate", "negative", "Negative");
                         }
