@@ -58,6 +58,7 @@ namespace LanteNo.DastawcyDanych.Protocol
         internal bool CommitAll()
         {
             SQLiteCommand command = null;
+            bool result;
             try
             {
                 command = new SQLiteCommand();
@@ -65,13 +66,18 @@ namespace LanteNo.DastawcyDanych.Protocol
                 command.Connection = _connection;
                 command.ExecuteNonQuery();
                 savePoints.Clear();
+                result = true;
 
                 ChangeUndoList?.Invoke(savePoints.Count);
             }
-            catch (Exception) {  }
+            catch (Exception ex)
+            {
+                Logger.WriteError("UndoEngine.CommitAll:" + ex.Message, true);
+                result = false;
+            }
 
             command?.Dispose();
-            return true;
+            return result;
         }
 
 
