@@ -420,6 +420,7 @@ namespace LanteNo.DastawcyDanych.Protocol
         /// <param name="filePath"></param>
         public bool CopyOld(string filePath)
         {
+            bool ok = true;
             SQLiteCommand cmdAttach = new SQLiteCommand("ATTACH @filePath AS TOMERGE");
             cmdAttach.Parameters.AddWithValue("@filePath", filePath);
             cmdAttach.Connection = _Connection;
@@ -431,6 +432,7 @@ namespace LanteNo.DastawcyDanych.Protocol
             catch (Exception)
             {
                 MessageBox.Show("An error occurred, your import was not completed.");
+                ok = false;
             }
             finally
             {
@@ -438,7 +440,8 @@ namespace LanteNo.DastawcyDanych.Protocol
                 _Connection.Close();
             }
 
-            cmdAttach = new SQLiteCommand("INSERT INTO `Tree_SR` SELECT * FROM 'TOMERGE.Tree_SR'");
+            cmdAttach = new SQLiteCommand("ATTACH @filePath AS TOMERGE; INSERT INTO `Tree_SR` SELECT * FROM TOMERGE.`Tree_SR`");
+            cmdAttach.Parameters.AddWithValue("@filePath", filePath);
             cmdAttach.Connection = _Connection;
 
             _Connection.Open();
@@ -450,6 +453,7 @@ namespace LanteNo.DastawcyDanych.Protocol
             catch (Exception)
             {
                 MessageBox.Show("An error occurred, your import was not completed.");
+                ok = false;
             }
             finally
             {
@@ -457,7 +461,7 @@ namespace LanteNo.DastawcyDanych.Protocol
                 _Connection.Close();
             }
             _Connection.Open();
-            return true;
+            return ok;
         }
         /// <summary>
         /// Otwieranie protokołu
@@ -498,6 +502,7 @@ namespace LanteNo.DastawcyDanych.Protocol
                     cmd.CommandText = "SELECT name FROM sqlite_master WHERE type='table' ORDER BY name";
                     if (ExecuteNonQuery(cmd) == false)
                     {
+                        _Connection.Close();
                         if (!fastOpen)
                         {
                             _Connection = generateSQLConnection(PlikKopi);
@@ -513,6 +518,7 @@ namespace LanteNo.DastawcyDanych.Protocol
 
                 catch (Exception)
                 {
+                    _Connection.Close();
                     if (!fastOpen)
                     {
                         _Connection = generateSQLConnection(PlikKopi);
@@ -708,9 +714,10 @@ namespace LanteNo.DastawcyDanych.Protocol
                 {
                     this.Conneciton.Close();
 
-                    if (Path.GetExtension(originalFile) == ".esonel")
+                    if (Path.GetExtension(newFile) == ".esonel")
                     {
-                        ZipFile.CreateFromDirectory(Path.GetDirectoryName(PlikKopi), newFile);
+                        File.Copy(PlikKopi, plik, true);
+                        SafelyCreateZipFromDirectory(Path.GetDirectoryName(PlikKopi), newFile);
                     }
                     else
                     {
@@ -726,6 +733,10 @@ namespace LanteNo.DastawcyDanych.Protocol
                 if (Path.GetExtension(newFile) == ".esonel")
                 {
                     newFile = ExtractEsonelAndSavePath(newFile);
+                }
+                else
+                {
+                    originalFile = null;
                 }
 
                 plik = newFile;
@@ -916,7 +927,7 @@ namespace LanteNo.DastawcyDanych.Protocol
             catch (Exception ex)
             {
                 Logger.WriteError("WykonajPolecenie-sql=" + cmd.CommandText + " :" + ex.Message, true);
-                if (saveObject != null)
+                if (saveObject != null && string.IsNullOrEmpty(transacrionLabel) == false)
                     saveObject.UndoLast();
                 odp = null;
                 return false;
@@ -1082,7 +1093,7 @@ namespace LanteNo.DastawcyDanych.Protocol
             {
                 if (string.IsNullOrEmpty(key) == false)
                 {
-                    byte[] dane = strumien.GetBuffer();
+                    byte[] dane = strumien.ToArray();
                     SQLiteCommand cmd = new SQLiteCommand
                     {
                         Connection = _Connection,
