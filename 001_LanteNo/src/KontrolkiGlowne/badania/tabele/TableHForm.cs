@@ -153,7 +153,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                 {
                     dataGridView.Columns["TAB_Ik"].Visible = true;
                 }
-                if (dataGridView.Columns.Contains("TAB_Ik"))
+                if (dataGridView.Columns.Contains("TAB_Umess"))
                 {
                     dataGridView.Columns["TAB_Umess"].HeaderCell.Value = Program.Lang.ReadString("TableH", "TAB_Umess", "TAB_Umess").Replace("%1%", textBox1.Text);
                 }
@@ -189,7 +189,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                 {
                     dataGridView.Columns["TAB_ZiIk"].Visible = false;
                 }
-                if (dataGridView.Columns.Contains("TAB_Ik"))
+                if (dataGridView.Columns.Contains("TAB_Umess"))
                 {
                     dataGridView.Columns["TAB_Umess"].HeaderCell.Value = Program.Lang.ReadString("TableH", "TAB_Umess", "TAB_Umess").Replace("%1%", textBox1.Text);
                 }
@@ -595,7 +595,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                             dodajWiersze[row].Add("TAB_Fuse", Program.Lang.ReadString("frmFuses", "defaultFuseName", "Fuse"));
                                         }
 
-                                        if (!Program.bazaDanych.Bezpieczniki.checkFuseExist(dodajWiersze[row]["TAB_Fuse"].ToString(), dodajWiersze[row][col.Key].ToString(), FuseType.Przetezeniowy))
+                                        if (dodajWiersze[row].ContainsKey("TAB_Fuse") && !Program.bazaDanych.Bezpieczniki.checkFuseExist(dodajWiersze[row]["TAB_Fuse"].ToString(), dodajWiersze[row][col.Key].ToString(), FuseType.Przetezeniowy))
                                         {
                                             var list = new List<string>();
                                             list.Add(dodajWiersze[row][col.Key].ToString());
@@ -642,7 +642,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                     protocolTable.InsertDataRow(null, dodajWiersze, Program.interfaceLang.ReadString("Undo", "AddDataFormMeter", "AddDataFormMeter").Replace("%1%", dane.dane.Count.ToString()));
                     protocolTable.ReLoadRow();
 
-                    if (dataGridView.Rows.Count == 0)
+                    if (dataGridView.CurrentCell == null || dataGridView.Rows.Count == 0)
                     {
                         dataGridView.Rows.Add(dodajWiersze.Count);
                         dataGridView.CurrentCell = dataGridView.FirstDisplayedCell;
@@ -691,6 +691,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                     }
                     if (wierszeDoZmiany.Count == 0)
                     {
+                        dataGridView.ResumeLayout();
+                        Cursor = Cursors.Default;
                         DodajPomiarZMiernika(dane);
                         return;
                     }
@@ -797,7 +799,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                                 {
                                                     noweWiersze[daneRow - znaczoneWiersze.Count].Add("TAB_Fuse", Program.Lang.ReadString("frmFuses", "defaultFuseName", "Fuse"));
                                                 }
-                                                if (!Program.bazaDanych.Bezpieczniki.checkFuseExist(noweWiersze[daneRow - znaczoneWiersze.Count]["TAB_Fuse"].ToString(), noweWiersze[daneRow - znaczoneWiersze.Count][col.Key].ToString(), FuseType.Przetezeniowy))
+                                                if (noweWiersze[daneRow - znaczoneWiersze.Count].ContainsKey("TAB_Fuse") && !Program.bazaDanych.Bezpieczniki.checkFuseExist(noweWiersze[daneRow - znaczoneWiersze.Count]["TAB_Fuse"].ToString(), noweWiersze[daneRow - znaczoneWiersze.Count][col.Key].ToString(), FuseType.Przetezeniowy))
                                                 {
                                                     var list = new List<string>();
                                                     list.Add(noweWiersze[daneRow - znaczoneWiersze.Count][col.Key].ToString());
@@ -836,7 +838,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                                 {
                                                     znaczoneWiersze[daneRow].Add("TAB_Fuse", Program.Lang.ReadString("frmFuses", "defaultFuseName", "Fuse"));
                                                 }
-                                                if (!Program.bazaDanych.Bezpieczniki.checkFuseExist(znaczoneWiersze[daneRow]["TAB_Fuse"].ToString(), znaczoneWiersze[daneRow][col.Key].ToString(), FuseType.Przetezeniowy))
+                                                if (znaczoneWiersze[daneRow].ContainsKey("TAB_Fuse") && !Program.bazaDanych.Bezpieczniki.checkFuseExist(znaczoneWiersze[daneRow]["TAB_Fuse"].ToString(), znaczoneWiersze[daneRow][col.Key].ToString(), FuseType.Przetezeniowy))
                                                 {
                                                     var list = new List<string>();
                                                     list.Add(znaczoneWiersze[daneRow][col.Key].ToString());
@@ -882,7 +884,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                             if (nowyWiersz)
                                 noweWiersze.RemoveAt(daneRow - znaczoneWiersze.Count);
                             else
-                                znaczoneWiersze.RemoveAt(daneRow);
+                                znaczoneWiersze[daneRow].Remove(protocolTable.SpecyficzneKolumny.ColumnRowInfo);
                         }
                     }
                     if (znaczoneWiersze.Count > 0)
@@ -919,6 +921,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             catch (Exception ex)
             {
                 Logger.WriteError("ParentTableForm.NadpiszPomiarClick:" + ex.Message, true);
+                dataGridView.ResumeLayout();
+                Cursor = Cursors.Default;
             }
         }
 
