@@ -101,10 +101,12 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele {
                             }
                         }
                         if (dataGridView.CurrentCell != null && dataGridView.CurrentCell.ColumnIndex == e.ColumnIndex && dataGridView.CurrentCell.RowIndex == e.RowIndex) {
-                            e.Graphics.DrawRectangle(new Pen(Color.Orange, 2), e.CellBounds.X + 1, e.CellBounds.Y + 1, e.CellBounds.Width - 2, e.CellBounds.Height - 2);
+                            using Pen ramkaPen = new Pen(Color.Orange, 2);
+                            e.Graphics.DrawRectangle(ramkaPen, e.CellBounds.X + 1, e.CellBounds.Y + 1, e.CellBounds.Width - 2, e.CellBounds.Height - 2);
                         }
                         if (!((ColumnSetup)dataGridView.Columns[e.ColumnIndex].Tag).canEdit) {
-                            e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(150, Color.White)), e.CellBounds.X, e.CellBounds.Y, e.CellBounds.Width - 1, e.CellBounds.Height - 1);
+                            using SolidBrush zaslonaBrush = new SolidBrush(Color.FromArgb(150, Color.White));
+                            e.Graphics.FillRectangle(zaslonaBrush, e.CellBounds.X, e.CellBounds.Y, e.CellBounds.Width - 1, e.CellBounds.Height - 1);
                         }
                     }
                 } else {
@@ -121,7 +123,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele {
             } else {
                 back = ustawieniaStylu.KolorTitleTlo;
             }
-            e.Graphics.FillRectangle(new SolidBrush(back), e.CellBounds);
+            using SolidBrush backBrush = new SolidBrush(back);
+            e.Graphics.FillRectangle(backBrush, e.CellBounds);
         }
 
         private void dataGridView_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e) {
@@ -131,7 +134,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele {
                     e.Graphics.SmoothingMode = SmoothingMode.HighSpeed;
                     e.Graphics.TextRenderingHint = TextRenderingHint.SingleBitPerPixelGridFit;
 
-                    Font fontNazwaTabeli = new Font(
+                    using Font fontNazwaTabeli = new Font(
                         this.ustawieniaStylu.CzcionkaTytul.Name,
                         this.ustawieniaStylu.CzcionkaTytul.Size * zoom,
                         this.ustawieniaStylu.CzcionkaTytul.Style
@@ -194,22 +197,25 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele {
         private void kryptonDataGridView1_Paint(object sender, PaintEventArgs e) {
             if (!this.dataGridView.Enabled) {
 
-                e.Graphics.FillRectangle(
-                    new LinearGradientBrush(
+                using LinearGradientBrush tloBrush = new LinearGradientBrush(
                         new Rectangle(0, 0, this.dataGridView.Size.Width, this.dataGridView.Size.Height),
                         Color.White, Color.FromArgb(50, Color.White),
                         LinearGradientMode.Vertical
-                    ),
+                    );
+                e.Graphics.FillRectangle(
+                    tloBrush,
                     e.ClipRectangle);
 
                 Rectangle rSave = new(0, 0, dataGridView.Size.Width, this.dataGridView.Size.Height);
                 var cLeft = buttonCancelChangePanelGorny.GetView().ClientWidth + buttonSaveChangePanelGorny.GetView().ClientWidth + 10;
                 rSave.Width -= cLeft;
-                StringFormat drawFormat = new StringFormat();
+                using StringFormat drawFormat = new StringFormat();
+                using Font opisFont = new Font("Arial", 24, FontStyle.Bold);
+                using SolidBrush opisBrush = new SolidBrush(Color.FromArgb(100, Color.Black));
                 drawFormat.Alignment = StringAlignment.Far;
                 drawFormat.LineAlignment = StringAlignment.Near;
-                e.Graphics.DrawString(Program.interfaceLang.ReadString("Other", "clickHearEndEditPanelGorny", ""), new Font("Arial", 24, FontStyle.Bold),
-                    new SolidBrush(Color.FromArgb(100, Color.Black)),
+                e.Graphics.DrawString(Program.interfaceLang.ReadString("Other", "clickHearEndEditPanelGorny", ""), opisFont,
+                    opisBrush,
                     rSave, drawFormat
                 );
 
@@ -217,11 +223,12 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele {
                 rSave.Width = cLeft;
                 drawFormat.Alignment = StringAlignment.Center;
 
-                e.Graphics.DrawString("▲", new Font("Arial", 24, FontStyle.Bold),
-                    new SolidBrush(Color.FromArgb(100, Color.Black)),
+                e.Graphics.DrawString("▲", opisFont,
+                    opisBrush,
                     rSave, drawFormat
                 );
-                e.Graphics.DrawLine(new Pen(Color.FromArgb(100, Color.Black), 4), rSave.X, rSave.Y + 4, rSave.Right, rSave.Y + 4);
+                using Pen liniaPen = new Pen(Color.FromArgb(100, Color.Black), 4);
+                e.Graphics.DrawLine(liniaPen, rSave.X, rSave.Y + 4, rSave.Right, rSave.Y + 4);
             }
         }
 
@@ -425,7 +432,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele {
             dataGridView.Rows.Add(count);
 
 
-            dataGridView.CurrentCell = dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[dataGridView.CurrentCell.ColumnIndex];
+            dataGridView.CurrentCell = dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[dataGridView.CurrentCell?.ColumnIndex ?? dataGridView.Columns.Cast<DataGridViewColumn>().First(k => k.Visible).Index];
             dataGridView.ClearSelection();
             dataGridView.CurrentRow.Selected = true;
             dataGridView.ResumeLayout();
@@ -566,7 +573,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele {
                 protocolTable.ReLoadRow();
                 dataGridView.Rows.Add(1);
 
-                dataGridView.CurrentCell = dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[dataGridView.CurrentCell.ColumnIndex];
+                dataGridView.CurrentCell = dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[dataGridView.CurrentCell?.ColumnIndex ?? dataGridView.Columns.Cast<DataGridViewColumn>().First(k => k.Visible).Index];
                 dataGridView.ClearSelection();
                 dataGridView.CurrentRow.Selected = true;
                 dataGridView.ResumeLayout();
