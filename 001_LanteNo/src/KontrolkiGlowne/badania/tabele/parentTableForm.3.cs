@@ -118,6 +118,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 			}
 
 			idRowList.Sort();
+			if (idRowList.Count == 0) { dataGridView.ResumeLayout(); this.Cursor = Cursors.Default; return; }
 			if (up) { if (idRowList[0] == 0) { dataGridView.ResumeLayout(); this.Cursor = Cursors.Default; return; } }
 			else { if (idRowList[idRowList.Count - 1] == dataGridView.RowCount - 1) { dataGridView.ResumeLayout(); this.Cursor = Cursors.Default; return; } }
 
