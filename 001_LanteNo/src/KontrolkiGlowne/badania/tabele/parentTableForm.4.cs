@@ -140,6 +140,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                 if (odp == DialogResult.Cancel)
                 {
                     //przycisk anuluj
+                    dataGridView.ResumeLayout();
+                    this.Cursor = Cursors.Default;
                     return;
                 }
                 else if (odp == DialogResult.Yes)
@@ -417,6 +419,11 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                 if (Char.IsUpper(wpisacDaneOrazEdytowac[0]))//bug z wielkimi literami
                 {
                     wpisacDaneOrazEdytowac = wpisacDaneOrazEdytowac.ToLower();
+                }
+
+                if ("+^%~(){}[]".Contains(wpisacDaneOrazEdytowac))
+                {
+                    wpisacDaneOrazEdytowac = "{" + wpisacDaneOrazEdytowac + "}";
                 }
 
                 SendKeys.Send(wpisacDaneOrazEdytowac);
