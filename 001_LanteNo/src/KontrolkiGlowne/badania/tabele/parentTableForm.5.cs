@@ -107,7 +107,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                                 newRowsData[i].Add("TAB_Fuse", Program.Lang.ReadString("frmFuses", "defaultFuseName", "Fuse"));
                                             }
 
-                                            if (Program.bazaDanych.Bezpieczniki.checkFuseExist(newRowsData[i]["TAB_Fuse"].ToString(),
+                                            if (newRowsData[i].ContainsKey("TAB_Fuse") && Program.bazaDanych.Bezpieczniki.checkFuseExist(newRowsData[i]["TAB_Fuse"].ToString(),
                                                     newRowsData[i][e.Key].ToString(),
                                                     BazaDanych.FuseType.Przetezeniowy) == false)
                                             {
@@ -263,7 +263,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                                 newRowsData[i].Add("TAB_Fuse", Program.Lang.ReadString("frmFuses", "defaultFuseName", "Fuse"));
                                             }
 
-                                            if (Program.bazaDanych.Bezpieczniki.checkFuseExist(newRowsData[i]["TAB_Fuse"].ToString(),
+                                            if (newRowsData[i].ContainsKey("TAB_Fuse") && Program.bazaDanych.Bezpieczniki.checkFuseExist(newRowsData[i]["TAB_Fuse"].ToString(),
                                                     newRowsData[i][e.Key].ToString(),
                                                     BazaDanych.FuseType.Przetezeniowy) == false)
                                             {
@@ -310,7 +310,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                     //aktualizacja wszystkich danych w kontrolce
                     protocolTable.ReLoadRow();
 
-                    if (dataGridView.Rows.Count == 0)
+                    if (dataGridView.CurrentCell == null || dataGridView.Rows.Count == 0)
                     {
                         dataGridView.Rows.Add(newRowsData.Count);
                         dataGridView.CurrentCell = dataGridView.FirstDisplayedCell;
@@ -429,7 +429,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                                         additionalRowsData[(i - newRowsData.Count)].Add("TAB_Fuse", Program.Lang.ReadString("frmFuses", "defaultFuseName", "Fuse"));
                                                     }
 
-                                                    if (Program.bazaDanych.Bezpieczniki.checkFuseExist(additionalRowsData[(i - newRowsData.Count)]["TAB_Fuse"].ToString(),
+                                                    if (additionalRowsData[(i - newRowsData.Count)].ContainsKey("TAB_Fuse") && Program.bazaDanych.Bezpieczniki.checkFuseExist(additionalRowsData[(i - newRowsData.Count)]["TAB_Fuse"].ToString(),
                                                             additionalRowsData[(i - newRowsData.Count)][e.Key].ToString(),
                                                             BazaDanych.FuseType.Przetezeniowy) == false)
                                                     {
@@ -484,7 +484,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                                         newRowsData[i].Add("TAB_Fuse", Program.Lang.ReadString("frmFuses", "defaultFuseName", "Fuse"));
                                                     }
 
-                                                    if (Program.bazaDanych.Bezpieczniki.checkFuseExist(newRowsData[i]["TAB_Fuse"].ToString(),
+                                                    if (newRowsData[i].ContainsKey("TAB_Fuse") && Program.bazaDanych.Bezpieczniki.checkFuseExist(newRowsData[i]["TAB_Fuse"].ToString(),
                                                             newRowsData[i][e.Key].ToString(),
                                                             BazaDanych.FuseType.Przetezeniowy) == false)
                                                     {
@@ -520,10 +520,10 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                     info.Append('—');
                                 if (info.Length > 0)
                                     newRowsData[i].Add(protocolTable.SpecyficzneKolumny.ColumnRowInfo, info.ToString());
-                                //ewentualne wymazanie tej pozycji gdyby ona nie zawierała danych
+                                //ewentualne wymazanie info tej pozycji gdyby ona nie zawierała danych
                                 if (!moze_wstawic_wiersz)
                                 {
-                                    newRowsData.RemoveAt(i);
+                                    newRowsData[i].Remove(protocolTable.SpecyficzneKolumny.ColumnRowInfo);
                                 }
                             }
                         }
@@ -575,6 +575,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             catch (Exception exception)
             {
                 Logger.WriteError("ParentTableForm.NadpiszPomiarClick:" + exception.Message, true);
+                dataGridView.ResumeLayout();
+                this.Cursor = Cursors.Default;
             }
         }
 
