@@ -351,7 +351,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 					{
 						datum.TryGetValue("RcdWaveOptions", out var value);
 						datum.TryGetValue("RcdMeasureType", out var value2);
-						if (value2?.StartsWith("tA") == true)
+						if (value2?.StartsWith("tA") == true && item.Key != "Re" && item.Key != "Ub")
 						{
 							switch (value2)
 							{
@@ -679,16 +679,22 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 					rectangle.Offset(0, -1);
 					rectangle.Height += 1;
 				}
-				e.Graphics.FillRectangle(new SolidBrush(sender.ColumnHeadersDefaultCellStyle.BackColor), rectangle);
-				TextRenderer.DrawText(e.Graphics, array2[2], sender.ColumnHeadersDefaultCellStyle.Font, rectangle, sender.DefaultCellStyle.ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak | TextFormatFlags.WordEllipsis | TextFormatFlags.PreserveGraphicsClipping);
-				if (num6 > 0)
+				using (SolidBrush brush = new SolidBrush(sender.ColumnHeadersDefaultCellStyle.BackColor))
 				{
-					e.Graphics.DrawLine(new Pen(sender.GridColor), e.CellBounds.X, rectangle.Y - 1, e.CellBounds.Right, rectangle.Y - 1);
+					e.Graphics.FillRectangle(brush, rectangle);
 				}
-				e.Graphics.DrawLine(new Pen(sender.GridColor), e.CellBounds.Right - 1, rectangle.Y - 1, e.CellBounds.Right - 1, rectangle.Bottom);
-				if (num6 == array.Length - 1)
+				TextRenderer.DrawText(e.Graphics, array2[2], sender.ColumnHeadersDefaultCellStyle.Font, rectangle, sender.ColumnHeadersDefaultCellStyle.ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak | TextFormatFlags.WordEllipsis | TextFormatFlags.PreserveGraphicsClipping);
+				using (Pen pen = new Pen(sender.GridColor))
 				{
-					e.Graphics.DrawLine(new Pen(sender.GridColor), e.CellBounds.X, rectangle.Bottom, e.CellBounds.Right, rectangle.Bottom);
+					if (num6 > 0)
+					{
+						e.Graphics.DrawLine(pen, e.CellBounds.X, rectangle.Y - 1, e.CellBounds.Right, rectangle.Y - 1);
+					}
+					e.Graphics.DrawLine(pen, e.CellBounds.Right - 1, rectangle.Y - 1, e.CellBounds.Right - 1, rectangle.Bottom);
+					if (num6 == array.Length - 1)
+					{
+						e.Graphics.DrawLine(pen, e.CellBounds.X, rectangle.Bottom, e.CellBounds.Right, rectangle.Bottom);
+					}
 				}
 				num += height + 1;
 			}
@@ -698,8 +704,14 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 		private void PaintNaglowekKolumny(DataGridView sender, DataGridViewCellPaintingEventArgs e)
 		{
 			Rectangle bounds = new Rectangle(e.CellBounds.X - 1, e.CellBounds.Y - 1, e.CellBounds.Width, e.CellBounds.Height);
-			e.Graphics.FillRectangle(new SolidBrush(sender.ColumnHeadersDefaultCellStyle.BackColor), bounds);
-			e.Graphics.DrawRectangle(new Pen(sender.GridColor), bounds);
+			using (SolidBrush brush = new SolidBrush(sender.ColumnHeadersDefaultCellStyle.BackColor))
+			{
+				e.Graphics.FillRectangle(brush, bounds);
+			}
+			using (Pen pen = new Pen(sender.GridColor))
+			{
+				e.Graphics.DrawRectangle(pen, bounds);
+			}
 			string text = (string)e.FormattedValue;
 			if (text != null)
 			{
@@ -711,8 +723,14 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 		protected virtual void PaintNaglowekWiersza(DataGridView sender, DataGridViewCellPaintingEventArgs e)
 		{
 			Rectangle bounds = new Rectangle(e.CellBounds.X - 1, e.CellBounds.Y - 1, e.CellBounds.Width, e.CellBounds.Height);
-			e.Graphics.FillRectangle(new SolidBrush(sender.ColumnHeadersDefaultCellStyle.BackColor), bounds);
-			e.Graphics.DrawRectangle(new Pen(sender.GridColor), bounds);
+			using (SolidBrush brush = new SolidBrush(sender.ColumnHeadersDefaultCellStyle.BackColor))
+			{
+				e.Graphics.FillRectangle(brush, bounds);
+			}
+			using (Pen pen = new Pen(sender.GridColor))
+			{
+				e.Graphics.DrawRectangle(pen, bounds);
+			}
 			object valueNeed = protocolTable.ValueNeed(e.RowIndex, protocolTable.SpecyficzneKolumny.ColumnUwagi);
 			Rectangle destRect = default(Rectangle);
 			destRect.Height = 16;
@@ -745,15 +763,18 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 				e.Graphics.DrawImage(meter16, destRect);
 				bounds.X = destRect.Right;
 				bounds.Width -= destRect.Width;
-				StringFormat val = new StringFormat();
-				val.LineAlignment = StringAlignment.Center;
-				val.Trimming = StringTrimming.None;
-				val.FormatFlags = StringFormatFlags.LineLimit | StringFormatFlags.NoClip;
-				if (text.IndexOf(':') > 0)
+				using (StringFormat val = new StringFormat())
+				using (SolidBrush brush = new SolidBrush(sender.ColumnHeadersDefaultCellStyle.ForeColor))
 				{
-					text = text.Substring(text.IndexOf(':') + 1);
+					val.LineAlignment = StringAlignment.Center;
+					val.Trimming = StringTrimming.None;
+					val.FormatFlags = StringFormatFlags.LineLimit | StringFormatFlags.NoClip;
+					if (text.IndexOf(':') > 0)
+					{
+						text = text.Substring(text.IndexOf(':') + 1);
+					}
+					e.Graphics.DrawString(text, e.CellStyle.Font, brush, bounds, val);
 				}
-				e.Graphics.DrawString(text, e.CellStyle.Font, new SolidBrush(sender.ColumnHeadersDefaultCellStyle.ForeColor), bounds, val);
 			}
 			e.Graphics.Flush();
 		}
