@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using reg;
 using System.Drawing;
@@ -261,8 +262,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             protocolTable.ReLoadRow();
 
             dataGridView.Rows.Add(count);
-            // This line reads the current cell's column, so a current cell must exist here.
-            dataGridView.CurrentCell = dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[dataGridView.CurrentCell.ColumnIndex];
+            dataGridView.CurrentCell = dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[dataGridView.CurrentCell?.ColumnIndex ?? dataGridView.Columns.Cast<DataGridViewColumn>().First(k => k.Visible).Index];
             dataGridView.ClearSelection();
             dataGridView.CurrentRow.Selected = true;
             dataGridView.ResumeLayout();
@@ -816,7 +816,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 
                     protocolTable.InsertDataRow(null, dataToAdd, Program.interfaceLang.ReadString("Undo", "AddDataFormMeter", "AddDataFormMeter").Replace("%1%", dane.dane.Count.ToString()));
                     protocolTable.ReLoadRow();
-                    if (dataGridView.Rows.Count == 0)
+                    if (dataGridView.CurrentCell == null || dataGridView.Rows.Count == 0)
                     {
                         dataGridView.Rows.Add(dataToAdd.Count);
                         dataGridView.CurrentCell = dataGridView.FirstDisplayedCell;
@@ -873,14 +873,15 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                     // be visited.
                     for (int i = dane.dane.Count - 1; i > -1; i--)
                     {
-                        insert[i].Add("TAB_RA", RA_textbox.Text);
+                        Dictionary<string, object> wiersz = i < insert.Count ? insert[i] : insertOnEnd[i - insert.Count];
+                        wiersz.Add("TAB_RA", RA_textbox.Text);
                         if (ShowXg.Checked)
                         {
-                            insert[i].Add("TAB_x", Xg_textbox.Text);
+                            wiersz.Add("TAB_x", Xg_textbox.Text);
                         }
                         else
                         {
-                            insert[i].Add("TAB_x", 1);
+                            wiersz.Add("TAB_x", 1);
                         }
                         bool insertRow = false;
                         StringBuilder addInfo;
@@ -973,14 +974,14 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                                 string[] bezp = protocolTable.grupyFuse[grupa].Split(';');
                                                 if (item.Key == "TAB_FuseCharacteristic")
                                                 {
-                                                    insertOnEnd[i].Add("TAB_Fuse", Program.Lang.ReadString("frmFuses", "defaultFuseName", "Fuse"));
+                                                    insertOnEnd[i - insert.Count].Add("TAB_Fuse", Program.Lang.ReadString("frmFuses", "defaultFuseName", "Fuse"));
                                                 }
 
-                                                if (!Program.bazaDanych.Bezpieczniki.checkFuseExist(insertOnEnd[i]["TAB_Fuse"].ToString(), insertOnEnd[i][item.Key].ToString(), DastawcyDanych.BazaDanych.FuseType.Przetezeniowy))
+                                                if (!Program.bazaDanych.Bezpieczniki.checkFuseExist(insertOnEnd[i - insert.Count]["TAB_Fuse"].ToString(), insertOnEnd[i - insert.Count][item.Key].ToString(), DastawcyDanych.BazaDanych.FuseType.Przetezeniowy))
                                                 {
                                                     List<string> addfuse = new List<string>();
-                                                    addfuse.Add(insertOnEnd[i][item.Key].ToString());
-                                                    Program.bazaDanych.Bezpieczniki.AddFuse(insertOnEnd[i]["TAB_Fuse"].ToString(), DastawcyDanych.BazaDanych.FuseType.Przetezeniowy, addfuse);
+                                                    addfuse.Add(insertOnEnd[i - insert.Count][item.Key].ToString());
+                                                    Program.bazaDanych.Bezpieczniki.AddFuse(insertOnEnd[i - insert.Count]["TAB_Fuse"].ToString(), DastawcyDanych.BazaDanych.FuseType.Przetezeniowy, addfuse);
                                                 }
                                             }
                                         }
@@ -1058,25 +1059,25 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                         }
                         if (addInfo.Length > 0)
                         {
-                            insert[i].Add(protocolTable.SpecyficzneKolumny.ColumnRowInfo, addInfo.ToString());
+                            wiersz.Add(protocolTable.SpecyficzneKolumny.ColumnRowInfo, addInfo.ToString());
                         }
 
 
-                        if (insert[i].ContainsKey("TAB_R"))
+                        if (wiersz.ContainsKey("TAB_R"))
                         {
                             try
                             {
-                                if (insert[i].ContainsKey("TAB_x"))
+                                if (wiersz.ContainsKey("TAB_x"))
                                 {
-                                    insert[i].Add("TAB_RX", Convert.ToDouble(insert[i]["TAB_R"]) * Convert.ToDouble(insert[i]["TAB_x"]));
+                                    wiersz.Add("TAB_RX", Convert.ToDouble(wiersz["TAB_R"]) * Convert.ToDouble(wiersz["TAB_x"]));
                                 }
                                 if (ShowXg.Checked)
                                 {
-                                    insert[i].Add("TAB_Ocena", GenerateOcena(Convert.ToDouble(insert[i]["TAB_RX"]), Convert.ToDouble(insert[i]["TAB_RA"])));
+                                    wiersz.Add("TAB_Ocena", GenerateOcena(Convert.ToDouble(wiersz["TAB_RX"]), Convert.ToDouble(wiersz["TAB_RA"])));
                                 }
                                 else
                                 {
-                                    insert[i].Add("TAB_Ocena", GenerateOcena(Convert.ToDouble(insert[i]["TAB_R"]), Convert.ToDouble(insert[i]["TAB_RA"])));
+                                    wiersz.Add("TAB_Ocena", GenerateOcena(Convert.ToDouble(wiersz["TAB_R"]), Convert.ToDouble(wiersz["TAB_RA"])));
                                 }
                             }
                             catch
@@ -1087,7 +1088,14 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 
                         if (!insertRow)
                         {
-                            insert.RemoveAt(i);
+                            if (i < insert.Count)
+                            {
+                                insert[i].Remove(protocolTable.SpecyficzneKolumny.ColumnRowInfo);
+                            }
+                            else
+                            {
+                                insertOnEnd.RemoveAt(i - insert.Count);
+                            }
                         }
                     }
 
@@ -1136,6 +1144,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             catch (Exception exc)
             {
                 Logger.WriteError("ParentTableForm.NadpiszPomiarClick:" + exc.Message, true);
+                dataGridView.ResumeLayout();
+                this.Cursor = Cursors.Default;
             }
 
         }
