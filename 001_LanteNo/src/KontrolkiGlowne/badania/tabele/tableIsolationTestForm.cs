@@ -3,6 +3,7 @@ using LanteNo.DastawcyDanych.BazaDanych.PunktyPomiarowe;
 using LanteNo.DastawcyDanych.Protocol.Table;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace LanteNo.KontrolkiGlowne.badania.tabele
@@ -159,7 +160,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 
             protocolTable.ReLoadRow();
             dataGridView.Rows.Add(count);
-            dataGridView.CurrentCell = dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[dataGridView.CurrentCell.ColumnIndex];
+            dataGridView.CurrentCell = dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[dataGridView.CurrentCell?.ColumnIndex ?? dataGridView.Columns.Cast<DataGridViewColumn>().First(k => k.Visible).Index];
 
             dataGridView.ClearSelection();
             dataGridView.CurrentRow.Selected = true;
@@ -617,7 +618,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 
                     protocolTable.ReLoadRow();
 
-                    if (dataGridView.Rows.Count == 0)
+                    if (dataGridView.CurrentCell == null || dataGridView.Rows.Count == 0)
                     {
                         dataGridView.Rows.Add(danePomiar.Count);
                         dataGridView.CurrentCell = dataGridView.FirstDisplayedCell;
@@ -749,18 +750,18 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 
                                                 if (d.Key == "TAB_FuseCharacteristic")
                                                 {
-                                                    danePomiarListaDoKonca[i].Add("TAB_Fuse", Program.Lang.ReadString("frmFuses", "defaultFuseName", "Fuse"));
+                                                    danePomiarListaDoKonca[i - danePomiarListaWZaznaczone.Count].Add("TAB_Fuse", Program.Lang.ReadString("frmFuses", "defaultFuseName", "Fuse"));
                                                 }
 
-                                                if (Program.bazaDanych.Bezpieczniki.checkFuseExist(danePomiarListaDoKonca[i]["TAB_Fuse"].ToString(),
-                                                danePomiarListaDoKonca[i][d.Key].ToString(),
+                                                if (Program.bazaDanych.Bezpieczniki.checkFuseExist(danePomiarListaDoKonca[i - danePomiarListaWZaznaczone.Count]["TAB_Fuse"].ToString(),
+                                                danePomiarListaDoKonca[i - danePomiarListaWZaznaczone.Count][d.Key].ToString(),
                                                 DastawcyDanych.BazaDanych.FuseType.Przetezeniowy
                                                 ) == false)
                                                 {
                                                     List<string> lista = new List<string>();
 
-                                                    lista.Add(danePomiarListaDoKonca[i][d.Key].ToString());
-                                                    Program.bazaDanych.Bezpieczniki.AddFuse(danePomiarListaDoKonca[i]["TAB_Fuse"].ToString(), DastawcyDanych.BazaDanych.FuseType.Przetezeniowy, lista);
+                                                    lista.Add(danePomiarListaDoKonca[i - danePomiarListaWZaznaczone.Count][d.Key].ToString());
+                                                    Program.bazaDanych.Bezpieczniki.AddFuse(danePomiarListaDoKonca[i - danePomiarListaWZaznaczone.Count]["TAB_Fuse"].ToString(), DastawcyDanych.BazaDanych.FuseType.Przetezeniowy, lista);
                                                 }
                                             }
 
@@ -859,7 +860,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 
                         if (byleKtoraDanaJestPoprawna == false)
                         {
-                            danePomiarListaWZaznaczone.RemoveAt(i);
+                            danePomiarListaWZaznaczone[i].Remove(protocolTable.SpecyficzneKolumny.ColumnRowInfo);
                             continue;
                         }
                     }
@@ -905,6 +906,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             catch (Exception er)
             {
                 Logger.WriteError("ParentTableForm.NadpiszPomiarClick:" + er.Message, true);
+                dataGridView.ResumeLayout();
+                Cursor = Cursors.Default;
             }
         }
 
