@@ -100,6 +100,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 			_flowLayoutPanel.AutoSize = true;
 			_flowLayoutPanel.Height = 100;
 			_flowLayoutPanel.Controls.Add(tableR08WarunkiOgolne1);
+			_flowLayoutPanel.Controls.Add(tableLayoutPanel2);
 			_flowLayoutPanel.Dock = DockStyle.Fill;
 			PanelGorny.Panel.Controls.Add(_flowLayoutPanel);
 		}
@@ -235,7 +236,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 						dictionary.Add("MIE_RISO_R1N", dane.dane[i + 1]["MIE_RISO_R1"]);
 						dictionary.Add("MIE_RISO_RPEN", dane.dane[i + 2]["MIE_RISO_R1"]);
 						dictionary.Add("MIE_RISO_UISO", dane.dane[i]["MIE_RISO_UISO"]);
-						if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i].ContainsKey("MIE_Bank"))
+						if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i + 2].ContainsKey("MIE_Bank"))
 						{
 							if (dane.dane[i]["MIE_Bank"] != dane.dane[i + 2]["MIE_Bank"])
 							{
@@ -246,7 +247,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 								dictionary.Add("MIE_Bank", dane.dane[i]["MIE_Bank"]);
 							}
 						}
-						if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i].ContainsKey("MIE_Cell"))
+						if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i + 2].ContainsKey("MIE_Cell"))
 						{
 							dictionary.Add("MIE_Cell", dane.dane[i]["MIE_Cell"] + "-" + dane.dane[i + 2]["MIE_Cell"]);
 						}
@@ -299,7 +300,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 					dictionary.Add("MIE_RISO_R2N", dane.dane[i + 1]["MIE_RISO_R1"]);
 					dictionary.Add("MIE_RISO_RPEN", dane.dane[i + 2]["MIE_RISO_R1"]);
 					dictionary.Add("MIE_RISO_UISO", dane.dane[i]["MIE_RISO_UISO"]);
-					if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i].ContainsKey("MIE_Bank"))
+					if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i + 2].ContainsKey("MIE_Bank"))
 					{
 						if (dane.dane[i]["MIE_Bank"] != dane.dane[i + 2]["MIE_Bank"])
 						{
@@ -310,7 +311,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 							dictionary.Add("MIE_Bank", dane.dane[i]["MIE_Bank"]);
 						}
 					}
-					if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i].ContainsKey("MIE_Cell"))
+					if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i + 2].ContainsKey("MIE_Cell"))
 					{
 						dictionary.Add("MIE_Cell", dane.dane[i]["MIE_Cell"] + "-" + dane.dane[i + 2]["MIE_Cell"]);
 					}
@@ -362,7 +363,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 					dictionary.Add("MIE_RISO_R3N", dane.dane[i + 1]["MIE_RISO_R1"]);
 					dictionary.Add("MIE_RISO_RPEN", dane.dane[i + 2]["MIE_RISO_R1"]);
 					dictionary.Add("MIE_RISO_UISO", dane.dane[i]["MIE_RISO_UISO"]);
-					if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i].ContainsKey("MIE_Bank"))
+					if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i + 2].ContainsKey("MIE_Bank"))
 					{
 						if (dane.dane[i]["MIE_Bank"] != dane.dane[i + 2]["MIE_Bank"])
 						{
@@ -373,7 +374,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 							dictionary.Add("MIE_Bank", dane.dane[i]["MIE_Bank"]);
 						}
 					}
-					if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i].ContainsKey("MIE_Cell"))
+					if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i + 2].ContainsKey("MIE_Cell"))
 					{
 						dictionary.Add("MIE_Cell", dane.dane[i]["MIE_Cell"] + "-" + dane.dane[i + 2]["MIE_Cell"]);
 					}
@@ -412,7 +413,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 				dictionary.Add("MIE_RISO_R3N", dane.dane[i + 8]["MIE_RISO_R1"]);
 				dictionary.Add("MIE_RISO_RPEN", dane.dane[i + 9]["MIE_RISO_R1"]);
 				dictionary.Add("MIE_RISO_UISO", dane.dane[i]["MIE_RISO_UISO"]);
-				if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i].ContainsKey("MIE_Bank"))
+				if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i + 9].ContainsKey("MIE_Bank"))
 				{
 					if (dane.dane[i]["MIE_Bank"] != dane.dane[i + 9]["MIE_Bank"])
 					{
@@ -423,7 +424,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 						dictionary.Add("MIE_Bank", dane.dane[i]["MIE_Bank"]);
 					}
 				}
-				if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i].ContainsKey("MIE_Cell"))
+				if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i + 9].ContainsKey("MIE_Cell"))
 				{
 					dictionary.Add("MIE_Cell", dane.dane[i]["MIE_Cell"] + "-" + dane.dane[i + 9]["MIE_Cell"]);
 				}
