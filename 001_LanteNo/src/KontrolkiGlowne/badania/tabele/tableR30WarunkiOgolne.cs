@@ -60,6 +60,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                 labelKg.Text = Program.interfaceLang.ReadString("tableR30WarunkiOgolne", labelKg.Name, labelKg.Name);
                 decimal valueKg = Program.bazaDanych.userProgramSetting.GetConstansValue(TableAndElements.TableR30, userProgramSettingClass.ConstansValue.Kg, 1);
                 comboBoxKg.SelectedIndex = 0;
+                comboBoxKg.SelectedValue = valueKg.ToString();
+                if (comboBoxKg.SelectedIndex < 0) comboBoxKg.SelectedIndex = 0;
             }
         }
 
@@ -165,9 +167,9 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             }
             else
             {
-                buttonDeleteKg.Enabled = true;
+                buttonDeleteKg.Enabled = false;
                 buttonEditKg.Enabled = false;
-                if (acceptButton != null) acceptButton.Enabled = false;
+                if (acceptButton != null) acceptButton.Enabled = comboBoxKg.SelectedIndex == 0;
             }
         }
 
@@ -189,6 +191,11 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                if (menuPodreczne != null) menuPodreczne.Dispose();
+                if (kontrolkaMenu != null) kontrolkaMenu.Dispose();
             }
             base.Dispose(disposing);
         }
