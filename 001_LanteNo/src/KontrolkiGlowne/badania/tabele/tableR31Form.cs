@@ -327,6 +327,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                         {
                                             ReadedValue = ">" + Wartosc.ToString();
                                         }
+                                        newList[i].Add(losujWartoscZ.Key, ReadedValue);
                                     }
                                     else
                                     if (ReadedValue.StartsWith("<"))
@@ -335,10 +336,11 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                         {
                                             ReadedValue = "<" + Wartosc.ToString();
                                         }
+                                        newList[i].Add(losujWartoscZ.Key, ReadedValue);
                                     }
                                     else
                                     {
-                                        newList[i].Add(losujWartoscZ.Key, ReadedValue);
+                                        newList[i].Add(losujWartoscZ.Key, Wartosc);
                                     }
                                 }
                                 else
@@ -422,7 +424,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                 {
                     protocolTable.InsertDataRow(null, newList, Program.interfaceLang.ReadString("Undo", "AddDataFormMeter", "AddDataFormMeter").Replace("%1%", dane.dane.Count.ToString()));
                     protocolTable.ReLoadRow();
-                    if (dataGridView.Rows.Count == 0)
+                    if (dataGridView.CurrentCell == null || dataGridView.Rows.Count == 0)
                     {
                         dataGridView.Rows.Add(newList.Count);
                         dataGridView.CurrentCell = dataGridView.FirstDisplayedCell;
@@ -526,7 +528,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                                 ReadedValue = "<" + Wartosc.ToString();
                                             }
                                         }
-                                        newRow[i - upDatelist.Count].Add(losujWartoscZ.Key, ReadedValue);
+                                        newRow[i - upDatelist.Count].Add(losujWartoscZ.Key, ReadedValue.StartsWith(">") || ReadedValue.StartsWith("<") ? (object)ReadedValue : Wartosc);
                                     }
                                     else
                                     {
@@ -653,18 +655,20 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 
                         if (!addedData)
                         {
-                            if (i >= upDatelist.Count) newRow.RemoveAt(i - upDatelist.Count); else upDatelist.RemoveAt(i);
+                            if (i >= upDatelist.Count) newRow.RemoveAt(i - upDatelist.Count); else upDatelist[i].Remove(protocolTable.SpecyficzneKolumny.ColumnRowInfo);
                         }
                     }
 
-                    if (upDatelist.Count > 0)
+                    if (upDatelist.Count > 0 || newRow?.Count > 0)
                     {
+                        string undoMessage = Program.interfaceLang.ReadString("Undo", "AddDataFormMeter", "AddDataFormMeter").Replace("%1%", dane.dane.Count.ToString());
                         List<string> PozostawKolumny = new List<string>();
                         PozostawKolumny.Add(protocolTable.SpecyficzneKolumny.ColumnRowInfo);
-                        protocolTable.UpdateDataRow(dataGridView.CurrentRow.Index, upDatelist, false, PozostawKolumny, Program.interfaceLang.ReadString("Undo", "AddDataFormMeter", "AddDataFormMeter").Replace("%1%", dane.dane.Count.ToString()));
+                        if (upDatelist.Count > 0)
+                            protocolTable.UpdateDataRow(dataGridView.CurrentRow.Index, upDatelist, false, PozostawKolumny, undoMessage);
                         if (newRow != null)
                         {
-                            protocolTable.AddDataRowToEnd(newRow, null);
+                            protocolTable.AddDataRowToEnd(newRow, upDatelist.Count > 0 ? null : undoMessage);
                         }
 
                         int protocolTableRowCount = protocolTable.ReLoadRow();
@@ -694,6 +698,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             catch (Exception ee)
             {
                 Logger.WriteError("ParentTableForm.NadpiszPomiarClick:" + ee.Message, true);
+                dataGridView.ResumeLayout();
+                this.Cursor = Cursors.Default;
             }
         }
 
