@@ -92,8 +92,9 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 
 		protected override void SaveUserValue()
 		{
-			if (decimal.TryParse(textBoxRa.Text, out var r))
+			if (decimal.TryParse(textBoxRa.Text, out _))
 			{
+				BraroraUnit.ParseToDefaultUnit(textBoxRa.Text + ((ColumnSetup)labelRa.Tag).getUnit, out decimal r);
 				Program.bazaDanych.userProgramSetting.SetConstansValue(TableAndElements.TableR31, userProgramSettingClass.ConstansValue.Ra, r);
 			}
 		}
