@@ -60,6 +60,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             _flowLayoutPanel.AutoSize = true;
             _flowLayoutPanel.Height = 100;
             _flowLayoutPanel.Controls.Add(tableR32WarunkiOgolne1);
+            _flowLayoutPanel.Controls.Add(tableLayoutPanel2);
             _flowLayoutPanel.Dock = DockStyle.Fill;
             PanelGorny.Panel.Controls.Add(_flowLayoutPanel);
         }
@@ -166,7 +167,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 
         public static void ConvertEsonelToPhase(EventArgDaneZmiernika dane, int phase)
         {
-            for (int i = 0; i < dane.dane.Count - 3; i += 3)
+            for (int i = 0; i <= dane.dane.Count - 3; i += 3)
             {
                 string risoOnePair;
                 if (dane.dane[i].TryGetValue("RisoOnePair", out risoOnePair))
@@ -257,7 +258,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                         nowe.Add("MIE_RISO_RPEN", dane.dane[i + 2]["MIE_RISO_R1"]);
                         nowe.Add("MIE_RISO_UISO", dane.dane[i]["MIE_RISO_UISO"]);
 
-                        if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i].ContainsKey("MIE_Bank"))
+                        if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i + 2].ContainsKey("MIE_Bank"))
                         {
                             if (dane.dane[i]["MIE_Bank"] != dane.dane[i + 2]["MIE_Bank"])
                             {
@@ -269,7 +270,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                             }
                         }
 
-                        if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i].ContainsKey("MIE_Cell"))
+                        if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i + 2].ContainsKey("MIE_Cell"))
                         {
                             nowe.Add("MIE_Cell", dane.dane[i]["MIE_Cell"] + "-" + dane.dane[i + 2]["MIE_Cell"]);
                         }
@@ -335,7 +336,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                     nowe.Add("MIE_RISO_RPEN", dane.dane[i + 2]["MIE_RISO_R1"]);
                     nowe.Add("MIE_RISO_UISO", dane.dane[i]["MIE_RISO_UISO"]);
 
-                    if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i].ContainsKey("MIE_Bank"))
+                    if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i + 2].ContainsKey("MIE_Bank"))
                     {
                         if (dane.dane[i]["MIE_Bank"] != dane.dane[i + 2]["MIE_Bank"])
                         {
@@ -347,7 +348,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                         }
                     }
 
-                    if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i].ContainsKey("MIE_Cell"))
+                    if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i + 2].ContainsKey("MIE_Cell"))
                     {
                         nowe.Add("MIE_Cell", dane.dane[i]["MIE_Cell"] + "-" + dane.dane[i + 2]["MIE_Cell"]);
                     }
@@ -412,7 +413,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                     nowe.Add("MIE_RISO_RPEN", dane.dane[i + 2]["MIE_RISO_R1"]);
                     nowe.Add("MIE_RISO_UISO", dane.dane[i]["MIE_RISO_UISO"]);
 
-                    if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i].ContainsKey("MIE_Bank"))
+                    if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i + 2].ContainsKey("MIE_Bank"))
                     {
                         if (dane.dane[i]["MIE_Bank"] != dane.dane[i + 2]["MIE_Bank"])
                         {
@@ -424,7 +425,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                         }
                     }
 
-                    if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i].ContainsKey("MIE_Cell"))
+                    if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i + 2].ContainsKey("MIE_Cell"))
                     {
                         nowe.Add("MIE_Cell", dane.dane[i]["MIE_Cell"] + "-" + dane.dane[i + 2]["MIE_Cell"]);
                     }
@@ -468,7 +469,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                 nowe.Add("MIE_RISO_RPEN", dane.dane[i + 9]["MIE_RISO_R1"]);
                 nowe.Add("MIE_RISO_UISO", dane.dane[i]["MIE_RISO_UISO"]);
 
-                if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i].ContainsKey("MIE_Bank"))
+                if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i + 9].ContainsKey("MIE_Bank"))
                 {
                     if (dane.dane[i]["MIE_Bank"] != dane.dane[i + 9]["MIE_Bank"])
                     {
@@ -480,7 +481,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                     }
                 }
 
-                if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i].ContainsKey("MIE_Cell"))
+                if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i + 9].ContainsKey("MIE_Cell"))
                 {
                     nowe.Add("MIE_Cell", dane.dane[i]["MIE_Cell"] + "-" + dane.dane[i + 9]["MIE_Cell"]);
                 }
@@ -1437,7 +1438,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 
                 protocolTable.ReLoadRow();
 
-                if (dataGridView.Rows.Count == 0)
+                if (dataGridView.CurrentCell == null || dataGridView.Rows.Count == 0)
                 {
                     dataGridView.Rows.Add(danePo.Count);
                     dataGridView.CurrentCell = dataGridView.FirstDisplayedCell;
@@ -1483,7 +1484,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 
                 List<Dictionary<string, object>> danePoWszystkie = protocolTable.GenerateDefaultDataToNewDataRowBefore(dataGridView.CurrentCell.RowIndex, iloscWszystkichPomiarzow, GetWarunkiOgolne());
 
-                for (int i = dane.dane.Count - 1; i > -1; i--)
+                for (int i = iloscWszystkichPomiarzow - 1; i > -1; i--)
                 {
                     bool reWrite = false;
                     //Wpisuj tylko gdy jest cokolwiek
@@ -1688,9 +1689,9 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                         danePoWszystkie[i].Add(protocolTable.SpecyficzneKolumny.ColumnRowInfo, wartoscInfo.ToString());
                     }
 
-                    if (!reWrite)//Jak nie ma jakiś klucz to usuwamy ten wiersz
+                    if (!reWrite)//Jak nie ma jakiś klucz to wiersz zostaje (by kolejne się nie przesunęły), bez info o mierniku
                     {
-                        danePoWszystkie.RemoveAt(i);
+                        danePoWszystkie[i].Remove(protocolTable.SpecyficzneKolumny.ColumnRowInfo);
                     }
                 }
 
@@ -1742,6 +1743,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             catch (Exception ex)
             {
                 Logger.WriteError("ParentTableForm.NadpiszPomiarClick:" + ex.Message, true);
+                dataGridView.ResumeLayout();
+                this.Cursor = Cursors.Default;
             }
         }
     }
