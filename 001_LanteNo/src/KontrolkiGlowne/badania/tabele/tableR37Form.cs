@@ -631,6 +631,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             catch (Exception ex)
             {
                 Logger.LogError(ex);
+                dataGridView.ResumeLayout();
+                this.Cursor = Cursors.Default;
             }
         }
         protected override void WstawPomiarZMiernika(EventArgDaneZmiernika dane)
@@ -645,7 +647,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                 {
                     protocolTable.InsertDataRow(null, Wyniki, undoString);
                     int ilosc_wierszy = protocolTable.ReLoadRow();
-                    if(dataGridView.Rows.Count == 0)
+                    if(dataGridView.Rows.Count == 0 || dataGridView.CurrentRow == null)
                     {
                         dataGridView.Rows.Clear();
                         dataGridView.Rows.Add(ilosc_wierszy);
@@ -661,7 +663,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                         dataGridView.CurrentCell = dataGridView.Rows[dataGridView.CurrentRow.Index - Wyniki.Count].Cells[dataGridView.CurrentCell.ColumnIndex];
                     }
                     dataGridView.ClearSelection();
-                    dataGridView.CurrentRow.Selected = true;
+                    dataGridView.CurrentRow?.Selected = true;
                 }
                 dataGridView.ResumeLayout();
                 this.Cursor = Cursors.Default;
@@ -669,6 +671,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             catch (Exception ex)
             {
                 Logger.LogError(ex);
+                dataGridView.ResumeLayout();
+                this.Cursor = Cursors.Default;
             }
         }
         protected override void NadpiszPomiarClick(EventArgDaneZmiernika dane)
@@ -710,6 +714,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             catch (Exception ex)
             {
                 Logger.WriteError("ParentTableForm.NadpiszPomiarClick:" + ex.Message, true);
+                dataGridView.ResumeLayout();
+                this.Cursor = Cursors.Default;
             }
         }
 
