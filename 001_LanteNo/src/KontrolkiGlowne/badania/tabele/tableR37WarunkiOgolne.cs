@@ -140,6 +140,12 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 
         private void buttonOk_Click(object sender, EventArgs e)
         {
+            Decimal wartoscSprawdzona;
+            if (!BraroraUnit.ParseToDefaultUnit(textBoxUl.Text + ((ColumnSetup)labelUl.Tag).prefix.ToString() + ((ColumnSetup)labelUl.Tag).unit.ToString(), out wartoscSprawdzona))
+            {
+                MessageBox.Show(Program.interfaceLang.ReadString("tableR37WarunkiOgolne", "wrongValue", "Invalid value") + ": " + labelUl.Text);
+                return;
+            }
             UpdateValueInProtocol();
         }
 
