@@ -78,6 +78,8 @@ internal class tableR43Form : parentTableForm
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.Name = "tableR43Form";
         this.Size = new System.Drawing.Size(723, 579);
+        ((System.ComponentModel.ISupportInitialize)this.PanelGorny.Panel).EndInit();
+        ((System.ComponentModel.ISupportInitialize)this.PanelGorny).EndInit();
         this.ResumeLayout(false);
 
     }
