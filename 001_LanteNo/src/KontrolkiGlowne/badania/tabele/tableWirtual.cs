@@ -88,7 +88,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
         protected override void kryptonDataGridView1_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
         {
             object v = ((ProtocolTableVirtual)protocolTable).ValueNeed(e.RowIndex, dataGridView.Columns[e.ColumnIndex].Name);
-            if (v == null || String.Compare(e.Value.ToString(), v.ToString()) != 0)
+            if (v == null || String.Compare(Convert.ToString(e.Value), v.ToString()) != 0)
             {
                 decimal d;
                 if (e.Value != null && decimal.TryParse(e.Value.ToString(), out d))
@@ -99,7 +99,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                 }
                 else
                 {
-                    ((ProtocolTableVirtual)protocolTable).ValuePush(e.RowIndex, dataGridView.Columns[e.ColumnIndex].Name, e.Value.ToString());
+                    ((ProtocolTableVirtual)protocolTable).ValuePush(e.RowIndex, dataGridView.Columns[e.ColumnIndex].Name, Convert.ToString(e.Value));
                 }
                 this.Rodzic.CalculateField(-1, ((ProtocolTableVirtual)protocolTable).PierwszyWiersz);
             }
@@ -110,8 +110,12 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             Rectangle rect = new Rectangle(e.CellBounds.X - 1, e.CellBounds.Y-1,
                     e.CellBounds.Width, e.CellBounds.Height
                 );
-            e.Graphics.FillRectangle(new SolidBrush(sender.ColumnHeadersDefaultCellStyle.BackColor), rect);//tło nagłówka wiersza- żeby było,
-            e.Graphics.DrawRectangle(new Pen(sender.GridColor), rect);//wykreślenie ramek wokół
+            using (SolidBrush brush = new SolidBrush(sender.ColumnHeadersDefaultCellStyle.BackColor))
+            using (Pen pen = new Pen(sender.GridColor))
+            {
+                e.Graphics.FillRectangle(brush, rect);//tło nagłówka wiersza- żeby było,
+                e.Graphics.DrawRectangle(pen, rect);//wykreślenie ramek wokół
+            }
 
         }
 
