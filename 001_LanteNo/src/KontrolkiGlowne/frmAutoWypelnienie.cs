@@ -172,7 +172,7 @@ namespace LanteNo.KontrolkiGlowne
 
                     var opcja = frmAuto.tableLayoutPanel4.Controls.Find("comboBoxListaValueAll", true);
                     string value = null;
-                    if (opcja.Length == 1)
+                    if (opcja.Length == 1 && frmAuto.checkBoxFollFromListAll.Checked)
                         value = frmAuto.comboBoxListaValueAll.SelectedValue.ToString();
 
                     int i = 1;
@@ -184,9 +184,12 @@ namespace LanteNo.KontrolkiGlowne
                         else
                         {
                             var control = frmAuto.tableLayoutPanel4.Controls.Find("comboBoxListaValue" + i.ToString(), true);
+                            var check = frmAuto.tableLayoutPanel4.Controls.Find("checkBoxFollFromList" + i.ToString(), true);
                             i++;
 
                             if (control.Length != 1)
+                                continue;
+                            if (check.Length != 1 || !((KryptonCheckBox)check[0]).Checked)
                                 continue;
                             fillText = ((KryptonComboBox)control[0]).SelectedValue.ToString();
                         }
@@ -206,6 +209,7 @@ namespace LanteNo.KontrolkiGlowne
                 data.selectFuse = frmAuto.currentFuseSelect;
             }
 
+            frmAuto.Dispose();
             return data;
         }
 
@@ -315,7 +319,7 @@ namespace LanteNo.KontrolkiGlowne
                 numericUpDownDelta.Value = (decimal)Program.bazaDanych.userProgramSetting.GetValue(BazaDanych.UniwersalData.userProgramSettingClass.settingElement.frmAutoFillTextBox_Value_Offset, 10);
                 if (comboBoxUnit.Items.Contains(Program.bazaDanych.userProgramSetting.GetValue(BazaDanych.UniwersalData.userProgramSettingClass.settingElement.frmAutoFillTextBox_Value_Unit, "%")))
                 {
-                    comboBoxUnit.SelectedText = Program.bazaDanych.userProgramSetting.GetValue(BazaDanych.UniwersalData.userProgramSettingClass.settingElement.frmAutoFillTextBox_Value_Unit, "%");
+                    comboBoxUnit.SelectedItem = Program.bazaDanych.userProgramSetting.GetValue(BazaDanych.UniwersalData.userProgramSettingClass.settingElement.frmAutoFillTextBox_Value_Unit, "%");
                 }
                 checkboxUseDeltaValue.Checked = Program.bazaDanych.userProgramSetting.GetValue(BazaDanych.UniwersalData.userProgramSettingClass.settingElement.frmAutoFillTextBox_Value_Offseting, false);
             }
@@ -528,7 +532,7 @@ namespace LanteNo.KontrolkiGlowne
             {
                 Program.bazaDanych.userProgramSetting.SetValue(BazaDanych.UniwersalData.userProgramSettingClass.settingElement.frmAutoFillTextBox_Value, textBoxValue.Text);
                 Program.bazaDanych.userProgramSetting.SetValue(BazaDanych.UniwersalData.userProgramSettingClass.settingElement.frmAutoFillTextBox_Value_Offset, numericUpDownDelta.Value);
-                Program.bazaDanych.userProgramSetting.SetValue(BazaDanych.UniwersalData.userProgramSettingClass.settingElement.frmAutoFillTextBox_Value_Unit, comboBoxUnit.SelectedText);
+                Program.bazaDanych.userProgramSetting.SetValue(BazaDanych.UniwersalData.userProgramSettingClass.settingElement.frmAutoFillTextBox_Value_Unit, comboBoxUnit.Text);
                 Program.bazaDanych.userProgramSetting.SetValue(BazaDanych.UniwersalData.userProgramSettingClass.settingElement.frmAutoFillTextBox_Value_Offseting, checkboxUseDeltaValue.Checked);
             }
             if (checkBoxUsePunktyPomiarowe.Checked && opcjePunktowPomiarowych != null)
