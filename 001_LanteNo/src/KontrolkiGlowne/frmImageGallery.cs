@@ -80,6 +80,7 @@ namespace LanteNo.KontrolkiGlowne
             int selectedIndex = gallery1.SelectedIndex;
             gallery1.SuspendLayout();
             galeria = Program.protokol.Zasoby.GetZalacznikiForObiekt(this._objectID, true);
+            gallery1.ImageList?.Dispose();
             gallery1.ImageList = new System.Windows.Forms.ImageList();
             gallery1.ImageList.ImageSize = new System.Drawing.Size(ThumbnailWidth, ThumbnailHeight);
             gallery1.ImageList.ColorDepth = ColorDepth.Depth32Bit;
@@ -95,6 +96,8 @@ namespace LanteNo.KontrolkiGlowne
                     int ppp = (ThumbnailHeight - obrazekResize.Height) / 2;
                     graph1.DrawImageUnscaled(obrazekResize, ooo, ppp);
                     graph1.Flush();
+                    graph1.Dispose();
+                    if (!ReferenceEquals(obrazekResize, galeria[i].value)) obrazekResize.Dispose();
                     gallery1.ImageList.Images.Add(map1);
                 }
                 else if (galeria[i].typ == optionsEnum.ProjectSS2)
@@ -110,6 +113,8 @@ namespace LanteNo.KontrolkiGlowne
                         graph1.DrawImage(ss2ProtocolIcon, graph1.VisibleClipBounds.Width - ss2ProtocolIcon.Width - 5, graph1.VisibleClipBounds.Height - ss2ProtocolIcon.Height - 5);
                     }
                     graph1.Flush();
+                    graph1.Dispose();
+                    if (!ReferenceEquals(obrazekResize, galeria[i].value)) obrazekResize.Dispose();
                     gallery1.ImageList.Images.Add(map1);
                 }
             }
@@ -151,16 +156,16 @@ namespace LanteNo.KontrolkiGlowne
                             case ".bmp":
                             case ".png":
                                 result = QuestionAboutFullPageImage();
-                                if (result == DialogResult.Cancel) return;
+                                if (result == DialogResult.Cancel) { LoadGallery(); return; }
                                 f = result == DialogResult.Yes;
                                 AddNewImage(plik, f);
                                 break;
                             case ".edd":
                                 result = QuestionAboutConvertSS2ToBitmap();
-                                if (result == DialogResult.Cancel) return;
+                                if (result == DialogResult.Cancel) { LoadGallery(); return; }
                                 bool p = result == DialogResult.Yes;
                                 result = QuestionAboutFullPageImage();
-                                if (result == DialogResult.Cancel) return;
+                                if (result == DialogResult.Cancel) { LoadGallery(); return; }
                                 f = result == DialogResult.Yes;
                                 AddNewSS2Project(plik, p, f);
                                 break;
