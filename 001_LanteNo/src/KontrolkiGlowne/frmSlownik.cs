@@ -59,7 +59,7 @@ namespace LanteNo.KontrolkiGlowne
         private void textBoks_TextChanged(object sender, EventArgs e)
         {
             buttonAdd.Enabled = textBoks.Text.Length > 0 && (listBoxItemsy.SelectedIndex == -1 || (listBoxItemsy.SelectedIndex != -1 && listBoxItemsy.SelectedItem.ToString() != textBoks.Text));
-            buttonUpdate.Enabled = listBoxItemsy.SelectedIndex != -1;
+            buttonUpdate.Enabled = textBoks.Text.Length > 0 && listBoxItemsy.SelectedIndex != -1;
             buttonDelete.Enabled = listBoxItemsy.SelectedIndex != -1 && listBoxItemsy.SelectedItem.ToString() == textBoks.Text;
         }
 
@@ -121,7 +121,7 @@ namespace LanteNo.KontrolkiGlowne
             }
             else if (e.KeyCode == Keys.Up)
             {
-                if (listBoxItemsy.Items.Count > 1)
+                if (listBoxItemsy.Items.Count > 0)
                 {
                     if (listBoxItemsy.SelectedIndex > 0)
                     {
@@ -135,7 +135,7 @@ namespace LanteNo.KontrolkiGlowne
             }
             else if (e.KeyCode == Keys.Down)
             {
-                if (listBoxItemsy.Items.Count > 1)
+                if (listBoxItemsy.Items.Count > 0)
                 {
                     if (listBoxItemsy.SelectedIndex < listBoxItemsy.Items.Count - 1)
                     {
