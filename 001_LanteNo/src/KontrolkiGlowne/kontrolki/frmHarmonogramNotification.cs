@@ -25,8 +25,8 @@ namespace LanteNo.KontrolkiGlowne.kontrolki
 
         private void frmHarmonogramNotification_Load(object sender, EventArgs e)
         {
-            int x = Screen.PrimaryScreen.WorkingArea.Width;
-            int y = Screen.PrimaryScreen.WorkingArea.Height;
+            int x = Screen.PrimaryScreen.WorkingArea.Right;
+            int y = Screen.PrimaryScreen.WorkingArea.Bottom;
             // Leaves a 10-pixel gap from the right and bottom of the working area, which excludes
             // the taskbar.
             Left = x - Width - 10;
