@@ -92,7 +92,7 @@ namespace LanteNo.KontrolkiGlowne.navigationBar
                     object value = sqliteCommand.ExecuteScalar();
                     if (value == null)
                     {
-                        result = "";
+                        result = null;
                     }
                     else
                     {
