@@ -73,7 +73,11 @@ namespace LanteNo.KontrolkiGlowne
 
             //czyśczenie zakładek
             navigatorPliki.Pages.Clear();
-            if (Program.bazaDanych == null) return;
+            if (Program.bazaDanych == null)
+            {
+                navigatorPliki.ResumeLayout();
+                return;
+            }
 
             //dodawanie listy z ostatnio załadowanymi plikami
             for (int a = 0; a < Program.bazaDanych.ListaOstatnioOtwartychGet.Count; a++)
