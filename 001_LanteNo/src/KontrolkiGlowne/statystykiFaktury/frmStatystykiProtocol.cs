@@ -105,6 +105,7 @@ namespace LanteNo.KontrolkiGlowne.statystykiFaktury
 
                 tableLayoutSuma.SuspendLayout();
                 var FuncResult = ClassStatystyki.PreparePodsumowanieStatistic((DataTable)dataGridView.DataSource);
+                foreach (var c in tableLayoutSuma.Controls.Cast<Control>().Where(c => c != labelSuma).ToArray()) c.Dispose();
                 tableLayoutSuma.Controls.Clear();
                 tableLayoutSuma.Controls.Add(labelSuma, 0, 0);
 
@@ -159,8 +160,13 @@ namespace LanteNo.KontrolkiGlowne.statystykiFaktury
                     e.Graphics.InterpolationMode = InterpolationMode.HighQualityBilinear;
                     e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
                     e.Graphics.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
-                    e.Graphics.FillRectangle(new SolidBrush(styl.KolorTitleTlo), e.RowBounds);
-                    e.Graphics.DrawString(dataGridView.Rows[e.RowIndex].Cells["TAB_Name"].Value.ToString(), styl.CzcionkaTytul, new SolidBrush(styl.KolorTitleText), e.RowBounds, new StringFormat { LineAlignment = StringAlignment.Center });
+                    using (var tloBrush = new SolidBrush(styl.KolorTitleTlo))
+                    using (var textBrush = new SolidBrush(styl.KolorTitleText))
+                    using (var format = new StringFormat { LineAlignment = StringAlignment.Center })
+                    {
+                        e.Graphics.FillRectangle(tloBrush, e.RowBounds);
+                        e.Graphics.DrawString(dataGridView.Rows[e.RowIndex].Cells["TAB_Name"].Value.ToString(), styl.CzcionkaTytul, textBrush, e.RowBounds, format);
+                    }
                     e.Handled = true;
                 }
             }
