@@ -540,8 +540,10 @@ namespace LanteNo
                     KryptonMessageBox.Show(this, Program.interfaceLang.ReadString(this.Name, "helpIsnt", "helpIsnt"),
                         Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                KryptonMessageBox.Show(this, ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             this.Cursor = Cursors.Default;
         }
 
