@@ -119,7 +119,14 @@ namespace LanteNo.Pomocnicze
             timerdetectProces.Stop();
             if (proces != null)
             {
-                proces.Kill();
+                try
+                {
+                    proces.Kill();
+                }
+                catch (InvalidOperationException)
+                {
+                    // The process has already ended.
+                }
                 proces.Dispose();
                 proces = null;
             }
