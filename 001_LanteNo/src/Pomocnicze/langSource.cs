@@ -46,6 +46,8 @@ namespace LanteNo.Pomocnicze
                 { menuItemLang = (KryptonContextMenuItems)menu.Items[i]; break; }
             if (menuItemLang == null) return;
             // Cleared first so repeated calls do not duplicate entries.
+            foreach (object o in menuItemLang.Items)
+                (o as KryptonContextMenuItem)?.Image?.Dispose();
             menuItemLang.Items.Clear();
             for (int i = 0; i < dirs.Length; i++)
             {
@@ -70,6 +72,8 @@ namespace LanteNo.Pomocnicze
         internal static void GenerateLangList(typJezyka element, ref KryptonContextMenuItem menu, FuncSelectLangWithMenuItemsDelegate onClick)
         {
             string[] dirs = Directory.GetDirectories(katalog(element));
+            foreach (object o in menu.Items)
+                (o as KryptonContextMenuRadioButton)?.Image?.Dispose();
             menu.Items.Clear();
             for (int i = 0; i < dirs.Length; i++)
             {
