@@ -247,7 +247,7 @@ namespace LanteNo
 
         private void autoSymbolCheckBox_Click(object sender, EventArgs e)
         {
-            itemCheckButtonAutoSymbolEnable_Click(null, null);
+            Program.bazaDanych.userProgramSetting.AutoSymbol = autoSymbolCheckBox.Checked;
         }
 
         private void itemCheckButtonAutoSymbolEnable_Click(object sender, EventArgs e)
