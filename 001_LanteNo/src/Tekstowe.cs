@@ -77,6 +77,8 @@ public class Tekstowe
         s += sep;
         s = sep + s;
         int poz1 = SearchForSeparator(s, sep, 0, nrw);
+        if (poz1 == 0 && nrw != 1)
+            return string.Empty;
         int poz2 = SearchForSeparator(s, sep, poz1 + 1, 1);
 
         if (poz2 == 0)
