@@ -75,6 +75,8 @@ namespace LanteNo
                         case "Ω": jednostka = "Ω"; break;
                         case "s": jednostka = "s"; break;
                     }
+                    if (tekstZPodspecyfikacjaJednostki.EndsWith("VA", StringComparison.Ordinal))
+                        jednostka = "VA";
                     if (jednostka.Length > 0)
                         tekstZPodspecyfikacjaJednostki = tekstZPodspecyfikacjaJednostki.Replace(jednostka, null);
                     switch (tekstZPodspecyfikacjaJednostki.Length)
