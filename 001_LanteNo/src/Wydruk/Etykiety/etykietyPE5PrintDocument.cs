@@ -31,7 +31,7 @@ namespace LanteNo.Wydruk.Etykiety
             Font fontTitle = new Font("Arial", 10, FontStyle.Bold);
             Font fontContent = new Font("Arial", 6, FontStyle.Regular);
             Color kolorTla = ((PE5ParametryDrukuEtykietyClass)PrintInstruction.parametry).kolorTla;
-            PrintInstruction.kartka.Graphics.FillRectangle(new SolidBrush(((PE5ParametryDrukuEtykietyClass)PrintInstruction.parametry).kolorTla), obszar);
+            using (SolidBrush brushTla = new SolidBrush(((PE5ParametryDrukuEtykietyClass)PrintInstruction.parametry).kolorTla)) PrintInstruction.kartka.Graphics.FillRectangle(brushTla, obszar);
             PrintInstruction.kartka.Graphics.DrawRectangle(Pens.Black, obszar.X, obszar.Y, obszar.Width, obszar.Height);
             obszar.Offset(5, 5); obszar.Width -= 20; obszar.Height -= 20;
 
@@ -97,6 +97,7 @@ namespace LanteNo.Wydruk.Etykiety
             textParameter.text = "        " + ((PE5ParametryDrukuEtykietyClass)PrintInstruction.parametry).dataKolejnegoBadania;
             textParameter.font = new Font(fontContent, FontStyle.Bold);
             cursorY = PrintInstruction.PrintText(obszar.X, cursorY, textParameter, PrintInstruction.BorderTyp.Empty, 0, -1, false);
+            textParameter.font.Dispose();
 
 
 
@@ -107,6 +108,9 @@ namespace LanteNo.Wydruk.Etykiety
             textParameter.format.LineAlignment = StringAlignment.Far;
             textParameter.width_pix = obszar.Width;
             cursorY = PrintInstruction.PrintText(obszar.X, cursorY, textParameter, PrintInstruction.BorderTyp.Empty, obszar.Bottom - cursorY, 0, false);
+            fontTitle.Dispose();
+            fontContent.Dispose();
+            if (imagePioron != null) imagePioron.Dispose();
 
 
         }
@@ -118,7 +122,7 @@ namespace LanteNo.Wydruk.Etykiety
                 RectangleF obszarKomorki = kontrolkiTools.ObszarKomorki(k);
                 PrintControl(obszarKomorki);
                 ((PE5ParametryDrukuEtykietyClass)PrintInstruction.parametry).wydrukowanoIlosc++;
-                if (((PE5ParametryDrukuEtykietyClass)PrintInstruction.parametry).wydrukowanoIlosc >= ((PE5ParametryDrukuEtykietyClass)PrintInstruction.parametry).ilosc) return;
+                if (((PE5ParametryDrukuEtykietyClass)PrintInstruction.parametry).wydrukowanoIlosc >= ((PE5ParametryDrukuEtykietyClass)PrintInstruction.parametry).ilosc) { BraroRaTools.CorectScaleForMonitor(); return; }
             }
             startCell = 1;
             BraroRaTools.CorectScaleForMonitor();
