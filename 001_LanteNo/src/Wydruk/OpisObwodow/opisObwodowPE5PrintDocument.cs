@@ -32,7 +32,8 @@ namespace LanteNo.Wydruk.OpisObwodow
             Font fontTitle = new Font("Arial", 12, FontStyle.Bold);
             Font fontContent = new Font("Arial", 10, FontStyle.Regular);
             Color kolorTla = ((PE5ParametryDrukuOpisObwodowClass)PrintInstruction.parametry).kolorTla;
-            PrintInstruction.kartka.Graphics.FillRectangle(new SolidBrush(kolorTla), obszar);
+            using (SolidBrush pedzelTla = new SolidBrush(kolorTla))
+                PrintInstruction.kartka.Graphics.FillRectangle(pedzelTla, obszar);
             PrintInstruction.kartka.Graphics.DrawRectangle(Pens.Black, obszar.X, obszar.Y, obszar.Width, obszar.Height);
             obszar.Offset(5, 5); obszar.Width -= 20; obszar.Height -= 20;
 
@@ -85,7 +86,8 @@ namespace LanteNo.Wydruk.OpisObwodow
                 rectangleLogo.Height = obszar.Height * 0.05f;
                 rectangleLogo.X = obszar.Right - rectangleLogo.Width;
                 rectangleLogo.Y = obszar.Bottom - rectangleLogo.Height;
-                PrintInstruction.PrintProporionalImage(PrintInstruction.kartka.Graphics, Zasoby.LoadImage("Other.defaultLogo.png"), rectangleLogo);
+                using (Image logo = Zasoby.LoadImage("Other.defaultLogo.png"))
+                    PrintInstruction.PrintProporionalImage(PrintInstruction.kartka.Graphics, logo, rectangleLogo);
             }
             textParameter = new PrintInstruction.PrintTextParameter();
             textParameter.font = new Font(fontContent.FontFamily, 6, FontStyle.Regular);
@@ -94,6 +96,9 @@ namespace LanteNo.Wydruk.OpisObwodow
             textParameter.width_pix = obszar.Width;
             textParameter.text = Program.interfaceLang.ReadString(translationCode, "wykonal", "wykonal") + "\n" + Registration.UserName + "\n" + Registration.Address;
             cursorY = PrintInstruction.PrintText(obszar.X, cursorY, textParameter, PrintInstruction.BorderTyp.Empty, obszar.Bottom - cursorY, 0, false);
+            textParameter.font.Dispose();
+            fontTitle.Dispose();
+            fontContent.Dispose();
         }
         protected override void PrintCurrentElement(PrintPageEventArgs e)
         {
@@ -103,7 +108,11 @@ namespace LanteNo.Wydruk.OpisObwodow
                 RectangleF obszarKomorki = kontrolkiTools.ObszarKomorki(k);
                 PrintControl(obszarKomorki, ((PE5ParametryDrukuOpisObwodowClass)PrintInstruction.parametry).obowdy[((PE5ParametryDrukuOpisObwodowClass)PrintInstruction.parametry).wydrukowanoIlosc]);
                 ((PE5ParametryDrukuOpisObwodowClass)PrintInstruction.parametry).wydrukowanoIlosc++;
-                if (((PE5ParametryDrukuOpisObwodowClass)PrintInstruction.parametry).wydrukowanoIlosc >= ((PE5ParametryDrukuOpisObwodowClass)PrintInstruction.parametry).obowdy.Count) return;
+                if (((PE5ParametryDrukuOpisObwodowClass)PrintInstruction.parametry).wydrukowanoIlosc >= ((PE5ParametryDrukuOpisObwodowClass)PrintInstruction.parametry).obowdy.Count)
+                {
+                    BraroRaTools.CorectScaleForMonitor();
+                    return;
+                }
             }
             startCell = 1;
             BraroRaTools.CorectScaleForMonitor();
