@@ -18,6 +18,9 @@ namespace LanteNo.Wydruk
         List<bool> MapsPrint = new List<bool>();
         // licznik wydrukowanych punktów
         int printsCounts = 0;
+        // czcionki wydruku tworzone raz dla obiektu
+        Font fontBold;
+        Font fontRegular;
 
         /// <summary>
         /// Konstruktor wydruku.
@@ -28,6 +31,8 @@ namespace LanteNo.Wydruk
         {
             styleTabeli = ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.getStylTabel(typTabeli);
             stylWstepu.font = new Font("Arial", 5);
+            fontBold = new Font(PrintTitlePage.czcionkaSmall, FontStyle.Bold);
+            fontRegular = new Font(PrintTitlePage.czcionkaSize_8, FontStyle.Regular);
 
             data = Program.protokol.Zalaczniki.LoadAttachmentDictionary(ZalcznikiType.EVSE, _TREk_1_ID);
             SetTypeColumn();
@@ -93,6 +98,8 @@ namespace LanteNo.Wydruk
 
             if (PrintRows() == false)
                 return false;
+            fontBold.Dispose();
+            fontRegular.Dispose();
             return true;
 
         }
@@ -103,13 +110,13 @@ namespace LanteNo.Wydruk
 
 
             text.text = Program.Lang.ReadStringFromValue(GroupName.ControlEVSE.ToString(), GroupItem.pageDeviceType.ToString(), "Text", "pageDeviceType").Replace('\n', ' ');
-            text.font = new Font(PrintTitlePage.czcionkaSmall, FontStyle.Bold);
+            text.font = fontBold;
             CursorY = PrintText(obszarZadruku.X, CursorY, text, PrintInstruction.BorderTyp.Empty, 0, 0);
 
             // Rodzaj urządzenia:
             text.text = Program.Lang.ReadString(GroupName.ControlEVSE.ToString(), GroupItem.labelDeviceType.ToString(), GroupItem.labelDeviceType.ToString());
             text.text += getValue("DeviceType.Value");
-            text.font = new Font(PrintTitlePage.czcionkaSize_8, FontStyle.Regular);
+            text.font = fontRegular;
             CursorY = PrintText(obszarZadruku.X + 10, CursorY, text, PrintInstruction.BorderTyp.Empty, 0, 0);
 
             //Typ
@@ -128,11 +135,11 @@ namespace LanteNo.Wydruk
 
 
             text.text = Program.Lang.ReadStringFromValue(GroupName.ControlEVSE.ToString(), GroupItem.pagePlugPointers.ToString(), "Text", "pagePlugPointers").Replace('\n', ' ');
-            text.font = new Font(PrintTitlePage.czcionkaSmall, FontStyle.Bold);
+            text.font = fontBold;
             CursorY = PrintText(obszarZadruku.X, CursorY, text, PrintInstruction.BorderTyp.Empty, 0, 0);
 
             text.text = Program.Lang.ReadString(GroupName.ControlEVSE.ToString(), GroupItem.labelChargingPointsCount.ToString(), GroupItem.labelChargingPointsCount.ToString());
-            text.font = new Font(PrintTitlePage.czcionkaSize_8, FontStyle.Regular);
+            text.font = fontRegular;
             text.text += getValue("ChargingPointsCount.Value");
             CursorY = PrintText(obszarZadruku.X + 10, CursorY, text, PrintInstruction.BorderTyp.Empty, 0, 0);
             CursorY += 10;
@@ -148,9 +155,19 @@ namespace LanteNo.Wydruk
                 for (int i = printsCounts; i < pointCounts; i++)
                 {
                     string key = "elv_point_properties_control_" + i;
-                    string point = data[key];
-                    // Parsowanie JSON do obiektu PointConfig
-                    PointConfig pointConfig = JsonConvert.DeserializeObject<PointConfig>(point);
+                    PointConfig pointConfig;
+                    try
+                    {
+                        string point = data[key];
+                        // Parsowanie JSON do obiektu PointConfig
+                        pointConfig = JsonConvert.DeserializeObject<PointConfig>(point);
+                    }
+                    catch (Exception ex)
+                    {
+                        System.Diagnostics.Debug.WriteLine(ex);
+                        printsCounts++;
+                        continue;
+                    }
                     if (PrintPoint(pointConfig, i + 1) == false)
                     {
                         return false;
@@ -173,14 +190,14 @@ namespace LanteNo.Wydruk
 
             //Parametry Punktu 
             text.text = Program.Lang.ReadString(GroupName.ControlEVSE.ToString(), GroupItem.labelPointParametersTitle.ToString(), GroupItem.labelPointParametersTitle.ToString()) + " " + number;
-            text.font = new Font(PrintTitlePage.czcionkaSmall, FontStyle.Bold);
+            text.font = fontBold;
             CursorY = PrintText(obszarZadruku.X, CursorY, text);
 
 
             // Identyfikator EIPA:
             text.text = Program.Lang.ReadString(GroupName.ControlEVSE.ToString(), GroupItem.labelEipaIdendity.ToString(), GroupItem.labelEipaIdendity.ToString());
             text.text += " " + (string.IsNullOrEmpty(config.textBoxEipaIdendity) ? "---" : config.textBoxEipaIdendity);
-            text.font = new Font(PrintTitlePage.czcionkaSize_8, FontStyle.Regular);
+            text.font = fontRegular;
             CursorY = PrintText(obszarZadruku.X + 10, CursorY, text);
 
             //Zakres napięć wyjściowy
@@ -234,13 +251,13 @@ namespace LanteNo.Wydruk
             // Parametry wejściowe:
 
             text.text = Program.Lang.ReadStringFromValue(GroupName.ControlEVSE.ToString(), GroupItem.pageParameterInput.ToString(), "Text", "pageParameterInput").Replace('\n', ' ');
-            text.font = new Font(PrintTitlePage.czcionkaSmall, FontStyle.Bold);
+            text.font = fontBold;
             CursorY = PrintText(obszarZadruku.X, CursorY, text, PrintInstruction.BorderTyp.Empty, 0, 0);
 
             // Moc wejściowa:
             text.text = Program.Lang.ReadString(GroupName.ControlEVSE.ToString(), GroupItem.labelInputPower.ToString(), GroupItem.labelInputPower.ToString());
             text.text += " " + getValue("InputPower.Value");
-            text.font = new Font(PrintTitlePage.czcionkaSize_8, FontStyle.Regular);
+            text.font = fontRegular;
             CursorY = PrintText(obszarZadruku.X + 10, CursorY, text, PrintInstruction.BorderTyp.Empty, 0, 0);
 
             //Napięcie znamionowe sieci
@@ -263,13 +280,13 @@ namespace LanteNo.Wydruk
 
             PrintTextParameter text = new PrintTextParameter();
             text.text = Program.Lang.ReadStringFromValue(GroupName.ControlEVSE.ToString(), GroupItem.pageDiffrentInformation.ToString(), "Text", "pageDiffrentInformation").Replace('\n', ' ');
-            text.font = new Font(PrintTitlePage.czcionkaSmall, FontStyle.Bold);
+            text.font = fontBold;
             CursorY = PrintText(obszarZadruku.X, CursorY, text, PrintInstruction.BorderTyp.Empty, 0, 0);
 
             //IP
             text.text = Program.Lang.ReadString(GroupName.ControlEVSE.ToString(), GroupItem.labelIP.ToString(), GroupItem.labelIP.ToString());
             text.text += " " + getValue("IP.Value");
-            text.font = new Font(PrintTitlePage.czcionkaSize_8, FontStyle.Regular);
+            text.font = fontRegular;
             CursorY = PrintText(obszarZadruku.X + 10, CursorY, text, PrintInstruction.BorderTyp.Empty, 0, 0);
 
             //Wysokość
