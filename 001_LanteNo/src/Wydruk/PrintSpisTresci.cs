@@ -189,23 +189,28 @@ namespace LanteNo.Wydruk
 
                         format = new System.Drawing.StringFormat();
                         System.Drawing.SizeF number = BraroRa.Wydruki.PrintInstruction.TextSize(current.page.ToString(), font, new System.Drawing.SizeF(0, 0), format);
-                        System.Drawing.SizeF all_text = BraroRa.Wydruki.PrintInstruction.TextSize(current.text, font, new System.Drawing.SizeF(right - number.Width - 30, 0), format);
+                        System.Drawing.SizeF all_text = BraroRa.Wydruki.PrintInstruction.TextSize(current.text, font, new System.Drawing.SizeF(right - x - number.Width - 30, 0), format);
 
                         if (all_text.Height + BraroRa.Wydruki.PrintInstruction.CursorY > BraroRa.Wydruki.PrintInstruction.obszarZadruku.Bottom)
                         {
+                            font.Dispose();
+                            format.Dispose();
                             return false;//koniec strony
                         }
 
                         System.Drawing.RectangleF rectangleF = new System.Drawing.RectangleF(x, place_y, all_text.Width, all_text.Height);
-                        BraroRa.Wydruki.PrintInstruction.kartka.Graphics.DrawString(current.text, font, new System.Drawing.SolidBrush(System.Drawing.Color.Black), rectangleF, format);
+                        BraroRa.Wydruki.PrintInstruction.kartka.Graphics.DrawString(current.text, font, System.Drawing.Brushes.Black, rectangleF, format);
 
                         rectangleF = new System.Drawing.RectangleF(right - number.Width, place_y, number.Width, number.Height);
-                        BraroRa.Wydruki.PrintInstruction.kartka.Graphics.DrawString(current.page.ToString(), font, new System.Drawing.SolidBrush(System.Drawing.Color.Black), rectangleF, format);
+                        BraroRa.Wydruki.PrintInstruction.kartka.Graphics.DrawString(current.page.ToString(), font, System.Drawing.Brushes.Black, rectangleF, format);
 
                         System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.Black);
                         pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
                         pen.DashOffset = 10;
                         BraroRa.Wydruki.PrintInstruction.kartka.Graphics.DrawLine(pen, x + all_text.Width + 5, place_y + number.Height * 0.8f, right - number.Width - 5, place_y + number.Height * 0.8f);
+                        pen.Dispose();
+                        font.Dispose();
+                        format.Dispose();
 
                         BraroRa.Wydruki.PrintInstruction.CursorY += all_text.Height;
 
@@ -276,11 +281,13 @@ namespace LanteNo.Wydruk
 
                 if (all_text.Height + BraroRa.Wydruki.PrintInstruction.CursorY > BraroRa.Wydruki.PrintInstruction.obszarZadruku.Bottom)
                 {
+                    format.Dispose();
                     return false;//koniec strony
                 }
 
                 System.Drawing.RectangleF rectangleF = new System.Drawing.RectangleF(x, place_y, all_text.Width, all_text.Height);
-                BraroRa.Wydruki.PrintInstruction.kartka.Graphics.DrawString(text, font, new System.Drawing.SolidBrush(System.Drawing.Color.Black), rectangleF, format);
+                BraroRa.Wydruki.PrintInstruction.kartka.Graphics.DrawString(text, font, System.Drawing.Brushes.Black, rectangleF, format);
+                format.Dispose();
 
                 BraroRa.Wydruki.PrintInstruction.CursorY += all_text.Height;
                 currentZalacznik++;
