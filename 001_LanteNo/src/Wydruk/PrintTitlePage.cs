@@ -18,6 +18,7 @@ namespace LanteNo.Wydruk
         internal static Font czcionkaSmall = new Font("Arial", 10);
         internal static Font czcionkaMidle = new Font("Arial", 12);
         internal static Font czcionkaBig = new Font("Arial", 14);
+        private static Font czcionkaSmallBold = new Font(czcionkaSmall, FontStyle.Bold);
 
         internal static void PrintPage(out bool end)
         {
@@ -93,7 +94,7 @@ namespace LanteNo.Wydruk
             Dictionary<string, string> zalocznik = Program.protokol.Zalaczniki.LoadAttachmentDictionary(ZalcznikiType.Zalacznik1);
             PrintInstruction.CursorY += odstep;
             param.text = Program.Lang.ReadString("ControlZalacznik1", "labelTitle", "labelTitle");
-            param.font = new Font(czcionkaSmall, FontStyle.Bold);
+            param.font = czcionkaSmallBold;
             float tmpBottomY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, param, BorderTyp.Empty);
             param.font = czcionkaMaxSmall;
             PrintInstruction.CursorY += odstep+5;
@@ -252,7 +253,7 @@ namespace LanteNo.Wydruk
             txts.Insert(0, param);
             param = new PrintTextParameter();
             param.text = Program.Lang.ReadString("ControlZalacznik2", "labelTitle1", "labelTitle1");
-            param.font = new Font(czcionkaSmall, FontStyle.Bold);
+            param.font = czcionkaSmallBold;
             param.width_pix = szerokosci[0];
             param.format.LineAlignment = StringAlignment.Center;
             txts.Insert(0, param);
@@ -350,7 +351,7 @@ namespace LanteNo.Wydruk
             PrintInstruction.CursorY += odstep;
             param = new PrintInstruction.PrintTextParameter();
             param.text = Program.Lang.ReadString("ControlZalacznik2", "labelTitle2", "labelTitle2");
-            param.font = new Font(czcionkaSmall, FontStyle.Bold);
+            param.font = czcionkaSmallBold;
             param.width_pix = szerokosci[0];
             param.format.LineAlignment = StringAlignment.Center;
             PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, param, BorderTyp.Empty);
@@ -412,7 +413,7 @@ namespace LanteNo.Wydruk
             PrintInstruction.PrintLineW(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, PrintInstruction.obszarZadruku.Width, PrintInstruction.BorderTyp.Soft);
 
             param = new PrintInstruction.PrintTextParameter();
-            param.font = new Font(czcionkaSmall, FontStyle.Bold);
+            param.font = czcionkaSmallBold;
             param.text = Program.Lang.ReadString("ControlZalacznik2", "label2", "label2");
             PrintInstruction.CursorY += odstep;
             PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, param, BorderTyp.Empty);
@@ -436,7 +437,7 @@ namespace LanteNo.Wydruk
             PrintInstruction.CursorY += odstep;
             float topY = PrintInstruction.CursorY;
             PrintInstruction.PrintTextParameter param = new PrintInstruction.PrintTextParameter();
-            param.font = new Font(czcionkaSmall, FontStyle.Bold);
+            param.font = czcionkaSmallBold;
             param.text = Program.Lang.ReadString("ControlZalacznik3", "checkBox1", "checkBox1");
             // Wydruk zalacznika 3 z zaznaczonym checkCos powoduje wyswietlenie nieprawidlowego znaku. Nalezy uzywac funkcji PrintCheckBox.
             float bottom;
@@ -459,7 +460,7 @@ namespace LanteNo.Wydruk
             PrintInstruction.PrintLineW(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, PrintInstruction.obszarZadruku.Width, PrintInstruction.BorderTyp.Soft);
             PrintInstruction.CursorY += odstep;
 
-            param.font = new Font(czcionkaSmall, FontStyle.Bold);
+            param.font = czcionkaSmallBold;
             param.text = Program.Lang.ReadString("ControlZalacznik3", "label2", "label2");
             param.format.Alignment = StringAlignment.Near;
             PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, param, BorderTyp.Empty);
