@@ -130,6 +130,9 @@ namespace LanteNo.Wydruk
                 case 3:
                     text.text = "III";
                     break;
+                default:
+                    text.text = "";
+                    break;
 
             }
             PrintInstruction.CursorY = PrintInstruction.PrintLabelAndText(PrintInstruction.obszarZadruku.X + PrintInstruction.obszarZadruku.Width / 2, PrintInstruction.CursorY, headerText, text, PrintInstruction.obszarZadruku.Width / 2, PrintInstruction.BorderTyp.Empty, 0);
@@ -380,8 +383,9 @@ namespace LanteNo.Wydruk
                 using (MemoryStream ms = new MemoryStream(Convert.FromBase64String(attachmentUICurvel.Rows[i]["Image"] as string)))
                 {
                     var x = (Bitmap)Image.FromStream(ms);
+                    img = new Bitmap(x);
+                    x.Dispose();
                     ms.Close();
-                    img = x;
                 }
 
                 string description = attachmentUICurvel.Rows[i]["Description"] as string;
@@ -406,10 +410,12 @@ namespace LanteNo.Wydruk
 
                 if (PrintInstruction.obszarZadruku.Height - PrintInstruction.CursorY - Rectangle.Height - heigtTxt < 0)
                 {
+                    img.Dispose();
                     return false;
                 }
 
                 var rec2 = PrintInstruction.PrintProporionalImage(PrintInstruction.kartka.Graphics, img, Rectangle);
+                img.Dispose();
 
                 PrintInstruction.CursorY = rec2.Bottom;
 
@@ -445,8 +451,9 @@ namespace LanteNo.Wydruk
                 using (MemoryStream ms = new MemoryStream(Convert.FromBase64String(attachments.Rows[i]["Image"] as string)))
                 {
                     var x = (Bitmap)Image.FromStream(ms);
+                    img = new Bitmap(x);
+                    x.Dispose();
                     ms.Close();
-                    img = x;
                 }
 
                 string description = attachments.Rows[i]["Description"] as string;
@@ -471,10 +478,12 @@ namespace LanteNo.Wydruk
 
                 if (PrintInstruction.obszarZadruku.Height - PrintInstruction.CursorY - Rectangle.Height - heigtTxt < 0)
                 {
+                    img.Dispose();
                     return false;
                 }
 
                 var rec2 = PrintInstruction.PrintProporionalImage(PrintInstruction.kartka.Graphics, img, Rectangle);
+                img.Dispose();
 
                 PrintInstruction.CursorY = rec2.Bottom;
 
