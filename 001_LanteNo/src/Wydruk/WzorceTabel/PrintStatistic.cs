@@ -93,6 +93,7 @@ namespace LanteNo.Wydruk.WzorceTabel
                 styleTabeli = ((PE5ParametryDrukuClass)PrintInstruction.parametry).style.
                     getStylTabel(LanteNo.DastawcyDanych.Protocol.TableAndElements.NoTableTyp);
 
+                czcionkaTitlerow.Dispose();
                 czcionkaTitlerow = new Font(styleTabeli.CzcionkaTytul, FontStyle.Bold);
             }
         }
@@ -110,6 +111,10 @@ namespace LanteNo.Wydruk.WzorceTabel
                 podsumowanie.Dispose();
                 podsumowanie = null;
             }
+
+            czcionkaNormalRow.Dispose();
+            czcionkaTitlerow.Dispose();
+            czcionkaBig.Dispose();
 
             styleTabeli = null;
         }
@@ -237,7 +242,7 @@ namespace LanteNo.Wydruk.WzorceTabel
             }
             else
             {
-                wymaganaWysokosc = PrintInstruction.TextSize(text, styleTabeli.CzcionkaTytul, new SizeF(PrintInstruction.obszarZadruku.Width - newStart, 0f), format).Height ;
+                wymaganaWysokosc = PrintInstruction.TextSize(text, styleTabeli.CzcionkaPomiarow, new SizeF(PrintInstruction.obszarZadruku.Width - newStart, 0f), format).Height ;
             }
         }
 
@@ -270,13 +275,13 @@ namespace LanteNo.Wydruk.WzorceTabel
                 tPar.text = titleLp.ToString() + ". " + text;
                 tPar.color = styleTabeli.KolorNaglowkaText;
                 PrintInstruction.CursorY = PrintInstruction.CursorY + start;
-                PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, tPar, PrintInstruction.BorderTyp.Empty, wymaganaWysokosc, 0, false);
+                PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, tPar, PrintInstruction.BorderTyp.Empty, wymaganaWysokosc - start - start, 0, false);
                 PrintInstruction.CursorY = PrintInstruction.CursorY + start;
                 titleLp++;
             }
             else
             {
-                wymaganaWysokosc = PrintInstruction.TextSize(titleLp.ToString() + ". " + text, styleTabeli.CzcionkaTytul, new SizeF(PrintInstruction.obszarZadruku.Width, 0f), format).Height + start+start;
+                wymaganaWysokosc = PrintInstruction.TextSize(titleLp.ToString() + ". " + text, czcionkaTitlerow, new SizeF(PrintInstruction.obszarZadruku.Width, 0f), format).Height + start+start;
             }
         }
 
@@ -338,7 +343,7 @@ namespace LanteNo.Wydruk.WzorceTabel
                     format.Trimming = StringTrimming.Word;
                     format.LineAlignment = StringAlignment.Center;
 
-                    float wymaganaWysokosc = PrintInstruction.TextSize(text, styleTabeli.CzcionkaTytul, new SizeF(PrintInstruction.obszarZadruku.Width - newStart, 0f), format).Height;
+                    float wymaganaWysokosc = PrintInstruction.TextSize(text, styleTabeli.CzcionkaPomiarow, new SizeF(PrintInstruction.obszarZadruku.Width - newStart, 0f), format).Height;
                     //sprawdzenie czy jest miejsce w obszarze do druku
                     if (PrintInstruction.obszarZadruku.Bottom - PrintInstruction.CursorY >= wymaganaWysokosc)
                     {
