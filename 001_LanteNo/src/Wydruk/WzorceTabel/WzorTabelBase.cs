@@ -146,18 +146,18 @@ namespace LanteNo.Wydruk.WzorceTabel
                         if (splitedHeader.Length == 1)
                         {
                             //naglowek
-                            SizeF rozmiarNagl = PrintInstruction.TextSize(listaKolumn[iKolumna].headerText.TrimEnd('\n'), styleTabeli.CzcionkaNaglowka, new SizeF(listaKolumn[iKolumna].width, 0), format);
+                            SizeF rozmiarNagl = PrintInstruction.TextSize(table[i].TrimEnd('\n'), styleTabeli.CzcionkaNaglowka, new SizeF(listaKolumn[iKolumna].width, 0), format);
                             if (paint)
                             {
-                                if (rozmiarNagl.Height < wymaganaWysokosc)
-                                    rozmiarNagl.Height = wymaganaWysokosc;
+                                if (rozmiarNagl.Height < wymaganaWysokosc - pozX)
+                                    rozmiarNagl.Height = wymaganaWysokosc - pozX;
                                 if (rozmiarNagl.Width < listaKolumn[iKolumna].width)
                                     rozmiarNagl.Width = listaKolumn[iKolumna].width;
                                 PrintInstruction.PrintTextParameter p = new PrintInstruction.PrintTextParameter
                                 {
                                     font = styleTabeli.CzcionkaNaglowka,
                                     format = format,
-                                    text = listaKolumn[iKolumna].headerText.TrimEnd('\n'),
+                                    text = table[i].TrimEnd('\n'),
                                     width_pix = listaKolumn[iKolumna].width,
                                     color = styleTabeli.KolorNaglowkaText
                                 };
@@ -277,7 +277,7 @@ namespace LanteNo.Wydruk.WzorceTabel
                     }
                     else if (rowOnPage == 0)
                     {
-                        wymaganaWysokosc = PrintInstruction.obszarZadruku.Height - PrintInstruction.CursorY;
+                        wymaganaWysokosc = PrintInstruction.obszarZadruku.Bottom - PrintInstruction.CursorY;
                         if (wymaganaWysokosc < 0)
                             return false;
                         PrintTestRow(i, true, ref wymaganaWysokosc);
