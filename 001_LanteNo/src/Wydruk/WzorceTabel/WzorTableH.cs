@@ -128,6 +128,9 @@ namespace LanteNo.Wydruk.WzorceTabel
             }
 
             PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, legenda, PrintInstruction.BorderTyp.Empty);
+
+            foreach (PrintInstruction.PrintTextParameter p in legenda)
+                p.font.Dispose();
         }
 
 
