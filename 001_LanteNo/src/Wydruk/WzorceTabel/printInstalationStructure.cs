@@ -116,6 +116,12 @@ namespace LanteNo.Wydruk.WzorceTabel
                 rowHeight = null;
             }
 
+            if (czcionkaCell != null)
+            {
+                czcionkaCell.Dispose();
+                czcionkaCell = null;
+            }
+
             if (tabela != null)
             {
                 tabela = null;
@@ -165,6 +171,7 @@ namespace LanteNo.Wydruk.WzorceTabel
 
             tPar.text = Program.Lang.ReadString("ControlZalacznik4", "label2_2", "label2_2") + getValue(dane, "textBox2_3.Text", "---");
             cursorY2 = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X + startDrugiKolumna, cursorY2, tPar, PrintInstruction.BorderTyp.Empty, 0, 0, false);
+            tPar.font.Dispose();
 
             if (cursorY < cursorY2)
             {
@@ -358,7 +365,7 @@ namespace LanteNo.Wydruk.WzorceTabel
                     return false;
                 }
 
-                if (testPoint.X + columnWidth[col_row.X] > PrintInstruction.obszarZadruku.Right)
+                if (testPoint.X > PrintInstruction.obszarZadruku.X && testPoint.X + columnWidth[col_row.X] > PrintInstruction.obszarZadruku.Right)
                 {
                     testPoint.Y += rowHeight[col_row.Y];
                     col_row.Y = col_row.Y + 1;
