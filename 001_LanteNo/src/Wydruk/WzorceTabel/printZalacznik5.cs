@@ -16,6 +16,7 @@ namespace LanteNo.Wydruk.WzorceTabel
         private TableStylSetting styleTabeli;
         private System.Data.DataTable ocenaText;
         private int currentRow;
+        private int wierszBezMiejsca = -1;
 
         internal printZalacznik5(Int64 idElement)
         {
@@ -91,6 +92,7 @@ namespace LanteNo.Wydruk.WzorceTabel
                 SizeF WymiaryKomorki = PrintInstruction.TextSize(tekst, this.styleTabeli.CzcionkaTytul, new SizeF(PrintInstruction.obszarZadruku.Width, 0), drawFormat);
                 wymaganaWysokosc = WymiaryKomorki.Height;
             }
+            drawFormat.Dispose();
         }
 
         private void PrintTestRow(bool print, ref float wymaganaWysokosc1, ref float wymaganaWysokosc2)
@@ -206,9 +208,10 @@ namespace LanteNo.Wydruk.WzorceTabel
                 if (wymaganaWysokosc1 < rozmiar.Height)
                     wymaganaWysokosc1 = rozmiar.Height;
 
-                rozmiar = PrintInstruction.TextSize(tekstUwagi, this.styleTabeli.CzcionkaPomiarow, new SizeF(obszarZadruku.Width, 0), drawFormat);
+                rozmiar = PrintInstruction.TextSize(tekstUwagi, this.styleTabeli.CzcionkaPomiarow, new SizeF(obszarZadruku.Width - this.szerokoscKolumn[0], 0), drawFormat);
                 wymaganaWysokosc2 = rozmiar.Height;
             }
+            drawFormat.Dispose();
         }
 
         private bool PrintRows()
@@ -234,14 +237,17 @@ namespace LanteNo.Wydruk.WzorceTabel
                     float wymaganaWysokosc2 = 0;
 
                     PrintTestRow(false, ref wymaganaWysokosc1, ref wymaganaWysokosc2);
-                    if (PrintInstruction.CursorY < PrintInstruction.obszarZadruku.Bottom - wymaganaWysokosc1 - wymaganaWysokosc2)
+                    if (PrintInstruction.CursorY < PrintInstruction.obszarZadruku.Bottom - wymaganaWysokosc1 - wymaganaWysokosc2 || this.currentRow == wierszBezMiejsca)
                     {
                         PrintTestRow(true, ref wymaganaWysokosc1, ref wymaganaWysokosc2);
                         PrintInstruction.CursorY += wymaganaWysokosc1 + wymaganaWysokosc2;
                         this.currentRow++;
                     }
                     else
+                    {
+                        wierszBezMiejsca = this.currentRow;
                         return false;
+                    }
                 }
             }
 
