@@ -72,6 +72,7 @@ namespace LanteNo.Wydruk.WzorceTabel
 
         private bool PrintRows()
         {
+            int pierwszyWiersz = this.startRow;
             for (int i = this.startRow; i < tabelaUwag.Rows.Count; i++)
             {
                 this.startRow = i;
@@ -83,7 +84,7 @@ namespace LanteNo.Wydruk.WzorceTabel
                         {
                             float wymaganaWysokosc = 0;
                             PrintTitleRow(i, false, ref wymaganaWysokosc);
-                            if (obszarZadruku.Bottom - PrintInstruction.CursorY < wymaganaWysokosc)
+                            if (obszarZadruku.Bottom - PrintInstruction.CursorY < wymaganaWysokosc && i > pierwszyWiersz)
                                 return false;
                             else
                             {
@@ -96,7 +97,7 @@ namespace LanteNo.Wydruk.WzorceTabel
                         {
                             float wymaganaWysokosc = 0;
                             PrintMiniTitleRow(i, false, ref wymaganaWysokosc);
-                            if (obszarZadruku.Bottom - PrintInstruction.CursorY < wymaganaWysokosc)
+                            if (obszarZadruku.Bottom - PrintInstruction.CursorY < wymaganaWysokosc && i > pierwszyWiersz)
                                 return false;
                             else
                             {
@@ -109,7 +110,7 @@ namespace LanteNo.Wydruk.WzorceTabel
                         {
                             float wymaganaWysokosc = 0;
                             PrintTestRow(i, false, ref wymaganaWysokosc);
-                            if (obszarZadruku.Bottom - PrintInstruction.CursorY < wymaganaWysokosc)
+                            if (obszarZadruku.Bottom - PrintInstruction.CursorY < wymaganaWysokosc && i > pierwszyWiersz)
                                 return false;
                             else
                             {
