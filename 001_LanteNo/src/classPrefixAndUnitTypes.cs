@@ -7,13 +7,13 @@ public enum EnumPrefix : int
     G = 9,
     M = 6,
     k = 3,
-    d = 2,
+    d = -1,
 
     NaN = 0,
 
     m = -3,
-    n = -6,
-    μ = -9,
+    n = -9,
+    μ = -6,
     p = -12
 }
 
