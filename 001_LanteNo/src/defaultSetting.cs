@@ -58,7 +58,7 @@ internal class defaultSetting : IDisposable
                 break;
             case Directory.Application:
             default:
-                path = Path.GetDirectoryName(Application.ExecutablePath);
+                path = Path.GetDirectoryName(Application.ExecutablePath) + Path.DirectorySeparatorChar;
                 break;
         }
         return path;
