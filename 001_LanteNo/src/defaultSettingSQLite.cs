@@ -114,6 +114,10 @@ class defaultSettingSQLite : IDisposable
         {
             return false;
         }
+        finally
+        {
+            command.Dispose();
+        }
     }
 
     /// <summary>
@@ -170,10 +174,13 @@ class defaultSettingSQLite : IDisposable
                 return false;
 
 
-            var command = new SQLiteCommand { CommandText = "SELECT COUNT(*) FROM sqlite_master WHERE name=@name", Parameters = { { "@name", DbType.String, 255 } } };
-            command.Parameters["@name"].Value = tableName;
-            command.Connection = _connection;
-            var result = command.ExecuteScalar();
+            object result;
+            using (var command = new SQLiteCommand { CommandText = "SELECT COUNT(*) FROM sqlite_master WHERE name=@name", Parameters = { { "@name", DbType.String, 255 } } })
+            {
+                command.Parameters["@name"].Value = tableName;
+                command.Connection = _connection;
+                result = command.ExecuteScalar();
+            }
             if (result == null)
                 return false;
             if (result.ToString() == "0")
@@ -230,7 +237,8 @@ class defaultSettingSQLite : IDisposable
     internal virtual void ClearSetting()
     {
         TransactionStart();
-        new SQLiteCommand { CommandText = "DROP TABLE `" + tableName + "`", Connection = _connection }.ExecuteNonQuery();
+        using (var command = new SQLiteCommand { CommandText = "DROP TABLE `" + tableName + "`", Connection = _connection })
+            command.ExecuteNonQuery();
         Thread.Sleep(500);
         BuildStructureIfNeed();
         Thread.Sleep(500);
@@ -425,8 +433,8 @@ class defaultSettingSQLite : IDisposable
         // Begin a transaction
         try
         {
-            var command = new SQLiteCommand { Connection = _connection, CommandText = " BEGIN TRANSACTION;" };
-            command.ExecuteNonQuery();
+            using (var command = new SQLiteCommand { Connection = _connection, CommandText = " BEGIN TRANSACTION;" })
+                command.ExecuteNonQuery();
             transactionIsHold = true;
         }
         catch (Exception ex)
@@ -440,8 +448,8 @@ class defaultSettingSQLite : IDisposable
         if (!transactionIsHold) return;
         try
         {
-            var command = new SQLiteCommand { Connection = _connection, CommandText = " END TRANSACTION;" };
-            command.ExecuteNonQuery();
+            using (var command = new SQLiteCommand { Connection = _connection, CommandText = " END TRANSACTION;" })
+                command.ExecuteNonQuery();
             transactionIsHold = false;
         }
         catch (Exception ex)
@@ -455,8 +463,8 @@ class defaultSettingSQLite : IDisposable
         if (!transactionIsHold) return;
         try
         {
-            var command = new SQLiteCommand { Connection = _connection, CommandText = "ROLLBACK TRANSACTION;" };
-            command.ExecuteNonQuery();
+            using (var command = new SQLiteCommand { Connection = _connection, CommandText = "ROLLBACK TRANSACTION;" })
+                command.ExecuteNonQuery();
             transactionIsHold = false;
         }
         catch (Exception ex)
