@@ -104,16 +104,18 @@ class defaultSettingSQLite1 : IDisposable
 
     private bool intefrityCheck(SQLiteConnection connection)
     {
-        var command = new SQLiteCommand();
-        command.Connection = connection;
-        command.CommandText = "pragma integrity_check";
-        try
+        using (var command = new SQLiteCommand())
         {
-            return String.Equals(command.ExecuteScalar().ToString(), "ok", StringComparison.OrdinalIgnoreCase);
-        }
-        catch (Exception)
-        {
-            return false;
+            command.Connection = connection;
+            command.CommandText = "pragma integrity_check";
+            try
+            {
+                return String.Equals(command.ExecuteScalar().ToString(), "ok", StringComparison.OrdinalIgnoreCase);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
     }
 
@@ -154,10 +156,13 @@ class defaultSettingSQLite1 : IDisposable
                 return false;
 
 
-            var command = new SQLiteCommand { CommandText = "SELECT COUNT(*) FROM sqlite_master WHERE name=@name", Parameters = { { "@name", DbType.String, 255 } } };
-            command.Parameters["@name"].Value = tableName;
-            command.Connection = _connection;
-            var result = command.ExecuteScalar();
+            object result;
+            using (var command = new SQLiteCommand { CommandText = "SELECT COUNT(*) FROM sqlite_master WHERE name=@name", Parameters = { { "@name", DbType.String, 255 } } })
+            {
+                command.Parameters["@name"].Value = tableName;
+                command.Connection = _connection;
+                result = command.ExecuteScalar();
+            }
             if (result == null)
                 return false;
             if (result.ToString() == "0")
@@ -210,7 +215,8 @@ class defaultSettingSQLite1 : IDisposable
     internal virtual void ClearSetting()
     {
         TransactionStart();
-        new SQLiteCommand { CommandText = "DROP TABLE `" + tableName + "`", Connection = _connection }.ExecuteNonQuery();
+        using (var command = new SQLiteCommand { CommandText = "DROP TABLE `" + tableName + "`", Connection = _connection })
+            command.ExecuteNonQuery();
         Thread.Sleep(500);
         BuildStructureIfNeed();       
         Thread.Sleep(500);
@@ -399,8 +405,8 @@ class defaultSettingSQLite1 : IDisposable
         // Begin a transaction
         try
         {
-            var command = new SQLiteCommand { Connection = _connection, CommandText = " BEGIN TRANSACTION;" };
-            command.ExecuteNonQuery();
+            using (var command = new SQLiteCommand { Connection = _connection, CommandText = " BEGIN TRANSACTION;" })
+                command.ExecuteNonQuery();
             transactionIsHold = true;
         }
         catch (Exception ex)
@@ -414,8 +420,8 @@ class defaultSettingSQLite1 : IDisposable
         if (!transactionIsHold) return;
         try
         {
-            var command = new SQLiteCommand { Connection = _connection, CommandText = " END TRANSACTION;" };
-            command.ExecuteNonQuery();
+            using (var command = new SQLiteCommand { Connection = _connection, CommandText = " END TRANSACTION;" })
+                command.ExecuteNonQuery();
             transactionIsHold = false;
         }
         catch (Exception ex)
@@ -429,8 +435,8 @@ class defaultSettingSQLite1 : IDisposable
         if (!transactionIsHold) return;
         try
         {
-            var command = new SQLiteCommand { Connection = _connection, CommandText = "ROLLBACK TRANSACTION;" };
-            command.ExecuteNonQuery();
+            using (var command = new SQLiteCommand { Connection = _connection, CommandText = "ROLLBACK TRANSACTION;" })
+                command.ExecuteNonQuery();
             transactionIsHold = false;
         }
         catch (Exception ex)
