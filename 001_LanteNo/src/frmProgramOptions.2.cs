@@ -75,6 +75,7 @@ namespace LanteNo
                 Program.bazaDanych = null;
                 Program.adminProgramSetting.Dispose();
                 Program.adminProgramSetting = null;
+                string noSpecialAccountMsg = Program.interfaceLang.ReadString(Name, "noSpecialAccount", "noSpecialAccount");
                 Program.interfaceLang = null;
                 if(pictureBoxLogo.Image != null)
                 {
@@ -99,7 +100,7 @@ namespace LanteNo
                 catch (Exception ex)
                 {
                     Logger.WriteError("frmProgramOptions.buttonClearProgramData_Click:" + ex.Message, true);
-                    MessageBoxEx.ShowMessage(this, Program.interfaceLang.ReadString(Name, "noSpecialAccount", "noSpecialAccount"), Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBoxEx.ShowMessage(this, noSpecialAccountMsg, Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 Thread.Sleep(500);
                 Application.DoEvents();
@@ -159,7 +160,7 @@ namespace LanteNo
             {
                 string path = folderBrowserDialog.SelectedPath; ;
                 if (!path.EndsWith(Path.DirectorySeparatorChar.ToString())) path += Path.DirectorySeparatorChar;
-                textBoxManualPath.Text = folderBrowserDialog.SelectedPath;
+                textBoxManualPath.Text = path;
                 isModified(); mustRestart = true;
             }
         }
@@ -254,7 +255,7 @@ namespace LanteNo
                 checkBoxAutoUpdate.Checked = isEnable;
             }
 
-            checkBoxCompatibleWithMPI530.Checked = true;
+            checkBoxCompatibleWithMPI530.Checked = Program.bazaDanych.userProgramSetting.CompatibleWithMPI530;
             _InterfacePageModify = false;
         }
         
@@ -309,7 +310,7 @@ namespace LanteNo
             tableLayoutPanelHeaders.BackColor = Program.kryptonManager.GlobalPalette.GetBackColor1(PaletteBackStyle.FormMain, PaletteState.Normal);
             checkBoxUseUserPaletteStyle.Checked = Program.bazaDanych.userProgramSetting.GetValue(userProgramSettingClass.settingElement.UseUserPrintStyle, false);
             LoadStylSetting();
-            _InterfacePageModify = false;
+            _PrintStylePageModify = false;
         }
 
         private void LoadStylSetting()
