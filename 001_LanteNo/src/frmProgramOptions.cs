@@ -281,8 +281,8 @@ namespace LanteNo
         {
             this.Cursor = Cursors.WaitCursor;
 
-            SaveProtocolTab();
-            SaveAdminTab();
+            if (pageProtocol.Visible) SaveProtocolTab();
+            if (pageAdminSetting.Visible) SaveAdminTab();
             SavePageUStawieniaEtykie();
             SaveInterfaceTab();
             SavePrintStylePage();
@@ -357,6 +357,7 @@ namespace LanteNo
 
             if (logoModify)
             {
+                this.pictureBoxLogo.Image?.Dispose();
                 this.pictureBoxLogo.Image = null;
                 GC.Collect();
                 Application.DoEvents();
@@ -423,6 +424,11 @@ namespace LanteNo
             {
                 try
                 {
+                    if (pictureBoxLogo.Image != null)
+                    {
+                        pictureBoxLogo.Image.Dispose();
+                        pictureBoxLogo.Image = null;
+                    }
                     pictureBoxLogo.Image = Image.FromFile(openFileDialog.FileName);
                     labelImagePath.Text = openFileDialog.FileName;
                     buttonDefaultImageLogo.Enabled = true;
