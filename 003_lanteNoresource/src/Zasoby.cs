@@ -29,7 +29,8 @@ namespace lanteNo.resource
             Stream manifestResourceStream = Zasoby.assembly.GetManifestResourceStream(nazwa);
             if (manifestResourceStream != null)
             {
-                image = Image.FromStream(manifestResourceStream);
+                using (Image obraz = Image.FromStream(manifestResourceStream))
+                    image = new Bitmap(obraz);
                 manifestResourceStream.Close();
                 manifestResourceStream.Dispose();
             }
