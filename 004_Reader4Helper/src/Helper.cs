@@ -93,7 +93,8 @@ namespace Reader4Helper
             Stream fNot = assembly.GetManifestResourceStream(nazwa);
             if (null != fNot)
             {
-                f = Image.FromStream(fNot);
+                using (Image tmp = Image.FromStream(fNot))
+                    f = new Bitmap(tmp);
                 fNot.Close();
                 fNot.Dispose();
             }
