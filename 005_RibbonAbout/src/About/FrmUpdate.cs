@@ -104,15 +104,18 @@ namespace About
             {
                 try
                 {
+                    adresPom.Clear();
                     HttpWebRequest zapytanie = (HttpWebRequest)WebRequest.Create(link);
                     zapytanie.Proxy = WebRequest.DefaultWebProxy;
                     zapytanie.Timeout = 5000;
-                    StreamReader odpowiedz = new StreamReader(zapytanie.GetResponse().GetResponseStream(), Encoding.UTF8);
-                    while (!odpowiedz.EndOfStream)
+                    using (WebResponse odpowiedzWeb = zapytanie.GetResponse())
+                    using (StreamReader odpowiedz = new StreamReader(odpowiedzWeb.GetResponseStream(), Encoding.UTF8))
                     {
-                        adresPom.Append(odpowiedz.ReadLine());
+                        while (!odpowiedz.EndOfStream)
+                        {
+                            adresPom.Append(odpowiedz.ReadLine());
+                        }
                     }
-                    odpowiedz.Close(); // frees the connection for the next request (two per server)
 
                     adres = adresPom.ToString();
                     break;
@@ -202,6 +205,11 @@ namespace About
         {
             lang = ValidateLangForProgram(lang, program);
             string adres = domainName + "download.php?grupa=" + program.ToString();
+            if (!string.IsNullOrEmpty(lang))
+            {
+                adres = adres + "_" + lang;
+            }
+
             adres += "&version=true";
 
             lastURL = lastURL + "\n" + adres;
