@@ -165,7 +165,7 @@ namespace RibbonAbout
                 if (!Directory.Exists(Path.GetDirectoryName(CurrentPublicDataDirectory + destinationFile)))
                 {
                     Directory.CreateDirectory(Path.GetDirectoryName(CurrentPublicDataDirectory + destinationFile));
-                    SetFileAttributes(Path.GetDirectoryName(CurrentPublicDataDirectory + destinationFile));
+                    SetDirectoryAttributes(Path.GetDirectoryName(CurrentPublicDataDirectory + destinationFile));
                 }
                 File.Copy(sourceFile, CurrentPublicDataDirectory + destinationFile);
                 SetFileAttributes(CurrentPublicDataDirectory + destinationFile);
