@@ -134,8 +134,8 @@ namespace RibbonAbout
 		    String temp = langfile.ReadString(Section, MenuItem.Name, "");
 		    if (temp.Length > 0)
 			    MenuItem.Text = temp;
-		    foreach (ToolStripMenuItem mi in MenuItem.DropDownItems)
-				AutoReadToolStripMenuItem(mi, Section);
+		    foreach (ToolStripItem mi in MenuItem.DropDownItems)
+				if (mi is ToolStripMenuItem) AutoReadToolStripMenuItem((ToolStripMenuItem)mi, Section);
         }
 
 	    /// <summary>
@@ -169,8 +169,8 @@ namespace RibbonAbout
             String temp = langfile.ReadString(XmlSection, MenuItem.Name, "");
             if (temp.Length > 0)
                 MenuItem.Text = temp;
-            foreach (ToolStripMenuItem mi in MenuItem.DropDownItems)
-                ReadForToolStripMenuItem(mi, XmlSection);
+            foreach (ToolStripItem mi in MenuItem.DropDownItems)
+                if (mi is ToolStripMenuItem) ReadForToolStripMenuItem((ToolStripMenuItem)mi, XmlSection);
         }
 
         internal void ReadForToolStrip(ToolStrip toolStrip, string Section)
