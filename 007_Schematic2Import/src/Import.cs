@@ -39,13 +39,15 @@ namespace Schematic2Import
         {
             if (File.Exists(filename))
             { 
-                Diagram diagram = new Diagram();
-                diagram.LoadBinary(filename);
+                using (Diagram diagram = new Diagram())
+                {
+                    diagram.LoadBinary(filename);
 
-                HidePorts(diagram.Model.Nodes); // hide all ports so that preview image is " nicer "
-                CreateElementsDatatable();
-                FillElementsDataTable(diagram.Model.Nodes);
-                diagramPreview = diagram.ExportDiagramAsImage(false); // export preview image of diagram
+                    HidePorts(diagram.Model.Nodes); // hide all ports so that preview image is " nicer "
+                    CreateElementsDatatable();
+                    FillElementsDataTable(diagram.Model.Nodes);
+                    diagramPreview = diagram.ExportDiagramAsImage(false); // export preview image of diagram
+                }
             }
         }
 

@@ -29,7 +29,7 @@ namespace Syncfusion.Windows.Forms.Diagram
 
 namespace Syncfusion.Windows.Forms.Diagram.Controls
 {
-    public class Diagram
+    public class Diagram : System.ComponentModel.Component
     {
         public Model Model { get; } = new Model();
 
