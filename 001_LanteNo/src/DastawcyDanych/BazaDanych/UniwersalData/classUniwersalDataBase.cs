@@ -190,7 +190,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.UniwersalData
 
         private void UpateIfNeed()
         {
-            if (thisFileVersion == programFilesFileVersion)
+            if (thisFileVersion >= programFilesFileVersion)
             {
                 return;
             }
@@ -212,6 +212,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.UniwersalData
                 {
                     Logger.WriteError("classUniwersalDataBase.UpateIfNeed:" + ex.Message, true);
                     KryptonMessageBox.Show("classUniwersalDataBase.UpateIfNeed:" + ex.Message);
+                    if (_connection.State != ConnectionState.Open) _connection.Open();
                 }
             }
             if (thisFileVersion < 4)
