@@ -184,7 +184,7 @@ namespace LanteNo.DastawcyDanych.Protocol
         {
             MemoryStream memStream = new MemoryStream();
             obraz.Save(memStream, ImageFormat.Png);
-            byte[] array = memStream.GetBuffer();
+            byte[] array = memStream.ToArray();
             return InsertFile(key, options, name, description, array, undoString);
         }
 
@@ -580,7 +580,7 @@ namespace LanteNo.DastawcyDanych.Protocol
             if (fullScreen) options.Add(optionsEnum.FullScreen);
             MemoryStream memStream = new MemoryStream();
             obrazek.Save(memStream, ImageFormat.Png);
-            byte[] array = memStream.GetBuffer();
+            byte[] array = memStream.ToArray();
             return ReplaceElement(zalacznikID, key, options, name, description, array,null, undoString);
         }
 
