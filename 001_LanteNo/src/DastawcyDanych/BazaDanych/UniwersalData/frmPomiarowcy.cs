@@ -139,7 +139,7 @@ namespace LanteNo.DastawcyDanych.BazaDanych.UniwersalData
                         var stream = new MemoryStream();
                         bmp.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
                         bmp.Dispose();
-                        dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = stream.GetBuffer();
+                        dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = stream.ToArray();
                     }
                 }
             }
