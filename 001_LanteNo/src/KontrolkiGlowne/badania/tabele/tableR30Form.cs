@@ -3,6 +3,7 @@ using HereMaps;
 using Reader5;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using static LanteNo.DastawcyDanych.BazaDanych.PunktyPomiarowe.classPunktyPomiarowe;
@@ -220,7 +221,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                     protocolTable.ReLoadRow();
 
                     dataGridView.Rows.Add(_daneQuerry.Count);
-                    dataGridView.CurrentCell = dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[dataGridView.CurrentCell.ColumnIndex];
+                    dataGridView.CurrentCell = dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[dataGridView.CurrentCell?.ColumnIndex ?? dataGridView.Columns.Cast<DataGridViewColumn>().First(k => k.Visible).Index];
                     dataGridView.ClearSelection();
                     dataGridView.CurrentRow.Selected = true;
                 }
@@ -393,7 +394,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                     protocolTable.ReLoadRow();
 
 
-                    if (dataGridView.Rows.Count == 0)
+                    if (dataGridView.CurrentCell == null || dataGridView.Rows.Count == 0)
                     {
                         dataGridView.Rows.Add(_daneQuerry.Count);
                         dataGridView.CurrentCell = dataGridView.FirstDisplayedCell;
@@ -527,7 +528,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                                     _daneQuerryForNewRow[n - _daneQuerry.Count].Add("TAB_Fuse", Program.Lang.ReadString("frmFuses", "defaultFuseName", "Fuse"));
                                                 }
 
-                                                if (!Program.bazaDanych.Bezpieczniki.checkFuseExist(_daneQuerryForNewRow[n - _daneQuerry.Count]["TAB_Fuse"].ToString(), _daneQuerryForNewRow[n - _daneQuerry.Count][p.Key].ToString(), DastawcyDanych.BazaDanych.FuseType.Przetezeniowy))
+                                                if (_daneQuerryForNewRow[n - _daneQuerry.Count].ContainsKey("TAB_Fuse") && !Program.bazaDanych.Bezpieczniki.checkFuseExist(_daneQuerryForNewRow[n - _daneQuerry.Count]["TAB_Fuse"].ToString(), _daneQuerryForNewRow[n - _daneQuerry.Count][p.Key].ToString(), DastawcyDanych.BazaDanych.FuseType.Przetezeniowy))
                                                 {
                                                     List<string> wartosci = new List<string>();
                                                     wartosci.Add(_daneQuerryForNewRow[n - _daneQuerry.Count][p.Key].ToString());
@@ -571,7 +572,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                                     _daneQuerry[n].Add("TAB_Fuse", Program.Lang.ReadString("frmFuses", "defaultFuseName", "Fuse"));
                                                 }
 
-                                                if (!Program.bazaDanych.Bezpieczniki.checkFuseExist(_daneQuerry[n]["TAB_Fuse"].ToString(), _daneQuerry[n][p.Key].ToString(), DastawcyDanych.BazaDanych.FuseType.Przetezeniowy))
+                                                if (_daneQuerry[n].ContainsKey("TAB_Fuse") && !Program.bazaDanych.Bezpieczniki.checkFuseExist(_daneQuerry[n]["TAB_Fuse"].ToString(), _daneQuerry[n][p.Key].ToString(), DastawcyDanych.BazaDanych.FuseType.Przetezeniowy))
                                                 {
                                                     List<string> wartosci = new List<string>();
                                                     wartosci.Add(_daneQuerry[n][p.Key].ToString());
@@ -599,7 +600,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                         if (!wstawiono)
                         {
                             if (n >= _daneQuerry.Count) _daneQuerryForNewRow.RemoveAt(n - _daneQuerry.Count);
-                            else _daneQuerry.RemoveAt(n);
+                            else _daneQuerry[n].Remove(protocolTable.SpecyficzneKolumny.ColumnRowInfo);
                         }
 
                     }
@@ -634,6 +635,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             catch (Exception e)
             {
                 Logger.WriteError("ParentTableForm.NadpiszPomiarClick:" + e.Message, true);
+                dataGridView.ResumeLayout();
+                this.Cursor = Cursors.Default;
             }
         }
 
