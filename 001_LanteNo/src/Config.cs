@@ -805,7 +805,10 @@ namespace LanteNo
 
         public static System.Drawing.Image MakeColorImageToGrayscale(System.Drawing.Image original)
         {
-            return MakeColorImageToGrayscale(new System.Drawing.Bitmap(original));
+            System.Drawing.Bitmap kopia = new System.Drawing.Bitmap(original);
+            System.Drawing.Bitmap szary = MakeColorImageToGrayscale(kopia);
+            if (szary != kopia) kopia.Dispose();
+            return szary;
         }
 
         public static System.Drawing.Image ResizeProportionalImage(System.Drawing.Image imgToResize, System.Drawing.Size size)
