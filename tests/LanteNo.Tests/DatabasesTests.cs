@@ -262,6 +262,24 @@ namespace LanteNo.Tests
                     grid.CurrentCell = grid.Rows[0].Cells["CHA_100"];
                     var plot = Find<ZedGraph.ZedGraphControl>(table, "wykres");
                     Assert.Equal(6, plot.GraphPane.CurveList.Single().Points.Count);
+
+                    // the clear window's own button (not a command) leaves the fuses as they are
+                    var fuses = new LanteNo.DastawcyDanych.BazaDanych.Fuses.frmFuses();
+                    var timer = new Timer { Interval = 200 };
+                    timer.Tick += (s, e) =>
+                    {
+                        var dialog = Application.OpenForms.OfType<VisualTaskDialog>().FirstOrDefault();
+                        if (dialog == null) return;
+                        timer.Stop();
+                        Button common = null;
+                        void Search(Control c) { foreach (Control k in c.Controls) { if (k is Button b && !(k is KryptonButton)) common = b; Search(k); } }
+                        Search(dialog);
+                        common.PerformClick();
+                    };
+                    timer.Start();
+                    Handler(fuses, "itemClear_Click");
+                    fuses.Dispose();
+                    Assert.Equal(new[] { "S301" }, Column(db.GetFuses(FuseType.Przetezeniowy, null), "FUS_Name"));
                 }
                 finally
                 {

@@ -204,6 +204,17 @@ namespace LanteNo.Tests
                     Assert.Equal(new[] { "data.mdb", "esonel.esonel", "lock.mdb" },
                         Directory.GetFiles(Path.GetDirectoryName(Program.protokol.FileName)).Select(Path.GetFileName).Where(n => !n.EndsWith("_")).OrderBy(n => n).ToArray());
                     Assert.Equal(2, Rows(TableAndElements.TableGPS, room));
+
+                    // Save as: a new zipped name keeps the unsaved row, a plain name is a plain protocol
+                    string zipped2 = Temp("z2.esonel"), plain = Temp("z3.sre");
+                    AddGpsRow(room);
+                    Program.protokol.SaveAs(zipped2);
+                    App.CloseProtocol();
+                    Assert.True(Program.mainForm.OtworzProtokol(zipped2));
+                    Assert.Equal(3, Rows(TableAndElements.TableGPS, room));
+                    Program.protokol.SaveAs(plain);
+                    App.CloseProtocol();
+                    Assert.Equal("SQLite", new string(File.ReadAllBytes(plain).Take(6).Select(b => (char)b).ToArray()));
                 }
                 finally { App.CloseProtocol(); }
             });

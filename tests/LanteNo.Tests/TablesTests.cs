@@ -240,6 +240,10 @@ namespace LanteNo.Tests
                 t.dataGridView.CurrentCell = t.dataGridView.Rows[1].Cells["TAB_Symbol"];
                 t.Past(3); // over the current row
                 Assert.Equal(4, t.protocolTable.RowCount);
+                // two rows from the last row on: the last row is updated, one more is added
+                t.protocolTable.UpdateDataRow(3, t.protocolTable.GenerateDefaultDataToNewRowOnEnd(2, null), false, null, "");
+                t.protocolTable.ReLoadRow();
+                Assert.Equal(5, t.protocolTable.RowCount);
 
                 t.dataGridView.SelectionMode = DataGridViewSelectionMode.CellSelect;
                 Zaznacz(t, 2, "TAB_Name");
@@ -504,6 +508,9 @@ namespace LanteNo.Tests
                     new[] { "TAB_Fuse", "TAB_FuseCharacteristic", "TAB_In", "TAB_InArt", "TAB_Idn" }.Select(k => Convert.ToString(t.protocolTable.ValueNeed(0, k), System.Globalization.CultureInfo.InvariantCulture)).ToArray());
                 var poczatek = t.protocolTable.GetFuseFromGroup("TAB_Fuse", 0); // where the picker starts
                 Assert.Equal("S301 B 16", poczatek.Name + " " + poczatek.Characteristic + " " + poczatek.In);
+                // a 10 mA RCD (I∆n kept in amperes) may trip on pulsed current up to twice I∆n
+                ProtocolTableR37.CalculateLimitsAndEvaluate(0.01, ProtocolTableR37.FuseDeley.None, ProtocolTableR37.MeasurementType.Ia, ProtocolTableR37.WaveShapeType.PulsePlus, "15 mA", out _, out string granica, out _);
+                Assert.StartsWith("20", granica);
 
                 // the failure codes from the template, in a fresh folder
                 string folder = Path.Combine(Path.GetTempPath(), "ui-" + Guid.NewGuid().ToString("N"));
