@@ -42,7 +42,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             filtrPunktowPomiarowych = DastawcyDanych.BazaDanych.PunktyPomiarowe.classPunktyPomiarowe.enumFiltryPunktowPomirowych.Obwody;
             PanelGorny.SizeChanged += PanelGorny_SizeChanged;
             ButtonSpecHeaderGroup buttonPrintObwodyEtykiety = new ButtonSpecHeaderGroup { UniqueName = "buttonPrintObwodyEtykiety", Text = "buttonPrintObwodyEtykiety", HeaderLocation = HeaderLocation.SecondaryHeader, Style = PaletteButtonStyle.Standalone };
-            buttonPrintObwodyEtykiety.Click += buttonPrintObwodyEtykiety_Click; // opisy obwodów: obsługa była, przycisku nie
+            buttonPrintObwodyEtykiety.Click += buttonPrintObwodyEtykiety_Click;
             PanelGorny.ButtonSpecs.Add(buttonPrintObwodyEtykiety);
         }
 
