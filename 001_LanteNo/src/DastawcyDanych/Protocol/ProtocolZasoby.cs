@@ -184,8 +184,8 @@ namespace LanteNo.DastawcyDanych.Protocol
         {
             MemoryStream memStream = new MemoryStream();
             obraz.Save(memStream, ImageFormat.Png);
-            byte[] array = memStream.ToArray();
-            return InsertFile(key, options, name, description, array, undoString);
+            byte[] byteArr = memStream.ToArray();
+            return InsertFile(key, options, name, description, byteArr, undoString);
         }
 
         /// <summary>
@@ -580,8 +580,8 @@ namespace LanteNo.DastawcyDanych.Protocol
             if (fullScreen) options.Add(optionsEnum.FullScreen);
             MemoryStream memStream = new MemoryStream();
             obrazek.Save(memStream, ImageFormat.Png);
-            byte[] array = memStream.ToArray();
-            return ReplaceElement(zalacznikID, key, options, name, description, array,null, undoString);
+            byte[] byteArr = memStream.ToArray();
+            return ReplaceElement(zalacznikID, key, options, name, description, byteArr,null, undoString);
         }
 
         internal Image ZalacznikExtractFromSS2ToImage(byte[] arrayByte)

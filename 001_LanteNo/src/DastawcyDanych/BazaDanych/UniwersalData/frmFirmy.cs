@@ -140,15 +140,15 @@ public class frmFirmy : KryptonForm
 	{
 		if (dataGridView1.CurrentRow != null)
 		{
-			if (!int.TryParse(dataGridView1.CurrentRow.Cells["WLAk_1_ID"].Value.ToString(), out var result))
+			if (!int.TryParse(dataGridView1.CurrentRow.Cells["WLAk_1_ID"].Value.ToString(), out var idFirmy))
 			{
-				result = -1;
+				idFirmy = -1;
 			}
 			if (dataGridView2.Columns.Count == 0)
 			{
 				Program.bazaDanych.WczytajKolumny(ref dataGridView2, "MiejscaPomiarowe", Name);
 			}
-			dataGridView2.DataSource = Program.bazaDanych.Zasoby.DajObiektyFirmy(result);
+			dataGridView2.DataSource = Program.bazaDanych.Zasoby.DajObiektyFirmy(idFirmy);
 			dataGridView2.AutoResizeColumnHeadersHeight();
 		}
 		else
@@ -173,19 +173,19 @@ public class frmFirmy : KryptonForm
 		{
 			return;
 		}
-		string text = dataGridView1.CurrentRow.Cells["WLA_Nazwa"].Value.ToString();
-		int num = dataGridView1.CurrentRow.Index;
-		if (KryptonMessageBox.Show(Program.interfaceLang.ReadString(Name, "EnterDeleteFirmy", "???").Replace("%%%", text), buttonDeleteKlient.TextLine1, MessageBoxButtons.YesNo) == DialogResult.Yes && Program.bazaDanych.Zasoby.UsunWlasiciela(dataGridView1.CurrentRow.Cells["WLAk_1_ID"].Value.ToString()))
+		string nazwaFirmy = dataGridView1.CurrentRow.Cells["WLA_Nazwa"].Value.ToString();
+		int wiersz = dataGridView1.CurrentRow.Index;
+		if (KryptonMessageBox.Show(Program.interfaceLang.ReadString(Name, "EnterDeleteFirmy", "???").Replace("%%%", nazwaFirmy), buttonDeleteKlient.TextLine1, MessageBoxButtons.YesNo) == DialogResult.Yes && Program.bazaDanych.Zasoby.UsunWlasiciela(dataGridView1.CurrentRow.Cells["WLAk_1_ID"].Value.ToString()))
 		{
 			textBoxNameFiltr.Text = "";
 			buttonFind_Click(sender, e);
-			if (dataGridView1.Rows.Count <= num)
+			if (dataGridView1.Rows.Count <= wiersz)
 			{
-				num = dataGridView1.Rows.Count - 1;
+				wiersz = dataGridView1.Rows.Count - 1;
 			}
-			if (num >= 0)
+			if (wiersz >= 0)
 			{
-				dataGridView1.CurrentCell = dataGridView1.Rows[num].Cells["WLA_Nazwa"];
+				dataGridView1.CurrentCell = dataGridView1.Rows[wiersz].Cells["WLA_Nazwa"];
 			}
 			dataGridView1_SelectionChanged(sender, e);
 		}
@@ -195,12 +195,12 @@ public class frmFirmy : KryptonForm
 	{
 		if (dataGridView1.CurrentRow != null)
 		{
-			Dictionary<string, string> dictionary2 = new Dictionary<string, string>();
+			Dictionary<string, string> daneKlienta = new Dictionary<string, string>();
 			for (int i = 0; i < dataGridView1.ColumnCount; i++)
 			{
-				dictionary2.Add(dataGridView1.Columns[i].Name, dataGridView1.CurrentRow.Cells[i].Value.ToString());
+				daneKlienta.Add(dataGridView1.Columns[i].Name, dataGridView1.CurrentRow.Cells[i].Value.ToString());
 			}
-			if (frmEditKlient.EdytujKlienta(this, dictionary2))
+			if (frmEditKlient.EdytujKlienta(this, daneKlienta))
 			{
 				textBoxNameFiltr.Text = "";
 				buttonFind_Click(null, null);
@@ -210,7 +210,7 @@ public class frmFirmy : KryptonForm
 
 	private void buttonDodajObiekt_Click(object sender, EventArgs e)
 	{
-		if (dataGridView1.CurrentRow != null && int.TryParse(dataGridView1.CurrentRow.Cells["WLAk_1_ID"].Value.ToString(), out var result) && frmEditKlient.DodajObiekt(this, result))
+		if (dataGridView1.CurrentRow != null && int.TryParse(dataGridView1.CurrentRow.Cells["WLAk_1_ID"].Value.ToString(), out var idFirmy) && frmEditKlient.DodajObiekt(this, idFirmy))
 		{
 			textBoxNameFiltr.Text = "";
 			dataGridView1_SelectionChanged(null, null);
@@ -224,12 +224,12 @@ public class frmFirmy : KryptonForm
 			return;
 		}
 		int index = dataGridView2.CurrentRow.Index;
-		Dictionary<string, string> dictionary = new Dictionary<string, string>();
+		Dictionary<string, string> daneObiektu = new Dictionary<string, string>();
 		for (int i = 0; i < dataGridView2.ColumnCount; i++)
 		{
-			dictionary.Add(dataGridView2.Columns[i].Name, dataGridView2.CurrentRow.Cells[i].Value.ToString());
+			daneObiektu.Add(dataGridView2.Columns[i].Name, dataGridView2.CurrentRow.Cells[i].Value.ToString());
 		}
-		if (frmEditKlient.EdytujObiekt(this, dictionary))
+		if (frmEditKlient.EdytujObiekt(this, daneObiektu))
 		{
 			dataGridView1_SelectionChanged(null, null);
 			dataGridView2.CurrentCell = dataGridView2.Rows[index].Cells[dataGridView2.FirstDisplayedCell.ColumnIndex];
@@ -243,18 +243,18 @@ public class frmFirmy : KryptonForm
 		{
 			return;
 		}
-		string text = dataGridView2.CurrentRow.Cells["MIE_Nazwa"].Value.ToString();
-		int num = dataGridView2.CurrentRow.Index;
-		if (KryptonMessageBox.Show(Program.interfaceLang.ReadString(Name, "EnterDeleteObiekt", "???").Replace("%%%", text), buttonDeleteObiekt.TextLine1, MessageBoxButtons.YesNo) == DialogResult.Yes && Program.bazaDanych.Zasoby.UsunMiejsce(dataGridView2.CurrentRow.Cells["MIEk_1_ID"].Value.ToString()))
+		string nazwaObiektu = dataGridView2.CurrentRow.Cells["MIE_Nazwa"].Value.ToString();
+		int wiersz = dataGridView2.CurrentRow.Index;
+		if (KryptonMessageBox.Show(Program.interfaceLang.ReadString(Name, "EnterDeleteObiekt", "???").Replace("%%%", nazwaObiektu), buttonDeleteObiekt.TextLine1, MessageBoxButtons.YesNo) == DialogResult.Yes && Program.bazaDanych.Zasoby.UsunMiejsce(dataGridView2.CurrentRow.Cells["MIEk_1_ID"].Value.ToString()))
 		{
 			dataGridView1_SelectionChanged(null, null);
-			if (dataGridView2.Rows.Count <= num)
+			if (dataGridView2.Rows.Count <= wiersz)
 			{
-				num = dataGridView2.Rows.Count - 1;
+				wiersz = dataGridView2.Rows.Count - 1;
 			}
-			if (num >= 0)
+			if (wiersz >= 0)
 			{
-				dataGridView2.CurrentCell = dataGridView2.Rows[num].Cells["MIE_Nazwa"];
+				dataGridView2.CurrentCell = dataGridView2.Rows[wiersz].Cells["MIE_Nazwa"];
 			}
 		}
 	}

@@ -191,15 +191,15 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 
 		public override void LoadData()
 		{
-			Point val = Point.Empty;
-			Point val2 = Point.Empty;
+			Point aktualnaPozycja = Point.Empty;
+			Point pierwszaWidoczna = Point.Empty;
 			if (dataGridView.CurrentCell != null)
 			{
-				val = new Point(dataGridView.CurrentCell.ColumnIndex, dataGridView.CurrentCell.RowIndex);
+				aktualnaPozycja = new Point(dataGridView.CurrentCell.ColumnIndex, dataGridView.CurrentCell.RowIndex);
 			}
 			if (dataGridView.FirstDisplayedCell != null)
 			{
-				val2 = new Point(dataGridView.FirstDisplayedCell.ColumnIndex, dataGridView.FirstDisplayedCell.RowIndex);
+				pierwszaWidoczna = new Point(dataGridView.FirstDisplayedCell.ColumnIndex, dataGridView.FirstDisplayedCell.RowIndex);
 			}
 			dataGridView.SelectionChanged -= kryptonDataGridView1_SelectionChanged;
 			dataGridView.CurrentCellChanged -= dataGridView_CurrentCellChanged;
@@ -209,33 +209,33 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 			RefreshTableData();
 			if (dataGridView.Rows.Count > 0)
 			{
-				if (val != Point.Empty)
+				if (aktualnaPozycja != Point.Empty)
 				{
-					if (dataGridView.Rows.Count <= val.Y)
+					if (dataGridView.Rows.Count <= aktualnaPozycja.Y)
 					{
-						val.Y = dataGridView.Rows.Count - 1;
+						aktualnaPozycja.Y = dataGridView.Rows.Count - 1;
 					}
-					if (dataGridView.Columns.Count <= val.X || !dataGridView.Columns[val.X].Visible)
+					if (dataGridView.Columns.Count <= aktualnaPozycja.X || !dataGridView.Columns[aktualnaPozycja.X].Visible)
 					{
-						val.X = dataGridView.FirstDisplayedCell.ColumnIndex;
+						aktualnaPozycja.X = dataGridView.FirstDisplayedCell.ColumnIndex;
 					}
-					dataGridView.CurrentCell = dataGridView.Rows[val.Y].Cells[val.X];
+					dataGridView.CurrentCell = dataGridView.Rows[aktualnaPozycja.Y].Cells[aktualnaPozycja.X];
 				}
-				if (val2 != Point.Empty)
+				if (pierwszaWidoczna != Point.Empty)
 				{
-					if (dataGridView.Rows.Count <= val2.Y)
+					if (dataGridView.Rows.Count <= pierwszaWidoczna.Y)
 					{
-						val2.Y = dataGridView.Rows.Count - 10;
+						pierwszaWidoczna.Y = dataGridView.Rows.Count - 10;
 					}
-					if (val2.Y < 0)
+					if (pierwszaWidoczna.Y < 0)
 					{
-						val2.Y = 0;
+						pierwszaWidoczna.Y = 0;
 					}
-					if (dataGridView.Columns.Count <= val2.X || !dataGridView.Columns[val2.X].Visible)
+					if (dataGridView.Columns.Count <= pierwszaWidoczna.X || !dataGridView.Columns[pierwszaWidoczna.X].Visible)
 					{
-						val2.X = dataGridView.FirstDisplayedCell.ColumnIndex;
+						pierwszaWidoczna.X = dataGridView.FirstDisplayedCell.ColumnIndex;
 					}
-					dataGridView.FirstDisplayedCell = dataGridView.Rows[val2.Y].Cells[val2.X];
+					dataGridView.FirstDisplayedCell = dataGridView.Rows[pierwszaWidoczna.Y].Cells[pierwszaWidoczna.X];
 				}
 			}
 			dataGridView.SelectionChanged += kryptonDataGridView1_SelectionChanged;
@@ -258,10 +258,10 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 		{
 			dataGridView.SuspendLayout();
 			dataGridView.Rows.Clear();
-			int num = protocolTable.ReLoadRow();
-			if (num > 0)
+			int iloscWierszy = protocolTable.ReLoadRow();
+			if (iloscWierszy > 0)
 			{
-				dataGridView.Rows.Add(num);
+				dataGridView.Rows.Add(iloscWierszy);
 			}
 			dataGridView.ResumeLayout();
 		}
@@ -291,8 +291,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 			if (e.Column.Tag is ColumnSetup)
 			{
 				Cursor = Cursors.WaitCursor;
-				string str = Program.interfaceLang.ReadString("Undo", "ResizeColumn", "ResizeColumn");
-				Program.protokol.UNDOSetNewPoint(str, true);
+				string undoText = Program.interfaceLang.ReadString("Undo", "ResizeColumn", "ResizeColumn");
+				Program.protokol.UNDOSetNewPoint(undoText, true);
 				((ColumnSetup)e.Column.Tag).width = e.Column.Width;
 				Program.protokol.ustawienia.SetColumnSetup(protocolTable.TypProtokolu, (ColumnSetup)e.Column.Tag);
 				Cursor = Cursors.Default;
@@ -317,21 +317,21 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 
 		public static List<Dictionary<string, string>> TransformEsonelToOldFormat(List<Dictionary<string, string>> data, LanteNo.DastawcyDanych.Protocol.TableAndElements metadata)
 		{
-			bool flag = metadata == LanteNo.DastawcyDanych.Protocol.TableAndElements.NoTableTyp;
-			bool flag2 = metadata == LanteNo.DastawcyDanych.Protocol.TableAndElements.TableR34;
+			bool bezTypuTabeli = metadata == LanteNo.DastawcyDanych.Protocol.TableAndElements.NoTableTyp;
+			bool pomiarUoc = metadata == LanteNo.DastawcyDanych.Protocol.TableAndElements.TableR34;
 			foreach (Dictionary<string, string> datum in data)
 			{
 				string key = string.Empty;
-				Dictionary<string, string> dictionary = new Dictionary<string, string>();
-				foreach (KeyValuePair<string, string> item in datum)
+				Dictionary<string, string> nowe = new Dictionary<string, string>();
+				foreach (KeyValuePair<string, string> pole in datum)
 				{
-					switch (item.Key.ToUpperInvariant())
+					switch (pole.Key.ToUpperInvariant())
 					{
 					case "FUNCTION":
 						key = "MIE_Function";
-						if (flag)
+						if (bezTypuTabeli)
 						{
-							flag2 = item.Value == "Uoc";
+							pomiarUoc = pole.Value == "Uoc";
 						}
 						break;
 					case "LOOPIK":
@@ -349,11 +349,11 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 					case "TA":
 					case "TAI":
 					{
-						datum.TryGetValue("RcdWaveOptions", out var value);
-						datum.TryGetValue("RcdMeasureType", out var value2);
-						if (value2?.StartsWith("tA") == true && item.Key != "Re" && item.Key != "Ub")
+						datum.TryGetValue("RcdWaveOptions", out var rodzajFali);
+						datum.TryGetValue("RcdMeasureType", out var rodzajPomiaru);
+						if (rodzajPomiaru?.StartsWith("tA") == true && pole.Key != "Re" && pole.Key != "Ub")
 						{
-							switch (value2)
+							switch (rodzajPomiaru)
 							{
 							case "tAMul0_5":
 								key = "RCDAuto_ta05_";
@@ -380,7 +380,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 						}
 						else
 						{
-							switch (item.Key)
+							switch (pole.Key)
 							{
 							case "IA":
 								key = "RCDAuto_ia_";
@@ -396,9 +396,9 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 								break;
 							}
 						}
-						if (item.Key != "Ub" && item.Key != "Re")
+						if (pole.Key != "Ub" && pole.Key != "Re")
 						{
-							switch (value)
+							switch (rodzajFali)
 							{
 							case "SinMinus":
 								key += "SinMinus";
@@ -420,32 +420,32 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 								break;
 							}
 						}
-						if (!dictionary.ContainsKey("MIE_RCD_IDN"))
+						if (!nowe.ContainsKey("MIE_RCD_IDN"))
 						{
-							datum.TryGetValue("RcdIdnOptions", out var value4);
-							dictionary.Add("MIE_RCD_IDN", value4?.Replace("Idn_", ""));
+							datum.TryGetValue("RcdIdnOptions", out var idn);
+							nowe.Add("MIE_RCD_IDN", idn?.Replace("Idn_", ""));
 						}
-						if (!dictionary.ContainsKey("MIE_RCD_TYPE"))
+						if (!nowe.ContainsKey("MIE_RCD_TYPE"))
 						{
-							datum.TryGetValue("RcdBreakerTypeOptions", out var value5);
-							switch (value5)
+							datum.TryGetValue("RcdBreakerTypeOptions", out var typWylacznika);
+							switch (typWylacznika)
 							{
 							case "GeneralPurpose":
-								value5 = "[]";
+								typWylacznika = "[]";
 								break;
 							case "ShortTime":
-								value5 = "[K]";
+								typWylacznika = "[K]";
 								break;
 							case "Selective":
-								value5 = "[S]";
+								typWylacznika = "[S]";
 								break;
 							}
-							dictionary.Add("MIE_RCD_TYPE", value5);
+							nowe.Add("MIE_RCD_TYPE", typWylacznika);
 						}
-						if (!dictionary.ContainsKey("RCDAuto_results.%.RCD_EV_STANDARD"))
+						if (!nowe.ContainsKey("RCDAuto_results.%.RCD_EV_STANDARD"))
 						{
-							datum.TryGetValue("RcdNorm", out var value6);
-							dictionary.Add("RCDAuto_results.%.RCD_EV_STANDARD", value6);
+							datum.TryGetValue("RcdNorm", out var norma);
+							nowe.Add("RCDAuto_results.%.RCD_EV_STANDARD", norma);
 						}
 						break;
 					}
@@ -455,21 +455,21 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 					case "EPARPP":
 					case "RISOONEPAIR":
 					{
-						if (datum.TryGetValue("RisoPairName", out var value2))
+						if (datum.TryGetValue("RisoPairName", out var para))
 						{
-							value2 = value2.Replace("-", (string)null);
+							para = para.Replace("-", (string)null);
 						}
-						else if (datum.TryGetValue("EvseRisoMeasureType", out value2))
+						else if (datum.TryGetValue("EvseRisoMeasureType", out para))
 						{
-							value2 = value2.Substring("Out".Length);
+							para = para.Substring("Out".Length);
 						}
-						if (value2 == null)
+						if (para == null)
 						{
 							key = "MIE_RISO_RISO";
 						}
 						else
 						{
-							switch (value2.ToUpperInvariant())
+							switch (para.ToUpperInvariant())
 							{
 							case "L2L1":
 							case "L1L2":
@@ -512,7 +512,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 								key = "MIE_RISO_RPEN";
 								break;
 							default:
-								Console.WriteLine("Unsupported pair : " + value2);
+								Console.WriteLine("Unsupported pair : " + para);
 								continue;
 							}
 						}
@@ -593,35 +593,35 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 						break;
 					case "IRRADIATION":
 						key = "MIE_ISC_IRM_IRRADIANCE";
-						if (flag2)
+						if (pomiarUoc)
 						{
 							key = "MIE_UOC_IRM_IRRADIANCE";
 						}
 						break;
 					case "TEMPERATUREPV":
 						key = "MIE_ISC_IRM_TEMP_PV";
-						if (flag2)
+						if (pomiarUoc)
 						{
 							key = "MIE_UOC_IRM_TEMP_PV";
 						}
 						break;
 					case "TEMPERATUREA":
 						key = "MIE_ISC_IRM_TEMP_AMBIENT";
-						if (flag2)
+						if (pomiarUoc)
 						{
 							key = "MIE_UOC_IRM_TEMP_AMBIENT";
 						}
 						break;
 					case "AZIMUTH":
 						key = "MIE_ISC_IRM_AZIMUTH";
-						if (flag2)
+						if (pomiarUoc)
 						{
 							key = "MIE_UOC_IRM_AZIMUTH";
 						}
 						break;
 					case "TILT":
 						key = "MIE_ISC_IRM_ALTITUDE_ANGLE";
-						if (flag2)
+						if (pomiarUoc)
 						{
 							key = "MIE_UOC_IRM_ALTITUDE_ANGLE";
 						}
@@ -629,11 +629,11 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 					default:
 						continue;
 					}
-					dictionary.Add(key, item.Value);
+					nowe.Add(key, pole.Value);
 				}
-				foreach (KeyValuePair<string, string> item2 in dictionary)
+				foreach (KeyValuePair<string, string> nowePole in nowe)
 				{
-					datum.Add(item2.Key, item2.Value);
+					datum.Add(nowePole.Key, nowePole.Value);
 				}
 			}
 			return data;
@@ -642,39 +642,39 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 		[DebuggerStepThrough]
 		private void PaintMultiHeaderColumn(DataGridView sender, DataGridViewCellPaintingEventArgs e)
 		{
-			string[] array = e.Value.ToString().Split('│');
-			int num = 0;
-			for (int i = 0; i < array.Length; i++)
+			string[] linie = e.Value.ToString().Split('│');
+			int przesuniecieY = 0;
+			for (int i = 0; i < linie.Length; i++)
 			{
-				string[] array2 = array[i].Split(':');
-				int num2 = int.Parse(array2[0]);
-				int num3 = int.Parse(array2[1]);
-				int num4 = 0;
-				int num5 = 0;
-				for (int j = e.ColumnIndex - num2; j <= e.ColumnIndex + num3; j++)
+				string[] czesci = linie[i].Split(':');
+				int kolumnPrzed = int.Parse(czesci[0]);
+				int kolumnPo = int.Parse(czesci[1]);
+				int szerokosc = 0;
+				int poczatekX = 0;
+				for (int j = e.ColumnIndex - kolumnPrzed; j <= e.ColumnIndex + kolumnPo; j++)
 				{
 					if (j == e.ColumnIndex)
 					{
-						num5 = e.CellBounds.X - num4;
+						poczatekX = e.CellBounds.X - szerokosc;
 					}
 					if (sender.Columns[j].Visible)
 					{
-						num4 += sender.Columns[j].Width;
+						szerokosc += sender.Columns[j].Width;
 					}
 				}
-				int num6 = i;
+				int nrLinii = i;
 				int height;
-				if (num6 == array.Length - 1)
+				if (nrLinii == linie.Length - 1)
 				{
-					height = e.CellBounds.Height - num - 2;
+					height = e.CellBounds.Height - przesuniecieY - 2;
 				}
 				else
 				{
-					SizeF val = e.Graphics.MeasureString(array2[2], sender.ColumnHeadersDefaultCellStyle.Font, num4);
-					height = (int)val.Height;
+					SizeF rozmiar = e.Graphics.MeasureString(czesci[2], sender.ColumnHeadersDefaultCellStyle.Font, szerokosc);
+					height = (int)rozmiar.Height;
 				}
-				Rectangle rectangle = new Rectangle(num5, e.CellBounds.Y + num + 1, num4, height);
-				if (num == 0)
+				Rectangle rectangle = new Rectangle(poczatekX, e.CellBounds.Y + przesuniecieY + 1, szerokosc, height);
+				if (przesuniecieY == 0)
 				{
 					rectangle.Offset(0, -1);
 					rectangle.Height += 1;
@@ -683,20 +683,20 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 				{
 					e.Graphics.FillRectangle(brush, rectangle);
 				}
-				TextRenderer.DrawText(e.Graphics, array2[2], sender.ColumnHeadersDefaultCellStyle.Font, rectangle, sender.ColumnHeadersDefaultCellStyle.ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak | TextFormatFlags.WordEllipsis | TextFormatFlags.PreserveGraphicsClipping);
+				TextRenderer.DrawText(e.Graphics, czesci[2], sender.ColumnHeadersDefaultCellStyle.Font, rectangle, sender.ColumnHeadersDefaultCellStyle.ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak | TextFormatFlags.WordEllipsis | TextFormatFlags.PreserveGraphicsClipping);
 				using (Pen pen = new Pen(sender.GridColor))
 				{
-					if (num6 > 0)
+					if (nrLinii > 0)
 					{
 						e.Graphics.DrawLine(pen, e.CellBounds.X, rectangle.Y - 1, e.CellBounds.Right, rectangle.Y - 1);
 					}
 					e.Graphics.DrawLine(pen, e.CellBounds.Right - 1, rectangle.Y - 1, e.CellBounds.Right - 1, rectangle.Bottom);
-					if (num6 == array.Length - 1)
+					if (nrLinii == linie.Length - 1)
 					{
 						e.Graphics.DrawLine(pen, e.CellBounds.X, rectangle.Bottom, e.CellBounds.Right, rectangle.Bottom);
 					}
 				}
-				num += height + 1;
+				przesuniecieY += height + 1;
 			}
 		}
 
@@ -712,10 +712,10 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 			{
 				e.Graphics.DrawRectangle(pen, bounds);
 			}
-			string text = (string)e.FormattedValue;
-			if (text != null)
+			string tekstNaglowka = (string)e.FormattedValue;
+			if (tekstNaglowka != null)
 			{
-				TextRenderer.DrawText(e.Graphics, text, sender.ColumnHeadersDefaultCellStyle.Font, e.CellBounds, sender.ColumnHeadersDefaultCellStyle.ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak | TextFormatFlags.WordEllipsis | TextFormatFlags.PreserveGraphicsClipping);
+				TextRenderer.DrawText(e.Graphics, tekstNaglowka, sender.ColumnHeadersDefaultCellStyle.Font, e.CellBounds, sender.ColumnHeadersDefaultCellStyle.ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak | TextFormatFlags.WordEllipsis | TextFormatFlags.PreserveGraphicsClipping);
 			}
 		}
 
@@ -750,30 +750,30 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 			{
 				return;
 			}
-			string text = valueNeed.ToString();
+			string infoWiersza = valueNeed.ToString();
 			destRect.X += destRect.Width;
-			if (text.Contains("SS"))
+			if (infoWiersza.Contains("SS"))
 			{
 				e.Graphics.DrawImage(ss16, destRect);
-				text = text.Replace("SS", (string)null).Replace("\n", (string)null);
+				infoWiersza = infoWiersza.Replace("SS", (string)null).Replace("\n", (string)null);
 			}
 			destRect.X += destRect.Width;
-			if (text.Length > 0)
+			if (infoWiersza.Length > 0)
 			{
 				e.Graphics.DrawImage(meter16, destRect);
 				bounds.X = destRect.Right;
 				bounds.Width -= destRect.Width;
-				using (StringFormat val = new StringFormat())
+				using (StringFormat format = new StringFormat())
 				using (SolidBrush brush = new SolidBrush(sender.ColumnHeadersDefaultCellStyle.ForeColor))
 				{
-					val.LineAlignment = StringAlignment.Center;
-					val.Trimming = StringTrimming.None;
-					val.FormatFlags = StringFormatFlags.LineLimit | StringFormatFlags.NoClip;
-					if (text.IndexOf(':') > 0)
+					format.LineAlignment = StringAlignment.Center;
+					format.Trimming = StringTrimming.None;
+					format.FormatFlags = StringFormatFlags.LineLimit | StringFormatFlags.NoClip;
+					if (infoWiersza.IndexOf(':') > 0)
 					{
-						text = text.Substring(text.IndexOf(':') + 1);
+						infoWiersza = infoWiersza.Substring(infoWiersza.IndexOf(':') + 1);
 					}
-					e.Graphics.DrawString(text, e.CellStyle.Font, brush, bounds, val);
+					e.Graphics.DrawString(infoWiersza, e.CellStyle.Font, brush, bounds, format);
 				}
 			}
 			e.Graphics.Flush();

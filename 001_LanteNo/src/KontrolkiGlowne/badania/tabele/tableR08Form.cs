@@ -110,19 +110,19 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 			try
 			{
 				textBoxValue.Text = Program.bazaDanych.userProgramSetting.GetValue(userProgramSettingClass.settingElement.FazaGeneratorValue, "1000");
-				int value = Program.bazaDanych.userProgramSetting.GetValue(userProgramSettingClass.settingElement.FazaGeneratorValueUnit, 0);
-				if (value >= comboBoxUnitValue.Items.Count)
+				int lastUnit = Program.bazaDanych.userProgramSetting.GetValue(userProgramSettingClass.settingElement.FazaGeneratorValueUnit, 0);
+				if (lastUnit >= comboBoxUnitValue.Items.Count)
 				{
-					value = 0;
+					lastUnit = 0;
 				}
-				comboBoxUnitValue.SelectedIndex = value;
+				comboBoxUnitValue.SelectedIndex = lastUnit;
 				textBoxOffset.Text = Program.bazaDanych.userProgramSetting.GetValue(userProgramSettingClass.settingElement.FazaGeneratorDelta, "100");
-				value = Program.bazaDanych.userProgramSetting.GetValue(userProgramSettingClass.settingElement.FazaGeneratorDeltaUnit, 0);
-				if (value >= comboBoxUnitOffset.Items.Count)
+				lastUnit = Program.bazaDanych.userProgramSetting.GetValue(userProgramSettingClass.settingElement.FazaGeneratorDeltaUnit, 0);
+				if (lastUnit >= comboBoxUnitOffset.Items.Count)
 				{
-					value = 0;
+					lastUnit = 0;
 				}
-				comboBoxUnitOffset.SelectedIndex = value;
+				comboBoxUnitOffset.SelectedIndex = lastUnit;
 				checkBoxFillName.Checked = Program.bazaDanych.userProgramSetting.GetValue(userProgramSettingClass.settingElement.FazaGeneratorFillName, defaultValue: true);
 				checkBoxAddAsNewRow.Checked = Program.bazaDanych.userProgramSetting.GetValue(userProgramSettingClass.settingElement.FazaGeneratorAddAsNewRow, defaultValue: true);
 				checkBoxAddAsNewRow_CheckedChanged(null, null);
@@ -168,11 +168,11 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 			tableLayoutPanel2.BackColor = Program.kryptonManager.GlobalPalette.GetBackColor1((PaletteBackStyle)19, (PaletteState)2);
 			textBoxValue.Text = Program.bazaDanych.userProgramSetting.GetValue(Name + ".FillFazaValue", fillFazaValue.ToString());
 			textBoxOffset.Text = Program.bazaDanych.userProgramSetting.GetValue(Name + ".FillFazaOffset", fillFazaDeltaValue.ToString());
-			object[] array = Program.Lang.ReadString(Name, "unitAutoFillfaza", "Auto").Split(';');
-			comboBoxUnitValue.Items.AddRange(array);
+			object[] jednostki = Program.Lang.ReadString(Name, "unitAutoFillfaza", "Auto").Split(';');
+			comboBoxUnitValue.Items.AddRange(jednostki);
 			comboBoxUnitValue.SelectedIndex = 0;
-			array = Program.Lang.ReadString(Name, "unitAutoFillfaza", "Auto").Split(';');
-			comboBoxUnitOffset.Items.AddRange(array);
+			jednostki = Program.Lang.ReadString(Name, "unitAutoFillfaza", "Auto").Split(';');
+			comboBoxUnitOffset.Items.AddRange(jednostki);
 			comboBoxUnitOffset.Items.Insert(1, "%");
 			comboBoxUnitOffset.SelectedIndex = 0;
 		}
@@ -206,59 +206,59 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 			}
 			else 
 			{
-				List<Dictionary<string, string>> list = new List<Dictionary<string, string>>();
+				List<Dictionary<string, string>> danePo = new List<Dictionary<string, string>>();
 				if (dane.dane.Count == 1)
 				{
-					list.Add(new Dictionary<string, string>());
+					danePo.Add(new Dictionary<string, string>());
 					if (dane.dane[0].ContainsKey("MIE_AUTOISO_RLPE_RISO"))
 					{
-						list[0].Add("MIE_RISO_R1PE", dane.dane[0]["MIE_AUTOISO_RLPE_RISO"]);
+						danePo[0].Add("MIE_RISO_R1PE", dane.dane[0]["MIE_AUTOISO_RLPE_RISO"]);
 					}
 					if (dane.dane[0].ContainsKey("MIE_AUTOISO_RLN_RISO"))
 					{
-						list[0].Add("MIE_RISO_R1N", dane.dane[0]["MIE_AUTOISO_RLN_RISO"]);
+						danePo[0].Add("MIE_RISO_R1N", dane.dane[0]["MIE_AUTOISO_RLN_RISO"]);
 					}
 					if (dane.dane[0].ContainsKey("MIE_AUTOISO_RNPE_RISO"))
 					{
-						list[0].Add("MIE_RISO_RPEN", dane.dane[0]["MIE_AUTOISO_RNPE_RISO"]);
+						danePo[0].Add("MIE_RISO_RPEN", dane.dane[0]["MIE_AUTOISO_RNPE_RISO"]);
 					}
 					if (dane.dane[0].ContainsKey("MIE_RISO_UN"))
 					{
-						list[0].Add("MIE_RISO_UN", dane.dane[0]["MIE_RISO_UN"]);
+						danePo[0].Add("MIE_RISO_UN", dane.dane[0]["MIE_RISO_UN"]);
 					}
 				}
 				else
 				{
 					for (int i = 0; i <= dane.dane.Count - 3; i += 3)
 					{
-						Dictionary<string, string> dictionary = new Dictionary<string, string>();
-						dictionary.Add("MIE_RISO_R1PE", dane.dane[i]["MIE_RISO_R1"]);
-						dictionary.Add("MIE_RISO_R1N", dane.dane[i + 1]["MIE_RISO_R1"]);
-						dictionary.Add("MIE_RISO_RPEN", dane.dane[i + 2]["MIE_RISO_R1"]);
-						dictionary.Add("MIE_RISO_UISO", dane.dane[i]["MIE_RISO_UISO"]);
+						Dictionary<string, string> nowe = new Dictionary<string, string>();
+						nowe.Add("MIE_RISO_R1PE", dane.dane[i]["MIE_RISO_R1"]);
+						nowe.Add("MIE_RISO_R1N", dane.dane[i + 1]["MIE_RISO_R1"]);
+						nowe.Add("MIE_RISO_RPEN", dane.dane[i + 2]["MIE_RISO_R1"]);
+						nowe.Add("MIE_RISO_UISO", dane.dane[i]["MIE_RISO_UISO"]);
 						if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i + 2].ContainsKey("MIE_Bank"))
 						{
 							if (dane.dane[i]["MIE_Bank"] != dane.dane[i + 2]["MIE_Bank"])
 							{
-								dictionary.Add("MIE_Bank", dane.dane[i]["MIE_Bank"] + "-" + dane.dane[i + 2]["MIE_Bank"]);
+								nowe.Add("MIE_Bank", dane.dane[i]["MIE_Bank"] + "-" + dane.dane[i + 2]["MIE_Bank"]);
 							}
 							else
 							{
-								dictionary.Add("MIE_Bank", dane.dane[i]["MIE_Bank"]);
+								nowe.Add("MIE_Bank", dane.dane[i]["MIE_Bank"]);
 							}
 						}
 						if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i + 2].ContainsKey("MIE_Cell"))
 						{
-							dictionary.Add("MIE_Cell", dane.dane[i]["MIE_Cell"] + "-" + dane.dane[i + 2]["MIE_Cell"]);
+							nowe.Add("MIE_Cell", dane.dane[i]["MIE_Cell"] + "-" + dane.dane[i + 2]["MIE_Cell"]);
 						}
 						if (dane.dane[i].ContainsKey("MIE_Description"))
 						{
-							dictionary.Add(protocolTable.SpecyficzneKolumny.ColumnTitleText, dane.dane[i]["MIE_Description"]);
+							nowe.Add(protocolTable.SpecyficzneKolumny.ColumnTitleText, dane.dane[i]["MIE_Description"]);
 						}
-						list.Add(dictionary);
+						danePo.Add(nowe);
 					}
 				}
-				DodajPomiarZMiernika(new EventArgDaneZmiernika(dane.miernik, list, dane.functionOnTest));
+				DodajPomiarZMiernika(new EventArgDaneZmiernika(dane.miernik, danePo, dane.functionOnTest));
 			}
 		}
 
@@ -270,59 +270,59 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 				DodajPomiarZMiernika(dane);
 				return;
 			}
-			List<Dictionary<string, string>> list = new List<Dictionary<string, string>>();
+			List<Dictionary<string, string>> danePo = new List<Dictionary<string, string>>();
 			if (dane.dane.Count == 1)
 			{
-				list.Add(new Dictionary<string, string>());
+				danePo.Add(new Dictionary<string, string>());
 				if (dane.dane[0].ContainsKey("MIE_AUTOISO_RLPE_RISO"))
 				{
-					list[0].Add("MIE_RISO_R2PE", dane.dane[0]["MIE_AUTOISO_RLPE_RISO"]);
+					danePo[0].Add("MIE_RISO_R2PE", dane.dane[0]["MIE_AUTOISO_RLPE_RISO"]);
 				}
 				if (dane.dane[0].ContainsKey("MIE_AUTOISO_RLN_RISO"))
 				{
-					list[0].Add("MIE_RISO_R2N", dane.dane[0]["MIE_AUTOISO_RLN_RISO"]);
+					danePo[0].Add("MIE_RISO_R2N", dane.dane[0]["MIE_AUTOISO_RLN_RISO"]);
 				}
 				if (dane.dane[0].ContainsKey("MIE_AUTOISO_RNPE_RISO"))
 				{
-					list[0].Add("MIE_RISO_RPEN", dane.dane[0]["MIE_AUTOISO_RNPE_RISO"]);
+					danePo[0].Add("MIE_RISO_RPEN", dane.dane[0]["MIE_AUTOISO_RNPE_RISO"]);
 				}
 				if (dane.dane[0].ContainsKey("MIE_RISO_UN"))
 				{
-					list[0].Add("MIE_RISO_UN", dane.dane[0]["MIE_RISO_UN"]);
+					danePo[0].Add("MIE_RISO_UN", dane.dane[0]["MIE_RISO_UN"]);
 				}
 			}
 			else
 			{
 				for (int i = 0; i <= dane.dane.Count - 3; i += 3)
 				{
-					Dictionary<string, string> dictionary = new Dictionary<string, string>();
-					dictionary.Add("MIE_RISO_R2PE", dane.dane[i]["MIE_RISO_R1"]);
-					dictionary.Add("MIE_RISO_R2N", dane.dane[i + 1]["MIE_RISO_R1"]);
-					dictionary.Add("MIE_RISO_RPEN", dane.dane[i + 2]["MIE_RISO_R1"]);
-					dictionary.Add("MIE_RISO_UISO", dane.dane[i]["MIE_RISO_UISO"]);
+					Dictionary<string, string> nowe = new Dictionary<string, string>();
+					nowe.Add("MIE_RISO_R2PE", dane.dane[i]["MIE_RISO_R1"]);
+					nowe.Add("MIE_RISO_R2N", dane.dane[i + 1]["MIE_RISO_R1"]);
+					nowe.Add("MIE_RISO_RPEN", dane.dane[i + 2]["MIE_RISO_R1"]);
+					nowe.Add("MIE_RISO_UISO", dane.dane[i]["MIE_RISO_UISO"]);
 					if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i + 2].ContainsKey("MIE_Bank"))
 					{
 						if (dane.dane[i]["MIE_Bank"] != dane.dane[i + 2]["MIE_Bank"])
 						{
-							dictionary.Add("MIE_Bank", dane.dane[i]["MIE_Bank"] + "-" + dane.dane[i + 2]["MIE_Bank"]);
+							nowe.Add("MIE_Bank", dane.dane[i]["MIE_Bank"] + "-" + dane.dane[i + 2]["MIE_Bank"]);
 						}
 						else
 						{
-							dictionary.Add("MIE_Bank", dane.dane[i]["MIE_Bank"]);
+							nowe.Add("MIE_Bank", dane.dane[i]["MIE_Bank"]);
 						}
 					}
 					if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i + 2].ContainsKey("MIE_Cell"))
 					{
-						dictionary.Add("MIE_Cell", dane.dane[i]["MIE_Cell"] + "-" + dane.dane[i + 2]["MIE_Cell"]);
+						nowe.Add("MIE_Cell", dane.dane[i]["MIE_Cell"] + "-" + dane.dane[i + 2]["MIE_Cell"]);
 					}
 					if (dane.dane[i].ContainsKey("MIE_Description"))
 					{
-						dictionary.Add(protocolTable.SpecyficzneKolumny.ColumnTitleText, dane.dane[i]["MIE_Description"]);
+						nowe.Add(protocolTable.SpecyficzneKolumny.ColumnTitleText, dane.dane[i]["MIE_Description"]);
 					}
-					list.Add(dictionary);
+					danePo.Add(nowe);
 				}
 			}
-			DodajPomiarZMiernika(new EventArgDaneZmiernika(dane.miernik, list, dane.functionOnTest));
+			DodajPomiarZMiernika(new EventArgDaneZmiernika(dane.miernik, danePo, dane.functionOnTest));
 		}
 
 		private void kopiujFaza3(EventArgDaneZmiernika dane)
@@ -333,59 +333,59 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 				DodajPomiarZMiernika(dane);
 				return;
 			}
-			List<Dictionary<string, string>> list = new List<Dictionary<string, string>>();
+			List<Dictionary<string, string>> danePo = new List<Dictionary<string, string>>();
 			if (dane.dane.Count == 1)
 			{
-				list.Add(new Dictionary<string, string>());
+				danePo.Add(new Dictionary<string, string>());
 				if (dane.dane[0].ContainsKey("MIE_AUTOISO_RLPE_RISO"))
 				{
-					list[0].Add("MIE_RISO_R3PE", dane.dane[0]["MIE_AUTOISO_RLPE_RISO"]);
+					danePo[0].Add("MIE_RISO_R3PE", dane.dane[0]["MIE_AUTOISO_RLPE_RISO"]);
 				}
 				if (dane.dane[0].ContainsKey("MIE_AUTOISO_RLN_RISO"))
 				{
-					list[0].Add("MIE_RISO_R3N", dane.dane[0]["MIE_AUTOISO_RLN_RISO"]);
+					danePo[0].Add("MIE_RISO_R3N", dane.dane[0]["MIE_AUTOISO_RLN_RISO"]);
 				}
 				if (dane.dane[0].ContainsKey("MIE_AUTOISO_RNPE_RISO"))
 				{
-					list[0].Add("MIE_RISO_RPEN", dane.dane[0]["MIE_AUTOISO_RNPE_RISO"]);
+					danePo[0].Add("MIE_RISO_RPEN", dane.dane[0]["MIE_AUTOISO_RNPE_RISO"]);
 				}
 				if (dane.dane[0].ContainsKey("MIE_RISO_UN"))
 				{
-					list[0].Add("MIE_RISO_UN", dane.dane[0]["MIE_RISO_UN"]);
+					danePo[0].Add("MIE_RISO_UN", dane.dane[0]["MIE_RISO_UN"]);
 				}
 			}
 			else
 			{
 				for (int i = 0; i <= dane.dane.Count - 3; i += 3)
 				{
-					Dictionary<string, string> dictionary = new Dictionary<string, string>();
-					dictionary.Add("MIE_RISO_R3PE", dane.dane[i]["MIE_RISO_R1"]);
-					dictionary.Add("MIE_RISO_R3N", dane.dane[i + 1]["MIE_RISO_R1"]);
-					dictionary.Add("MIE_RISO_RPEN", dane.dane[i + 2]["MIE_RISO_R1"]);
-					dictionary.Add("MIE_RISO_UISO", dane.dane[i]["MIE_RISO_UISO"]);
+					Dictionary<string, string> nowe = new Dictionary<string, string>();
+					nowe.Add("MIE_RISO_R3PE", dane.dane[i]["MIE_RISO_R1"]);
+					nowe.Add("MIE_RISO_R3N", dane.dane[i + 1]["MIE_RISO_R1"]);
+					nowe.Add("MIE_RISO_RPEN", dane.dane[i + 2]["MIE_RISO_R1"]);
+					nowe.Add("MIE_RISO_UISO", dane.dane[i]["MIE_RISO_UISO"]);
 					if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i + 2].ContainsKey("MIE_Bank"))
 					{
 						if (dane.dane[i]["MIE_Bank"] != dane.dane[i + 2]["MIE_Bank"])
 						{
-							dictionary.Add("MIE_Bank", dane.dane[i]["MIE_Bank"] + "-" + dane.dane[i + 2]["MIE_Bank"]);
+							nowe.Add("MIE_Bank", dane.dane[i]["MIE_Bank"] + "-" + dane.dane[i + 2]["MIE_Bank"]);
 						}
 						else
 						{
-							dictionary.Add("MIE_Bank", dane.dane[i]["MIE_Bank"]);
+							nowe.Add("MIE_Bank", dane.dane[i]["MIE_Bank"]);
 						}
 					}
 					if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i + 2].ContainsKey("MIE_Cell"))
 					{
-						dictionary.Add("MIE_Cell", dane.dane[i]["MIE_Cell"] + "-" + dane.dane[i + 2]["MIE_Cell"]);
+						nowe.Add("MIE_Cell", dane.dane[i]["MIE_Cell"] + "-" + dane.dane[i + 2]["MIE_Cell"]);
 					}
 					if (dane.dane[i].ContainsKey("MIE_Description"))
 					{
-						dictionary.Add(protocolTable.SpecyficzneKolumny.ColumnTitleText, dane.dane[i]["MIE_Description"]);
+						nowe.Add(protocolTable.SpecyficzneKolumny.ColumnTitleText, dane.dane[i]["MIE_Description"]);
 					}
-					list.Add(dictionary);
+					danePo.Add(nowe);
 				}
 			}
-			DodajPomiarZMiernika(new EventArgDaneZmiernika(dane.miernik, list, dane.functionOnTest));
+			DodajPomiarZMiernika(new EventArgDaneZmiernika(dane.miernik, danePo, dane.functionOnTest));
 		}
 
 		private void kopiuj3Fazy(EventArgDaneZmiernika dane)
@@ -396,47 +396,47 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 				DodajPomiarZMiernika(dane);
 				return;
 			}
-			List<Dictionary<string, string>> list = new List<Dictionary<string, string>>();
+			List<Dictionary<string, string>> danePo = new List<Dictionary<string, string>>();
 
 
 			for (int i = 0; i <= dane.dane.Count - 10; i += 10)
 			{
-				Dictionary<string, string> dictionary = new Dictionary<string, string>();
-				dictionary.Add("MIE_RISO_R12", dane.dane[i]["MIE_RISO_R1"]);
-				dictionary.Add("MIE_RISO_R23", dane.dane[i + 1]["MIE_RISO_R1"]);
-				dictionary.Add("MIE_RISO_R31", dane.dane[i + 2]["MIE_RISO_R1"]);
-				dictionary.Add("MIE_RISO_R1PE", dane.dane[i + 3]["MIE_RISO_R1"]);
-				dictionary.Add("MIE_RISO_R2PE", dane.dane[i + 4]["MIE_RISO_R1"]);
-				dictionary.Add("MIE_RISO_R3PE", dane.dane[i + 5]["MIE_RISO_R1"]);
-				dictionary.Add("MIE_RISO_R1N", dane.dane[i + 6]["MIE_RISO_R1"]);
-				dictionary.Add("MIE_RISO_R2N", dane.dane[i + 7]["MIE_RISO_R1"]);
-				dictionary.Add("MIE_RISO_R3N", dane.dane[i + 8]["MIE_RISO_R1"]);
-				dictionary.Add("MIE_RISO_RPEN", dane.dane[i + 9]["MIE_RISO_R1"]);
-				dictionary.Add("MIE_RISO_UISO", dane.dane[i]["MIE_RISO_UISO"]);
+				Dictionary<string, string> nowe = new Dictionary<string, string>();
+				nowe.Add("MIE_RISO_R12", dane.dane[i]["MIE_RISO_R1"]);
+				nowe.Add("MIE_RISO_R23", dane.dane[i + 1]["MIE_RISO_R1"]);
+				nowe.Add("MIE_RISO_R31", dane.dane[i + 2]["MIE_RISO_R1"]);
+				nowe.Add("MIE_RISO_R1PE", dane.dane[i + 3]["MIE_RISO_R1"]);
+				nowe.Add("MIE_RISO_R2PE", dane.dane[i + 4]["MIE_RISO_R1"]);
+				nowe.Add("MIE_RISO_R3PE", dane.dane[i + 5]["MIE_RISO_R1"]);
+				nowe.Add("MIE_RISO_R1N", dane.dane[i + 6]["MIE_RISO_R1"]);
+				nowe.Add("MIE_RISO_R2N", dane.dane[i + 7]["MIE_RISO_R1"]);
+				nowe.Add("MIE_RISO_R3N", dane.dane[i + 8]["MIE_RISO_R1"]);
+				nowe.Add("MIE_RISO_RPEN", dane.dane[i + 9]["MIE_RISO_R1"]);
+				nowe.Add("MIE_RISO_UISO", dane.dane[i]["MIE_RISO_UISO"]);
 				if (dane.dane[i].ContainsKey("MIE_Bank") && dane.dane[i + 9].ContainsKey("MIE_Bank"))
 				{
 					if (dane.dane[i]["MIE_Bank"] != dane.dane[i + 9]["MIE_Bank"])
 					{
-						dictionary.Add("MIE_Bank", dane.dane[i]["MIE_Bank"] + "-" + dane.dane[i + 9]["MIE_Bank"]);
+						nowe.Add("MIE_Bank", dane.dane[i]["MIE_Bank"] + "-" + dane.dane[i + 9]["MIE_Bank"]);
 					}
 					else
 					{
-						dictionary.Add("MIE_Bank", dane.dane[i]["MIE_Bank"]);
+						nowe.Add("MIE_Bank", dane.dane[i]["MIE_Bank"]);
 					}
 				}
 				if (dane.dane[i].ContainsKey("MIE_Cell") && dane.dane[i + 9].ContainsKey("MIE_Cell"))
 				{
-					dictionary.Add("MIE_Cell", dane.dane[i]["MIE_Cell"] + "-" + dane.dane[i + 9]["MIE_Cell"]);
+					nowe.Add("MIE_Cell", dane.dane[i]["MIE_Cell"] + "-" + dane.dane[i + 9]["MIE_Cell"]);
 				}
 				if (dane.dane[i].ContainsKey("MIE_Description"))
 				{
-					dictionary.Add(protocolTable.SpecyficzneKolumny.ColumnTitleText, dane.dane[i]["MIE_Description"]);
+					nowe.Add(protocolTable.SpecyficzneKolumny.ColumnTitleText, dane.dane[i]["MIE_Description"]);
 				}
-				list.Add(dictionary);
+				danePo.Add(nowe);
 
 
 			}
-			DodajPomiarZMiernika(new EventArgDaneZmiernika(dane.miernik, list, dane.functionOnTest));
+			DodajPomiarZMiernika(new EventArgDaneZmiernika(dane.miernik, danePo, dane.functionOnTest));
 		}
 
 		protected override void WylogujSieJakoOdbiorcaDanych()
@@ -450,15 +450,15 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 		}
 
 		private static Random generator = new Random();
-		private static void ParseRisoPair(List<Dictionary<string, string>> list)
+		private static void ParseRisoPair(List<Dictionary<string, string>> pomiary)
 		{
-			if (list == null)
+			if (pomiary == null)
 			{
 				return;
 			}
 
-			var inputs = list.ToArray();
-			list.Clear();
+			var inputs = pomiary.ToArray();
+			pomiary.Clear();
 
 			foreach (var dict in inputs)
 			{
@@ -467,7 +467,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 					continue;
 				}
 
-				var target = list.Find(x => x["MIE_Cell"] == dict["MIE_Cell"]);
+				var target = pomiary.Find(x => x["MIE_Cell"] == dict["MIE_Cell"]);
 				if (target == null)
 				{
 					target = new Dictionary<string, string>();
@@ -479,7 +479,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 						}
 						target.Add(item.Key, item.Value);
 					}
-					list.Add(target);
+					pomiary.Add(target);
 				}
 
 				if (dict.TryGetValue("MIE_RISO_PAIR", out string pair) == true)
@@ -600,119 +600,119 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 				{
 					return fillTextFaza;
 				}
-				decimal d;
-				string text = fillFazaValue.ToString();
-				text = ((fillFazaValueUnit != null) ? (text + fillFazaValueUnit) : (text + columnSetup.getUnit));
-				BraroraUnit.ParseToDefaultUnit(text, out d);
-				text = fillFazaDeltaValue.ToString();
-				text = ((fillFazaDeltaUnit != null) ? (text + fillFazaDeltaUnit) : (text + columnSetup.getUnit));
-				BraroraUnit.ParseToDefaultUnit(text, out decimal temp);
-				temp = temp * 2m * Convert.ToDecimal(generator.NextDouble()) - temp;
-				d += temp;
-				BraroraUnit.ParseToDefaultUnit(BraroraUnit.ConvertString(d.ToString() + columnSetup.unit.ToString(), columnSetup.prefix, columnSetup.round, ""), out d);
-				return d;
+				decimal valDec;
+				string valString = fillFazaValue.ToString();
+				valString = ((fillFazaValueUnit != null) ? (valString + fillFazaValueUnit) : (valString + columnSetup.getUnit));
+				BraroraUnit.ParseToDefaultUnit(valString, out valDec);
+				valString = fillFazaDeltaValue.ToString();
+				valString = ((fillFazaDeltaUnit != null) ? (valString + fillFazaDeltaUnit) : (valString + columnSetup.getUnit));
+				BraroraUnit.ParseToDefaultUnit(valString, out decimal valOffsetDec);
+				valOffsetDec = valOffsetDec * 2m * Convert.ToDecimal(generator.NextDouble()) - valOffsetDec;
+				valDec += valOffsetDec;
+				BraroraUnit.ParseToDefaultUnit(BraroraUnit.ConvertString(valDec.ToString() + columnSetup.unit.ToString(), columnSetup.prefix, columnSetup.round, ""), out valDec);
+				return valDec;
 			}
 			return 0m;
 		}
 
 		private List<Dictionary<string, object>> GenerateDaneFaza1(int count)
 		{
-			List<Dictionary<string, object>> list = new List<Dictionary<string, object>>();
+			List<Dictionary<string, object>> lista = new List<Dictionary<string, object>>();
 			for (int i = 0; i < count; i++)
 			{
-				Dictionary<string, object> dictionary = new Dictionary<string, object>();
-				dictionary.Add("TAB_RL1L2", "");
-				dictionary.Add("TAB_RL2L3", "");
-				dictionary.Add("TAB_RL3L1", "");
-				dictionary.Add("TAB_RL1PE", GenerateValue("TAB_RL1PE"));
-				dictionary.Add("TAB_RL2PE", "");
-				dictionary.Add("TAB_RL3PE", "");
-				dictionary.Add("TAB_RL1N", GenerateValue("TAB_RL1N"));
-				dictionary.Add("TAB_RL2N", "");
-				dictionary.Add("TAB_RL3N", "");
-				dictionary.Add("TAB_RNPE", GenerateValue("TAB_RNPE"));
+				Dictionary<string, object> nowy = new Dictionary<string, object>();
+				nowy.Add("TAB_RL1L2", "");
+				nowy.Add("TAB_RL2L3", "");
+				nowy.Add("TAB_RL3L1", "");
+				nowy.Add("TAB_RL1PE", GenerateValue("TAB_RL1PE"));
+				nowy.Add("TAB_RL2PE", "");
+				nowy.Add("TAB_RL3PE", "");
+				nowy.Add("TAB_RL1N", GenerateValue("TAB_RL1N"));
+				nowy.Add("TAB_RL2N", "");
+				nowy.Add("TAB_RL3N", "");
+				nowy.Add("TAB_RNPE", GenerateValue("TAB_RNPE"));
 				if (checkBoxFillName.Checked)
 				{
-					dictionary.Add(protocolTable.SpecyficzneKolumny.ColumnTitleText, Program.interfaceLang.ReadString(Name, "faza1Text", "faza1Text"));
+					nowy.Add(protocolTable.SpecyficzneKolumny.ColumnTitleText, Program.interfaceLang.ReadString(Name, "faza1Text", "faza1Text"));
 				}
-				list.Add(dictionary);
+				lista.Add(nowy);
 			}
-			return list;
+			return lista;
 		}
 
 		private List<Dictionary<string, object>> GenerateDaneFaza2(int count)
 		{
-			List<Dictionary<string, object>> list = new List<Dictionary<string, object>>();
+			List<Dictionary<string, object>> lista = new List<Dictionary<string, object>>();
 			for (int i = 0; i < count; i++)
 			{
-				Dictionary<string, object> dictionary = new Dictionary<string, object>();
-				dictionary.Add("TAB_RL1L2", "");
-				dictionary.Add("TAB_RL2L3", "");
-				dictionary.Add("TAB_RL3L1", "");
-				dictionary.Add("TAB_RL1PE", "");
-				dictionary.Add("TAB_RL2PE", GenerateValue("TAB_RL2PE"));
-				dictionary.Add("TAB_RL3PE", "");
-				dictionary.Add("TAB_RL1N", "");
-				dictionary.Add("TAB_RL2N", GenerateValue("TAB_RL2N"));
-				dictionary.Add("TAB_RL3N", "");
-				dictionary.Add("TAB_RNPE", GenerateValue("TAB_RNPE"));
+				Dictionary<string, object> nowy = new Dictionary<string, object>();
+				nowy.Add("TAB_RL1L2", "");
+				nowy.Add("TAB_RL2L3", "");
+				nowy.Add("TAB_RL3L1", "");
+				nowy.Add("TAB_RL1PE", "");
+				nowy.Add("TAB_RL2PE", GenerateValue("TAB_RL2PE"));
+				nowy.Add("TAB_RL3PE", "");
+				nowy.Add("TAB_RL1N", "");
+				nowy.Add("TAB_RL2N", GenerateValue("TAB_RL2N"));
+				nowy.Add("TAB_RL3N", "");
+				nowy.Add("TAB_RNPE", GenerateValue("TAB_RNPE"));
 				if (checkBoxFillName.Checked)
 				{
-					dictionary.Add(protocolTable.SpecyficzneKolumny.ColumnTitleText, Program.interfaceLang.ReadString(Name, "faza1Text", "faza1Text"));
+					nowy.Add(protocolTable.SpecyficzneKolumny.ColumnTitleText, Program.interfaceLang.ReadString(Name, "faza1Text", "faza1Text"));
 				}
-				list.Add(dictionary);
+				lista.Add(nowy);
 			}
-			return list;
+			return lista;
 		}
 
 		private List<Dictionary<string, object>> GenerateDaneFaza3(int count)
 		{
-			List<Dictionary<string, object>> list = new List<Dictionary<string, object>>();
+			List<Dictionary<string, object>> lista = new List<Dictionary<string, object>>();
 			for (int i = 0; i < count; i++)
 			{
-				Dictionary<string, object> dictionary = new Dictionary<string, object>();
-				dictionary.Add("TAB_RL1L2", "");
-				dictionary.Add("TAB_RL2L3", "");
-				dictionary.Add("TAB_RL3L1", "");
-				dictionary.Add("TAB_RL1PE", "");
-				dictionary.Add("TAB_RL2PE", "");
-				dictionary.Add("TAB_RL3PE", GenerateValue("TAB_RL3PE"));
-				dictionary.Add("TAB_RL1N", "");
-				dictionary.Add("TAB_RL2N", "");
-				dictionary.Add("TAB_RL3N", GenerateValue("TAB_RL3N"));
-				dictionary.Add("TAB_RNPE", GenerateValue("TAB_RNPE"));
+				Dictionary<string, object> nowy = new Dictionary<string, object>();
+				nowy.Add("TAB_RL1L2", "");
+				nowy.Add("TAB_RL2L3", "");
+				nowy.Add("TAB_RL3L1", "");
+				nowy.Add("TAB_RL1PE", "");
+				nowy.Add("TAB_RL2PE", "");
+				nowy.Add("TAB_RL3PE", GenerateValue("TAB_RL3PE"));
+				nowy.Add("TAB_RL1N", "");
+				nowy.Add("TAB_RL2N", "");
+				nowy.Add("TAB_RL3N", GenerateValue("TAB_RL3N"));
+				nowy.Add("TAB_RNPE", GenerateValue("TAB_RNPE"));
 				if (checkBoxFillName.Checked)
 				{
-					dictionary.Add(protocolTable.SpecyficzneKolumny.ColumnTitleText, Program.interfaceLang.ReadString(Name, "faza1Text", "faza1Text"));
+					nowy.Add(protocolTable.SpecyficzneKolumny.ColumnTitleText, Program.interfaceLang.ReadString(Name, "faza1Text", "faza1Text"));
 				}
-				list.Add(dictionary);
+				lista.Add(nowy);
 			}
-			return list;
+			return lista;
 		}
 
 		private List<Dictionary<string, object>> GenerateDane3Fazy(int count)
 		{
-			List<Dictionary<string, object>> list = new List<Dictionary<string, object>>();
+			List<Dictionary<string, object>> lista = new List<Dictionary<string, object>>();
 			for (int i = 0; i < count; i++)
 			{
-				Dictionary<string, object> dictionary = new Dictionary<string, object>();
-				dictionary.Add("TAB_RL1L2", GenerateValue("TAB_RL1L2"));
-				dictionary.Add("TAB_RL2L3", GenerateValue("TAB_RL2L3"));
-				dictionary.Add("TAB_RL3L1", GenerateValue("TAB_RL3L1"));
-				dictionary.Add("TAB_RL1PE", GenerateValue("TAB_RL1PE"));
-				dictionary.Add("TAB_RL2PE", GenerateValue("TAB_RL2PE"));
-				dictionary.Add("TAB_RL3PE", GenerateValue("TAB_RL3PE"));
-				dictionary.Add("TAB_RL1N", GenerateValue("TAB_RL1N"));
-				dictionary.Add("TAB_RL2N", GenerateValue("TAB_RL2N"));
-				dictionary.Add("TAB_RL3N", GenerateValue("TAB_RL3N"));
-				dictionary.Add("TAB_RNPE", GenerateValue("TAB_RNPE"));
+				Dictionary<string, object> nowy = new Dictionary<string, object>();
+				nowy.Add("TAB_RL1L2", GenerateValue("TAB_RL1L2"));
+				nowy.Add("TAB_RL2L3", GenerateValue("TAB_RL2L3"));
+				nowy.Add("TAB_RL3L1", GenerateValue("TAB_RL3L1"));
+				nowy.Add("TAB_RL1PE", GenerateValue("TAB_RL1PE"));
+				nowy.Add("TAB_RL2PE", GenerateValue("TAB_RL2PE"));
+				nowy.Add("TAB_RL3PE", GenerateValue("TAB_RL3PE"));
+				nowy.Add("TAB_RL1N", GenerateValue("TAB_RL1N"));
+				nowy.Add("TAB_RL2N", GenerateValue("TAB_RL2N"));
+				nowy.Add("TAB_RL3N", GenerateValue("TAB_RL3N"));
+				nowy.Add("TAB_RNPE", GenerateValue("TAB_RNPE"));
 				if (checkBoxFillName.Checked)
 				{
-					dictionary.Add(protocolTable.SpecyficzneKolumny.ColumnTitleText, Program.interfaceLang.ReadString(Name, "faza3Text", "faza3Text"));
+					nowy.Add(protocolTable.SpecyficzneKolumny.ColumnTitleText, Program.interfaceLang.ReadString(Name, "faza3Text", "faza3Text"));
 				}
-				list.Add(dictionary);
+				lista.Add(nowy);
 			}
-			return list;
+			return lista;
 		}
 
 		private List<Dictionary<string, object>> GenerateDaneFazowe(int faza, int count)
@@ -753,7 +753,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 				AddNewDataRowBeforeCurrentRow(newRows2);
 				return;
 			}
-			List<int> list = new List<int>();
+			List<int> wiersze = new List<int>();
 			if (dataGridView.SelectionMode == DataGridViewSelectionMode.CellSelect)
 			{
 				for (int i = 0; i < dataGridView.SelectedCells.Count; i++)
@@ -763,18 +763,18 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 					{
 						continue;
 					}
-					bool flag = false;
-					foreach (int item in list)
+					bool juzDodany = false;
+					foreach (int dodanyWiersz in wiersze)
 					{
-						if (item == rowIndex)
+						if (dodanyWiersz == rowIndex)
 						{
-							flag = true;
+							juzDodany = true;
 							break;
 						}
 					}
-					if (!flag)
+					if (!juzDodany)
 					{
-						list.Add(rowIndex);
+						wiersze.Add(rowIndex);
 					}
 				}
 			}
@@ -785,15 +785,15 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 					int rowIndex = dataGridView.SelectedRows[j].Index;
 					if (protocolTable.GetRowType(rowIndex) == ProtocolTableBase.rowType.DataRow)
 					{
-						list.Add(rowIndex);
+						wiersze.Add(rowIndex);
 					}
 				}
 			}
 			string opis = Program.Lang.ReadString("Undo", "editCell", "editCell").Replace("%1%", button.Text);
-			for (int k = 0; k < list.Count; k++)
+			for (int k = 0; k < wiersze.Count; k++)
 			{
 				Dictionary<string, object> data = GenerateDaneFazowe(faza, 1)[0];
-				protocolTable.UpdateDataRow(list[k], data, updateOnlyEmpty: false, null, opis);
+				protocolTable.UpdateDataRow(wiersze[k], data, updateOnlyEmpty: false, null, opis);
 				opis = null;
 			}
 			dataGridView.Refresh();
@@ -825,8 +825,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 		{
 			try
 			{
-				int num = Convert.ToInt32(numericUpDownIlosc.Value);
-				for (int i = 0; i < num; i++)
+				int ilosc = Convert.ToInt32(numericUpDownIlosc.Value);
+				for (int i = 0; i < ilosc; i++)
 				{
 					FillFaza(buttonF1, 1, 1);
 					FillFaza(buttonF2, 2, 1);
@@ -850,7 +850,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 
 		private Color UstalKolorTlaKomorki(DataGridViewCellPaintingEventArgs e)
 		{
-			string[][] array = new string[3][]
+			string[][] kolumnyDoAnulowania = new string[3][]
 			{
 				new string[7] { "TAB_RL1L2", "TAB_RL2L3", "TAB_RL3L1", "TAB_RL2PE", "TAB_RL3PE", "TAB_RL2N", "TAB_RL3N" },
 				new string[7] { "TAB_RL1L2", "TAB_RL2L3", "TAB_RL3L1", "TAB_RL1PE", "TAB_RL3PE", "TAB_RL1N", "TAB_RL3N" },
@@ -858,18 +858,18 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 			};
 			for (int i = 0; i < 3; i++)
 			{
-				if (Array.IndexOf(array[i], dataGridView.Columns[e.ColumnIndex].Name) > -1)
+				if (Array.IndexOf(kolumnyDoAnulowania[i], dataGridView.Columns[e.ColumnIndex].Name) > -1)
 				{
-					bool flag = true;
-					for (int j = 0; j < array[i].Length; j++)
+					bool zmienKolor = true;
+					for (int j = 0; j < kolumnyDoAnulowania[i].Length; j++)
 					{
-						if (!string.IsNullOrEmpty(dataGridView.Rows[e.RowIndex].Cells[array[i][j]].Value.ToString()))
+						if (!string.IsNullOrEmpty(dataGridView.Rows[e.RowIndex].Cells[kolumnyDoAnulowania[i][j]].Value.ToString()))
 						{
-							flag = false;
+							zmienKolor = false;
 							break;
 						}
 					}
-					if (flag)
+					if (zmienKolor)
 					{
 						return Color.Silver;
 					}

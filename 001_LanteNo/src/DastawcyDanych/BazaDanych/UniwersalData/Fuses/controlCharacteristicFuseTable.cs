@@ -362,52 +362,52 @@ namespace LanteNo.DastawcyDanych.BazaDanych.UniwersalData.Fuses
             //rysuj wykres
             for (int i = 0; i < selectRow.Count; i++)
             {         
-                int k = selectRow[i];
+                int wiersz = selectRow[i];
 
 
                 //pobierz punkty charakterystyczne
-                PointPairList list1 = new PointPairList();
-                double temp1;
-                double temp2;
-                if (double.TryParse((dataGridViewCharacteristic.Rows[k].Cells["CHA_100"].Value).ToString(), out temp1))
+                PointPairList punkty = new PointPairList();
+                double prad;
+                double czas;
+                if (double.TryParse((dataGridViewCharacteristic.Rows[wiersz].Cells["CHA_100"].Value).ToString(), out prad))
                 {
-                    temp2 = 100;
-                    list1.Add(temp1, temp2);
+                    czas = 100;
+                    punkty.Add(prad, czas);
                 }
-                if (double.TryParse((dataGridViewCharacteristic.Rows[k].Cells["CHA_200"].Value).ToString(), out temp1))
+                if (double.TryParse((dataGridViewCharacteristic.Rows[wiersz].Cells["CHA_200"].Value).ToString(), out prad))
                 {
-                    temp2 = 200;
-                    list1.Add(temp1, temp2);
+                    czas = 200;
+                    punkty.Add(prad, czas);
                 }
-                if (double.TryParse((dataGridViewCharacteristic.Rows[k].Cells["CHA_400"].Value).ToString(), out temp1))
+                if (double.TryParse((dataGridViewCharacteristic.Rows[wiersz].Cells["CHA_400"].Value).ToString(), out prad))
                 {
-                    temp2 = 400;
-                    list1.Add(temp1, temp2);
+                    czas = 400;
+                    punkty.Add(prad, czas);
                 }
-                if (double.TryParse((dataGridViewCharacteristic.Rows[k].Cells["CHA_500"].Value).ToString(), out temp1))
+                if (double.TryParse((dataGridViewCharacteristic.Rows[wiersz].Cells["CHA_500"].Value).ToString(), out prad))
                 {
-                    temp2 = 500;
-                    list1.Add(temp1, temp2);
+                    czas = 500;
+                    punkty.Add(prad, czas);
                 }
-                if (double.TryParse((dataGridViewCharacteristic.Rows[k].Cells["CHA_1000"].Value).ToString(), out temp1))
+                if (double.TryParse((dataGridViewCharacteristic.Rows[wiersz].Cells["CHA_1000"].Value).ToString(), out prad))
                 {
-                    temp2 = 1000;
-                    list1.Add(temp1, temp2);
+                    czas = 1000;
+                    punkty.Add(prad, czas);
                 }
-                if (double.TryParse((dataGridViewCharacteristic.Rows[k].Cells["CHA_5000"].Value).ToString(), out temp1))
+                if (double.TryParse((dataGridViewCharacteristic.Rows[wiersz].Cells["CHA_5000"].Value).ToString(), out prad))
                 {
-                    temp2 = 5000;
-                    list1.Add(temp1, temp2);
+                    czas = 5000;
+                    punkty.Add(prad, czas);
                 }
                 //dodaj krzywą
                 Color cr;
                 if (i < colorList.Length) cr = colorList[i];
                 else cr = Color.Black;
-                LineItem resulit1 = wykres.GraphPane.AddCurve("In=" + dataGridViewCharacteristic.Rows[k].Cells["CHA_In"].Value.ToString(), list1, cr, SymbolType.Circle);
-                resulit1.Line.IsSmooth = true;
-                resulit1.Line.SmoothTension = 0.6F;
-                resulit1.Line.IsAntiAlias = true;
-                resulit1.Line.IsOptimizedDraw = true;
+                LineItem krzywa = wykres.GraphPane.AddCurve("In=" + dataGridViewCharacteristic.Rows[wiersz].Cells["CHA_In"].Value.ToString(), punkty, cr, SymbolType.Circle);
+                krzywa.Line.IsSmooth = true;
+                krzywa.Line.SmoothTension = 0.6F;
+                krzywa.Line.IsAntiAlias = true;
+                krzywa.Line.IsOptimizedDraw = true;
             }
 
             //Opisy

@@ -38,12 +38,12 @@ namespace LanteNo.DastawcyDanych.BazaDanych.UniwersalData.Fuses
 		internal static bool AddNewCharacteristic(KryptonForm owner, out long newID, out FuseType typ)
 		{
 			bool result = false;
-			frmNameCharacteristicEdit frmNameCharacteristicEdit2 = new frmNameCharacteristicEdit();
+			frmNameCharacteristicEdit okno = new frmNameCharacteristicEdit();
 			newID = -1L;
 			typ = FuseType.NaN;
-			if (frmNameCharacteristicEdit2.ShowDialog(owner) == DialogResult.OK)
+			if (okno.ShowDialog(owner) == DialogResult.OK)
 			{
-				if (frmNameCharacteristicEdit2.labelPrzetezeniowy.Checked)
+				if (okno.labelPrzetezeniowy.Checked)
 				{
 					typ = FuseType.Przetezeniowy;
 				}
@@ -51,40 +51,40 @@ namespace LanteNo.DastawcyDanych.BazaDanych.UniwersalData.Fuses
 				{
 					typ = FuseType.RCD;
 				}
-				string text = frmNameCharacteristicEdit2.textBoxName.Text.Trim();
-				if (!string.IsNullOrEmpty(text))
+				string nazwa = okno.textBoxName.Text.Trim();
+				if (!string.IsNullOrEmpty(nazwa))
 				{
-					result = Program.bazaDanych.Bezpieczniki.AddCharacteristic(text, typ, out newID);
+					result = Program.bazaDanych.Bezpieczniki.AddCharacteristic(nazwa, typ, out newID);
 				}
 			}
-			frmNameCharacteristicEdit2.Dispose();
+			okno.Dispose();
 			return result;
 		}
 
 		internal static bool EditCharacteristic(KryptonForm owner, ref string nazwa, FuseType typ)
 		{
 			bool result = false;
-			frmNameCharacteristicEdit frmNameCharacteristicEdit2 = new frmNameCharacteristicEdit();
-			frmNameCharacteristicEdit2.oldFuseName = nazwa;
-			frmNameCharacteristicEdit2.oldFuseTyp = typ;
-			frmNameCharacteristicEdit2.textBoxName.Text = nazwa;
+			frmNameCharacteristicEdit okno = new frmNameCharacteristicEdit();
+			okno.oldFuseName = nazwa;
+			okno.oldFuseTyp = typ;
+			okno.textBoxName.Text = nazwa;
 			if (typ == FuseType.Przetezeniowy)
 			{
-				frmNameCharacteristicEdit2.labelPrzetezeniowy.Checked = true;
+				okno.labelPrzetezeniowy.Checked = true;
 			}
 			else
 			{
-				frmNameCharacteristicEdit2.labelRCD.Checked = true;
+				okno.labelRCD.Checked = true;
 			}
-			frmNameCharacteristicEdit2.labelRCD.Enabled = false;
-			frmNameCharacteristicEdit2.labelPrzetezeniowy.Enabled = false;
-			frmNameCharacteristicEdit2.labelTyp.Enabled = false;
-			if (frmNameCharacteristicEdit2.ShowDialog(owner) == DialogResult.OK)
+			okno.labelRCD.Enabled = false;
+			okno.labelPrzetezeniowy.Enabled = false;
+			okno.labelTyp.Enabled = false;
+			if (okno.ShowDialog(owner) == DialogResult.OK)
 			{
-				nazwa = frmNameCharacteristicEdit2.textBoxName.Text.Trim();
+				nazwa = okno.textBoxName.Text.Trim();
 				result = true;
 			}
-			frmNameCharacteristicEdit2.Dispose();
+			okno.Dispose();
 			return result;
 		}
 
@@ -114,23 +114,23 @@ namespace LanteNo.DastawcyDanych.BazaDanych.UniwersalData.Fuses
 
 		private void textBoxName_TextChanged(object sender, EventArgs e)
 		{
-			bool flag = !string.IsNullOrEmpty(textBoxName.Text.Trim());
-			bool flag2;
+			bool moznaZapisac = !string.IsNullOrEmpty(textBoxName.Text.Trim());
+			bool nazwaIstnieje;
 			if (oldFuseName == textBoxName.Text && oldFuseTyp == currentFuseTyp())
 			{
-				flag2 = false;
-				flag = false;
+				nazwaIstnieje = false;
+				moznaZapisac = false;
 			}
 			else
 			{
-				flag2 = Program.bazaDanych.Bezpieczniki.checkCharacteristicExist(textBoxName.Text.Trim(), currentFuseTyp());
+				nazwaIstnieje = Program.bazaDanych.Bezpieczniki.checkCharacteristicExist(textBoxName.Text.Trim(), currentFuseTyp());
 			}
-			if (flag2)
+			if (nazwaIstnieje)
 			{
-				flag = false;
+				moznaZapisac = false;
 			}
-			buttonOK.Enabled = flag;
-			labelInfo.Visible = flag2;
+			buttonOK.Enabled = moznaZapisac;
+			labelInfo.Visible = nazwaIstnieje;
 		}
 
 		private void buttonOK_Click(object sender, EventArgs e)
