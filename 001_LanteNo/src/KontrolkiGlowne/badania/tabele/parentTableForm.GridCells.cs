@@ -389,6 +389,9 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele {
             AddNewDataRowInEndTable(count, danePredefiniowane, false);
         }
 
+        /// <summary>Kolumna bieżącej komórki, a bez bieżącej komórki pierwsza widoczna (w Mono Columns.GetFirstColumn zwraca null).</summary>
+        protected int CurrentOrFirstVisibleColumnIndex => dataGridView.CurrentCell?.ColumnIndex ?? dataGridView.Columns.Cast<DataGridViewColumn>().First(k => k.Visible).Index;
+
         /// <summary>
         /// Tworzy zaznaczone ilości wierszy na koniec istniejącej tabeli.
         /// </summary>
@@ -432,7 +435,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele {
             dataGridView.Rows.Add(count);
 
 
-            dataGridView.CurrentCell = dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[dataGridView.CurrentCell?.ColumnIndex ?? dataGridView.Columns.Cast<DataGridViewColumn>().First(k => k.Visible).Index];
+            dataGridView.CurrentCell = dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[CurrentOrFirstVisibleColumnIndex];
             dataGridView.ClearSelection();
             dataGridView.CurrentRow.Selected = true;
             dataGridView.ResumeLayout();
@@ -573,7 +576,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele {
                 protocolTable.ReLoadRow();
                 dataGridView.Rows.Add(1);
 
-                dataGridView.CurrentCell = dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[dataGridView.CurrentCell?.ColumnIndex ?? dataGridView.Columns.Cast<DataGridViewColumn>().First(k => k.Visible).Index];
+                dataGridView.CurrentCell = dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[CurrentOrFirstVisibleColumnIndex];
                 dataGridView.ClearSelection();
                 dataGridView.CurrentRow.Selected = true;
                 dataGridView.ResumeLayout();

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;
 using reg;
 using System.Drawing;
@@ -262,7 +261,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             protocolTable.ReLoadRow();
 
             dataGridView.Rows.Add(count);
-            dataGridView.CurrentCell = dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[dataGridView.CurrentCell?.ColumnIndex ?? dataGridView.Columns.Cast<DataGridViewColumn>().First(k => k.Visible).Index];
+            dataGridView.CurrentCell = dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[CurrentOrFirstVisibleColumnIndex];
             dataGridView.ClearSelection();
             dataGridView.CurrentRow.Selected = true;
             dataGridView.ResumeLayout();

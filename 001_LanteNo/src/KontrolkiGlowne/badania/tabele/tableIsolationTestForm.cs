@@ -3,7 +3,6 @@ using LanteNo.DastawcyDanych.BazaDanych.PunktyPomiarowe;
 using LanteNo.DastawcyDanych.Protocol.Table;
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace LanteNo.KontrolkiGlowne.badania.tabele
@@ -160,7 +159,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 
             protocolTable.ReLoadRow();
             dataGridView.Rows.Add(count);
-            dataGridView.CurrentCell = dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[dataGridView.CurrentCell?.ColumnIndex ?? dataGridView.Columns.Cast<DataGridViewColumn>().First(k => k.Visible).Index];
+            dataGridView.CurrentCell = dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[CurrentOrFirstVisibleColumnIndex];
 
             dataGridView.ClearSelection();
             dataGridView.CurrentRow.Selected = true;

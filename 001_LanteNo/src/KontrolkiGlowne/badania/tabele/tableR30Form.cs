@@ -3,7 +3,6 @@ using HereMaps;
 using Reader5;
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using static LanteNo.DastawcyDanych.BazaDanych.PunktyPomiarowe.classPunktyPomiarowe;
@@ -221,7 +220,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                     protocolTable.ReLoadRow();
 
                     dataGridView.Rows.Add(_daneQuerry.Count);
-                    dataGridView.CurrentCell = dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[dataGridView.CurrentCell?.ColumnIndex ?? dataGridView.Columns.Cast<DataGridViewColumn>().First(k => k.Visible).Index];
+                    dataGridView.CurrentCell = dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[CurrentOrFirstVisibleColumnIndex];
                     dataGridView.ClearSelection();
                     dataGridView.CurrentRow.Selected = true;
                 }
