@@ -197,7 +197,7 @@ namespace LanteNo
             {
                 return string.Format("{0}{1} {2}{3}",
                     operatorValues,
-                    TimeSpan.FromSeconds(res).TotalMilliseconds,
+                    res * Math.Pow(10, (int)inputPrefix - (int)outputPrefix),
                     outputPrefix, jednostka);
             }
             else
@@ -400,6 +400,7 @@ namespace LanteNo
 
             if (string.IsNullOrEmpty(valueString)) { return false; }
 
+            string unitSign = valueString.TrimEnd();
             valueString = NormaliseString(valueString);
             bool stringParsed = false;
 
@@ -415,16 +416,14 @@ namespace LanteNo
                 valueString = valueString.Remove(valueString.Length - "W/m²".Length);
                 stringParsed = true;
             }
-            else if (valueString.EndsWith("%"))
+            else if (unitSign.EndsWith("%"))
             {
                 unit = EnumUnit.percent;
-                valueString = valueString.Remove(valueString.Length - ("%".Length));
                 stringParsed = true;
             }
-            else if (valueString.EndsWith("°"))
+            else if (unitSign.EndsWith("°"))
             {
                 unit = EnumUnit.degre;
-                valueString = valueString.Remove(valueString.Length - ("°".Length));
                 stringParsed = true;
             }
             else if (valueString.EndsWith("V DC") || valueString.EndsWith("V AC"))

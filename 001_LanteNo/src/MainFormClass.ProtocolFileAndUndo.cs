@@ -237,7 +237,8 @@ namespace LanteNo
     internal Boolean OtworzProtokol(string plik, bool closeWindow = true)
     {
         Boolean otwarcieNowegoProtokolu = false;
-        if (String.IsNullOrEmpty(plik))
+        bool plikZOkna = String.IsNullOrEmpty(plik);
+        if (plikZOkna)
         {
             OpenFileDialog otwieraniePliku = new OpenFileDialog();
             otwieraniePliku.InitialDirectory = Program.bazaDanych.userProgramSetting.lastOpenDirectory;
@@ -245,7 +246,6 @@ namespace LanteNo
             if (otwieraniePliku.ShowDialog(this) == DialogResult.OK)
             {
                 plik = otwieraniePliku.FileName;
-                this.ShowStartControlChild();
             }
             else
             {
@@ -269,6 +269,7 @@ namespace LanteNo
                         ShowStatusBarText("");
                         return false;
                     }
+                    if (plikZOkna) this.ShowStartControlChild();
                     this.Cursor = Cursors.WaitCursor;
                     if (Program.protokol == null)
                     {

@@ -58,7 +58,7 @@ namespace HereMaps
                 }
                 else
                 {
-                    if (_zoom != value)
+                    if (_zoom != value || !MapsUrl.Contains("&zoom"))
                     {
                         if (MapsUrl != null)
                         {

@@ -102,6 +102,8 @@ namespace LanteNo.Tests
                     Assert.Equal(eksport, Program.protokol.Zasoby.ExportZalacznik(zdjecia[0].id, eksport));
                     using (Image obraz = Image.FromFile(eksport))
                         Assert.Equal(new Size(400, 300), obraz.Size);
+                    // under another extension nothing is written, and the export says so
+                    Assert.Null(Program.protokol.Zasoby.ExportZalacznik(zdjecia[0].id, Path.ChangeExtension(eksport, ".bmp")));
                 }
                 finally { App.CloseProtocol(); }
             });

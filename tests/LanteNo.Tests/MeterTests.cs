@@ -228,12 +228,12 @@ MIE_RISOPV_RISOPV_PLUS=170MΩ | MIE_RISOPV_RISOPV_MIN=180MΩ | MIE_RISO_UISO=100
                 Komorka(t, "TAB_RISO", 1);
                 Klik(okno, o => o.buttonWstaw, 3, ("MIE_Cell", 0));
                 Assert.Equal(3, t.dataGridView.RowCount);
-                Assert.Equal(new[] { "230", "500", "2000000000" }, Wiersz(t, 1, kolumny));
+                Assert.Equal(new[] { "230", "500", ">2000000000" }, Wiersz(t, 1, kolumny));
 
                 Komorka(t, "TAB_RISO", 2);
                 Klik(okno, o => o.buttonNadpisz, 3);
                 Assert.Equal(4, t.dataGridView.RowCount);
-                Assert.Equal(new[] { "230", "500", "2000000000" }, Wiersz(t, 2, kolumny));
+                Assert.Equal(new[] { "230", "500", ">2000000000" }, Wiersz(t, 2, kolumny));
                 Assert.Equal(new[] { "400", "1000", "45000000" }, Wiersz(t, 3, kolumny));
 
                 Komorka(t, "TAB_UN", 0);

@@ -63,6 +63,10 @@ namespace LanteNo.Tests
             Assert.EndsWith("size=600,400&pois=1,50.20575,19.9464833333333|2,-50.2166666666667,-19.95", maps.MapsUrl);
             maps.Zoom = 10;
             Assert.Contains("|2,-50.2166666666667,-19.95&zoom=10&center=-0.00", maps.MapsUrl);
+            // the zoom it was made with, asked for again, is put in the address too
+            maps = new HereMaps.Maps(points, 400, 600, HereMaps.MapsType.map, 12);
+            maps.Zoom = 12;
+            Assert.Contains("&zoom=12&center=", maps.MapsUrl);
         }
     }
 }

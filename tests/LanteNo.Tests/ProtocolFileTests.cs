@@ -108,6 +108,45 @@ namespace LanteNo.Tests
         }
 
         [Fact]
+        public void Open_picked_in_the_dialog_and_cancelled_at_the_save_question_keeps_the_open_protocol_on_screen()
+        {
+            string open = Temp("a.sre"), other = Temp("b.sre");
+            App.Run(() =>
+            {
+                try
+                {
+                    NewWithObject(other);
+                    Program.protokol.Save();
+                    App.CloseProtocol();
+                    NewWithObject(open);
+                    Program.protokol.isModified = true;
+                    // the user picks the other file in the open dialog, then cancels the question to save this one
+                    var timer = new Timer { Interval = 300 };
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form okno in Application.OpenForms.Cast<Form>().ToList())
+                        {
+                            List<Control> all = new List<Control>();
+                            void Search(Control c) { foreach (Control k in c.Controls) { all.Add(k); Search(k); } }
+                            Search(okno);
+                            bool dialog = okno.GetType().Name == "DialogForm";
+                            if (dialog)
+                                all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = other;
+                            else if (okno.GetType().Name != "MessageBoxForm") continue;
+                            all.OfType<Button>().First(b => b.Text == (dialog ? "Open" : "Cancel")).PerformClick();
+                        }
+                    };
+                    timer.Start();
+                    Assert.False(Program.mainForm.OtworzProtokol(null));
+                    timer.Dispose();
+                    Assert.Equal(open, Program.protokol.FileName);
+                    Assert.DoesNotContain(Program.mainForm.Controls.Cast<Control>(), c => c is KontrolkiGlowne.startControlClass);
+                }
+                finally { App.CloseProtocol(); }
+            });
+        }
+
+        [Fact]
         public void Close_saves_the_working_copy_only_when_asked_and_autosave_saves_when_idle()
         {
             string file = Temp("c.sre");
@@ -253,6 +292,32 @@ namespace LanteNo.Tests
                     Assert.Equal("ACME", Program.protokol.ExecuteScalar(new SQLiteCommand("SELECT SET_Value FROM SettingShortString WHERE SET_Key='ProtocolClassMainSettings.Customer'")));
                     Assert.Equal(Program.bazaDanych.defaultProtocolSetting.VersionSettin.ToString(),
                         Program.protokol.ExecuteScalar(new SQLiteCommand("SELECT SET_Value FROM Settings_SrePlus WHERE SET_Key='VersionSettin'")));
+                }
+                finally { App.CloseProtocol(); }
+            });
+        }
+
+        [Fact]
+        public void Older_protocol_is_brought_up_to_date_keeping_the_users_column_settings_and_every_row()
+        {
+            string file = Temp("old.sre");
+            App.Run(() =>
+            {
+                try
+                {
+                    Assert.True(Program.mainForm.sre_to_val(file));
+                    // as an older protocol: a widened column, PV readings in one column, a deleted row
+                    Program.protokol.ustawienia.SetValue("TableR32.TAB_Symbol.width", "33");
+                    Program.protokol.ustawienia.SetValue("VersionSettin", "18");
+                    Program.protokol.ExecuteNonQuery(new SQLiteCommand("CREATE TABLE TableR32 (TABk_1_ID INTEGER PRIMARY KEY, TAB_RisoPV TEXT, TAB_Ris TEXT, TAB_RaPV TEXT)"));
+                    Program.protokol.ExecuteNonQuery(new SQLiteCommand("INSERT INTO TableR32 VALUES (1, '1', 'Plus', '>2'), (3, '3', 'Minus', '>2')"));
+                    Program.protokol.Save();
+                    App.CloseProtocol();
+
+                    Assert.True(Program.mainForm.OtworzProtokol(file));
+                    Assert.Equal("33", Program.protokol.ustawienia.GetValue("TableR32.TAB_Symbol.width"));
+                    Assert.Equal("3", Program.protokol.ExecuteScalar(new SQLiteCommand("SELECT TAB_RisPVMINUS FROM TableR32 WHERE TABk_1_ID=3")));
+                    Assert.Equal(">2000000", Program.protokol.ExecuteScalar(new SQLiteCommand("SELECT TAB_RaPV FROM TableR32 WHERE TABk_1_ID=3")));
                 }
                 finally { App.CloseProtocol(); }
             });

@@ -244,6 +244,11 @@ namespace LanteNo.Tests
                 t.protocolTable.UpdateDataRow(3, t.protocolTable.GenerateDefaultDataToNewRowOnEnd(2, null), false, null, "");
                 t.protocolTable.ReLoadRow();
                 Assert.Equal(5, t.protocolTable.RowCount);
+                // with no current cell the rows go to the end
+                t.dataGridView.CurrentCell = null;
+                t.Past(3);
+                Assert.Equal(6, t.protocolTable.RowCount);
+                Assert.Equal("Socket 1", t.protocolTable.ValueNeed(5, "TAB_Name"));
 
                 t.dataGridView.SelectionMode = DataGridViewSelectionMode.CellSelect;
                 Zaznacz(t, 2, "TAB_Name");
@@ -497,6 +502,14 @@ namespace LanteNo.Tests
         }
 
         [Fact]
+        public void Meter_values_in_seconds_and_percent_keep_their_amount_and_unit()
+        {
+            // the RCD table takes trip times given in seconds as milliseconds
+            Assert.Equal("24.5 ms", BraroraUnit.ParseValueToPrefixedValue("0.0245 s", EnumPrefix.NaN, EnumPrefix.m));
+            Assert.Equal("50 percent", BraroraUnit.ConvertString("50 %", EnumPrefix.NaN, "0", null));
+        }
+
+        [Fact]
         public void Fuse_and_RCD_picked_for_a_row_fill_their_cells_and_a_failure_code_is_picked_from_its_list()
         {
             WProtokole(kuchnia =>
@@ -580,6 +593,14 @@ namespace LanteNo.Tests
                         slowniki.KgDeleteElement(id);
                     }
                 }
+
+                // Ra that is no number leaves the rows' Ra as it was
+                r30.AddNewDataRowInEndTable(1, null, false);
+                object ra = r30.protocolTable.ValueNeed(0, "TAB_Ra");
+                var warunki = (tableR30WarunkiOgolne)Pole(r30, "tableR30WarunkiOgolne");
+                ((KryptonTextBox)Pole(warunki, "textBoxRa")).Text = "abc";
+                r30.UpdateWarunkiOgolne(warunki.GetValue());
+                Assert.Equal(ra, r30.protocolTable.ValueNeed(0, "TAB_Ra"));
             });
         }
 

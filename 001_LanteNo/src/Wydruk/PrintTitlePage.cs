@@ -509,7 +509,7 @@ namespace LanteNo.Wydruk
             param = new PrintInstruction.PrintTextParameter();
             param.font = czcionkaSmall;
             param.width_pix = width;
-            param.text = Program.Lang.ReadString("ControlZalacznik3", "label2_1_1", "label2_1_1") + "\n" + getValue(zalocznik, "textBox2_1_3.Text", "---");
+            param.text = Program.Lang.ReadString("ControlZalacznik3", "label2_1_1", "label2_1_1") + "\n" + getValue(zalocznik, "textBox2_2_1.Text", "---");
             float tmpY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, param, BorderTyp.Empty);
             if (bottom < tmpY) { bottom = tmpY; }
             param.text = Program.Lang.ReadString("ControlZalacznik3", "label2_1_2", "label2_1_2") + getValue(zalocznik, "textBox2_1_3.Text", "---") +"\n"+ Program.Lang.ReadString("ControlZalacznik3", "label2_2_2", "label2_2_2") + getValue(zalocznik, "textBox2_2_3.Text", "---");

@@ -304,7 +304,7 @@ namespace LanteNo.Wydruk
       tmp.text = PrintInstruction.printLang.ReadString("ControlZalacznik2", "label_1_1_2", "label_1_1_2");
       Y = PrintInstruction.PrintCheckBox(startX, Y, tmp, GetBool(dane, "label_1_1_2"), part1Width, PrintInstruction.BorderTyp.Empty);
       tmp.text = PrintInstruction.printLang.ReadString("ControlZalacznik2", "label_1_1_3", "label_1_1_3");
-      PrintInstruction.PrintCheckBox(startX, Y, tmp, GetBool(dane, "label_1_1_3"), part1Width, PrintInstruction.BorderTyp.Empty);
+      Y = PrintInstruction.PrintCheckBox(startX, Y, tmp, GetBool(dane, "label_1_1_3"), part1Width, PrintInstruction.BorderTyp.Empty);
       float heightMax = Y - maxY;
       tmp.text = PrintInstruction.printLang.ReadString("ControlZalacznik2", "label_2_1_1", "label_2_1_1");
       tmp.format.LineAlignment = StringAlignment.Center;

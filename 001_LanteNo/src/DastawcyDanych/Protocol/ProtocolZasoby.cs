@@ -710,13 +710,18 @@ namespace LanteNo.DastawcyDanych.Protocol
                     {
                         var image = Image.FromStream(new MemoryStream((byte[])reader["ZAS_Value"]));
                         if (string.Equals(ext, ".png", StringComparison.OrdinalIgnoreCase))
+                        {
                             image.Save(directory + fileName, ImageFormat.Png);
+                            ret_exportToFile = directory + fileName;
+                        }
                         else
                             if (string.Equals(ext, ".jpg", StringComparison.OrdinalIgnoreCase))
-                            image.Save(directory + fileName, ImageFormat.Jpeg);
+                            {
+                                image.Save(directory + fileName, ImageFormat.Jpeg);
+                                ret_exportToFile = directory + fileName;
+                            }
                         image.Dispose();
                         image = null;
-                        ret_exportToFile = directory + fileName;
                     }
                     else if (zalacznik.typ == optionsEnum.ProjectSS2)
                     {
@@ -783,8 +788,6 @@ namespace LanteNo.DastawcyDanych.Protocol
             {
                 MemoryStream memStream = new MemoryStream((byte[])rezult);
                 Image img = Image.FromStream(memStream);
-                memStream.Close();
-                memStream.Dispose();
                 return img;
             }
 

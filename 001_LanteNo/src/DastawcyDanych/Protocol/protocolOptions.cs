@@ -228,12 +228,13 @@ namespace LanteNo.DastawcyDanych.Protocol
 
                     if (isColumnExist("TableR32", "TAB_RisoPV"))
                     {
-                        cmd.CommandText = "SELECT COUNT(*) FROM TableR32";
+                        cmd.CommandText = "SELECT IFNULL(MAX(TABk_1_ID), 0) FROM TableR32";
                         int rowsCount = Convert.ToInt32(owner.ExecuteScalar(cmd));
                         for (int rowIndex = 1; rowIndex < rowsCount + 1; rowIndex++)
                         {
                             cmd.CommandText = "SELECT TAB_RisoPV FROM TableR32 WHERE TABk_1_ID = " + rowIndex.ToString();
-                            string risoPV = owner.ExecuteScalar(cmd).ToString();
+                            string risoPV = owner.ExecuteScalar(cmd)?.ToString();
+                            if (risoPV == null) continue;
                             cmd.CommandText = "SELECT TAB_Ris FROM TableR32 WHERE TABk_1_ID = " + rowIndex.ToString();
                             if (owner.ExecuteScalar(cmd).ToString() == "Minus")
                             {
@@ -325,7 +326,7 @@ namespace LanteNo.DastawcyDanych.Protocol
             using (SQLiteCommand cmd = new SQLiteCommand())
             {
                 if (!isColumnExist(table, "TABk_1_ID")) return;
-                cmd.CommandText = "SELECT COUNT(*) FROM " + table;
+                cmd.CommandText = "SELECT IFNULL(MAX(TABk_1_ID), 0) FROM " + table;
                 int rowsCount = Convert.ToInt32(owner.ExecuteScalar(cmd));
                 for (int rowIndex = 1; rowIndex < rowsCount + 1; rowIndex++)
                 {
@@ -424,7 +425,7 @@ namespace LanteNo.DastawcyDanych.Protocol
         }
 
         /// <summary>
-        /// Aktualizuje ustawienia o wszelkie różnice względem aktualnej wersji programu
+        /// Uzupełnia ustawienia o brakujące względem aktualnej wersji programu; ustawienia użytkownika zostają, listy kolumn tabel bierze z programu
         /// </summary>
         /// <param name="ustawieniaProgramu">Ustawienia programu</param>
         private void UpdateSettingsTable(DataTable ustawieniaProgramu)
@@ -468,7 +469,7 @@ namespace LanteNo.DastawcyDanych.Protocol
         {
             cmd.Parameters["@SET_Key"].Value = key;
             cmd.Parameters["@SET_Value"].Value = value;
-            cmd.CommandText = "REPLACE INTO `Settings_SrePlus` (`SET_Key`,`SET_Value`) VALUES (@SET_Key,@SET_Value)";
+            cmd.CommandText = (key.EndsWith("..ColumnList") ? "REPLACE" : "INSERT OR IGNORE") + " INTO `Settings_SrePlus` (`SET_Key`,`SET_Value`) VALUES (@SET_Key,@SET_Value)";
             owner.ExecuteNonQuery(cmd);
         }
 

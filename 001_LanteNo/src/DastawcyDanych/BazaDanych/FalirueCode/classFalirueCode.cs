@@ -219,14 +219,8 @@ namespace LanteNo.DastawcyDanych.BazaDanych.FalirueCode
                 using (SQLiteCommand cmd = new SQLiteCommand())
                 {
                     cmd.Connection = _connection;
-                    //Czyszcenie GrupyPomiarowe_merge
-                    cmd.CommandText = "DELETE FROM `GRUPYPOMIAROWE_merge`;";
-                    cmd.ExecuteNonQuery();
-                    //Czyszcenie GrupyPomiarowe
-                    cmd.CommandText = "DELETE FROM `GRUPYPOMIAROWE`;";
-                    cmd.ExecuteNonQuery();
-                    //Czyszcenie PUNKTYPOMIAROWE
-                    cmd.CommandText = "DELETE FROM `PUNKTYPOMIAROWE`;";
+                    //Czyszcenie FalirueCode
+                    cmd.CommandText = "DELETE FROM `FalirueCode`;";
                     cmd.ExecuteNonQuery();
                 }
                 Defragmentacja();

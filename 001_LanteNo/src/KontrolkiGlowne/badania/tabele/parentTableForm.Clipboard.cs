@@ -39,6 +39,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                     dtColumn.ExtendedProperties.Add("selected", true);
                     dtColumn.ExtendedProperties.Add("hint", column.hint);
                     dtColumn.ExtendedProperties.Add("visible", column.visible);
+                    dtColumn.ExtendedProperties.Add("readonly", !column.canEdit);
 
                     protocolDt.Columns.Add(dtColumn);
                 }
@@ -157,6 +158,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                     dtColumn.ExtendedProperties.Add("selected", false);
                     dtColumn.ExtendedProperties.Add("hint", column.hint);
                     dtColumn.ExtendedProperties.Add("visible", column.visible);
+                    dtColumn.ExtendedProperties.Add("readonly", !column.canEdit);
                     dtColumn.DefaultValue = null;
                 }
 
@@ -526,7 +528,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 
                 string value = dane.tabela.Rows[i][protocolTable.SpecyficzneKolumny.ColumnNameRowTyp].ToString();
 
-                if (rowIndex >= dataGridView.Rows.Count)
+                if (rowIndex < 0 || rowIndex >= dataGridView.Rows.Count)
                 {
                     pastAsNewRow = true;
                     pastOnEnd = true;
@@ -696,13 +698,13 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                 }
             }
 
-            rowIndex = dataGridView.CurrentRow.Index + 1;
+            rowIndex = (dataGridView.CurrentRow?.Index ?? rowIndex) + 1;
             if (rowIndex >= dataGridView.Rows.Count)
             {
                 rowIndex = dataGridView.Rows.Count - 1;
             }
 
-            dataGridView.CurrentCell = dataGridView.Rows[rowIndex].Cells[dataGridView.CurrentCell.ColumnIndex];
+            dataGridView.CurrentCell = dataGridView.Rows[rowIndex].Cells[CurrentOrFirstVisibleColumnIndex];
             dataGridView.ClearSelection();
             dataGridView.CurrentRow.Selected = true;
             dataGridView.Refresh();

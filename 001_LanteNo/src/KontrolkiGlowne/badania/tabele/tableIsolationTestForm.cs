@@ -496,7 +496,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                         if (BraroraUnit.ParseToDefaultUnit(wartosc, out decimal l))
                                         {
                                             wartosc = ">" + l.ToString();
-                                            danePomiar[i].Add(d.Key, l);
+                                            danePomiar[i].Add(d.Key, wartosc);
                                         }
                                     }
                                     else if (wartosc.StartsWith("<"))
@@ -504,7 +504,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                         if (BraroraUnit.ParseToDefaultUnit(wartosc, out decimal l))
                                         {
                                             wartosc = "<" + l.ToString();
-                                            danePomiar[i].Add(d.Key, l);
+                                            danePomiar[i].Add(d.Key, wartosc);
                                         }
                                     }
                                     else danePomiar[i].Add(d.Key, liczba);
@@ -773,7 +773,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                     if (danePomiarListaWZaznaczone[i].ContainsKey(d.Key)) danePomiarListaWZaznaczone[i].Remove(d.Key);
                                     if (BraroraUnit.ParseToDefaultUnit(wartosc, out decimal liczba))
                                     {
-                                        danePomiarListaWZaznaczone[i].Add(d.Key, liczba);
+                                        danePomiarListaWZaznaczone[i].Add(d.Key, wartosc.StartsWith(">") || wartosc.StartsWith("<") ? (object)(wartosc[0] + liczba.ToString()) : liczba);
 
                                     }
                                     else

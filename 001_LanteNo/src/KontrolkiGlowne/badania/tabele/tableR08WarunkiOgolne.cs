@@ -60,11 +60,11 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             Dictionary<string, object> _lista = new Dictionary<string, object>();
 
             decimal decTemp;
-            BraroraUnit.ParseToDefaultUnit((textBoxRa.Text) + ((ColumnSetup)labelRa.Tag).getUnit, out decTemp);
-            _lista.Add("TAB_Ra", decTemp);
+            if (BraroraUnit.ParseToDefaultUnit((textBoxRa.Text) + ((ColumnSetup)labelRa.Tag).getUnit, out decTemp))
+                _lista.Add("TAB_Ra", decTemp);
 
-            BraroraUnit.ParseToDefaultUnit((textBoxUiso.Text) + ((ColumnSetup)labelUiso.Tag).getUnit, out decTemp);
-            _lista.Add("TAB_Uiso", decTemp);
+            if (BraroraUnit.ParseToDefaultUnit((textBoxUiso.Text) + ((ColumnSetup)labelUiso.Tag).getUnit, out decTemp))
+                _lista.Add("TAB_Uiso", decTemp);
 
             return _lista;
         }

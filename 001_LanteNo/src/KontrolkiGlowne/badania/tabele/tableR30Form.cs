@@ -142,6 +142,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                         if (BraroraUnit.ParseToDefaultUnit(text.Substring(1), out number))
                                         {
                                             text = ">" + number.ToString();
+                                            _daneQuerry[n].Add(p.Key, text);
                                         }
                                     }
                                     else if (text.StartsWith("<"))
@@ -149,9 +150,13 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                         if (BraroraUnit.ParseToDefaultUnit(text.Substring(1), out number))
                                         {
                                             text = "<" + number.ToString();
+                                            _daneQuerry[n].Add(p.Key, text);
                                         }
                                     }
-                                    _daneQuerry[n].Add(p.Key, number);
+                                    else
+                                    {
+                                        _daneQuerry[n].Add(p.Key, number);
+                                    }
                                 }
                                 else
                                 {
@@ -494,7 +499,10 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                                 _daneQuerryForNewRow[n - _daneQuerry.Count].Add(p.Key, text);
                                             }
                                         }
-                                        _daneQuerryForNewRow[n - _daneQuerry.Count].Add(p.Key, number);
+                                        else
+                                        {
+                                            _daneQuerryForNewRow[n - _daneQuerry.Count].Add(p.Key, number);
+                                        }
                                     }
                                     else
                                     {
@@ -545,7 +553,7 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
                                     decimal number;
                                     if (BraroraUnit.ParseToDefaultUnit(text, out number))
                                     {
-                                        _daneQuerry[n].Add(p.Key, number);
+                                        _daneQuerry[n].Add(p.Key, text.StartsWith(">") || text.StartsWith("<") ? (object)(text[0] + number.ToString()) : number);
                                     }
                                     else
                                     {

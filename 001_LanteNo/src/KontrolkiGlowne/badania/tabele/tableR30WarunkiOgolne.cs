@@ -69,8 +69,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
         {
             Dictionary<string, object> kolekcja = new Dictionary<string, object>();
             decimal Ra;
-            BraroraUnit.ParseToDefaultUnit(textBoxRa.Text + ((ColumnSetup)(labelRa.Tag)).getUnit, out Ra);
-            kolekcja.Add("TAB_Ra", Ra);
+            if (BraroraUnit.ParseToDefaultUnit(textBoxRa.Text + ((ColumnSetup)(labelRa.Tag)).getUnit, out Ra))
+                kolekcja.Add("TAB_Ra", Ra);
             kolekcja.Add("TAB_Kg", ((DataRowView)comboBoxKg.SelectedItem)["KGT_Value"]);
             return kolekcja;
         }

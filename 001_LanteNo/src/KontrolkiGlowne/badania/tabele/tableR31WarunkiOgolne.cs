@@ -35,8 +35,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
 		internal override Dictionary<string, object> GetValue()
 		{
 			Dictionary<string, object> wynik = new Dictionary<string, object>();
-			BraroraUnit.ParseToDefaultUnit(textBoxRa.Text + ((ColumnSetup)labelRa.Tag).getUnit, out decimal ra);
-			wynik.Add("TAB_Ra", ra);
+			if (BraroraUnit.ParseToDefaultUnit(textBoxRa.Text + ((ColumnSetup)labelRa.Tag).getUnit, out decimal ra))
+				wynik.Add("TAB_Ra", ra);
 			return wynik;
 		}
 

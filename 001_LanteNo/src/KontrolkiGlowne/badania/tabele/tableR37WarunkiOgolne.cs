@@ -82,9 +82,8 @@ namespace LanteNo.KontrolkiGlowne.badania.tabele
             Decimal wartoscParsed = 0;
             // The column's prefix and unit are appended to the typed text, so the parser returns
             // the value in the base unit. SetValue converts from that same unit.
-            BraroraUnit.ParseToDefaultUnit(textBoxUl.Text + ((ColumnSetup)labelUl.Tag).prefix.ToString() + ((ColumnSetup)labelUl.Tag).unit.ToString(), out wartoscParsed);
-
-            nowyPomiar_par.Add("TAB_Ul", wartoscParsed);
+            if (BraroraUnit.ParseToDefaultUnit(textBoxUl.Text + ((ColumnSetup)labelUl.Tag).prefix.ToString() + ((ColumnSetup)labelUl.Tag).unit.ToString(), out wartoscParsed))
+                nowyPomiar_par.Add("TAB_Ul", wartoscParsed);
             nowyPomiar_par.Add("TAB_TypSieci", comboBoxTypScieci.Text);
 
             return nowyPomiar_par;
