@@ -654,8 +654,10 @@ namespace LanteNo.DastawcyDanych.Protocol
                     this.Conneciton.Close();
                     if (Path.GetExtension(originalFile) == ".esonel")
                     {
+                        File.Delete(originalFile + "_");
+                        ZipFile.CreateFromDirectory(Path.GetDirectoryName(plik), originalFile + "_");
                         File.Delete(originalFile);
-                        ZipFile.CreateFromDirectory(Path.GetDirectoryName(plik), originalFile);
+                        File.Move(originalFile + "_", originalFile);
                     }
 
                     this.Conneciton.Open();
@@ -682,8 +684,10 @@ namespace LanteNo.DastawcyDanych.Protocol
                     {
                         Program.protokol.Close(true);
                         File.Delete(PlikKopi);
+                        File.Delete(originalFile + "_");
+                        ZipFile.CreateFromDirectory(Path.GetDirectoryName(PlikKopi), originalFile + "_");
                         File.Delete(originalFile);
-                        ZipFile.CreateFromDirectory(Path.GetDirectoryName(PlikKopi), originalFile);
+                        File.Move(originalFile + "_", originalFile);
                     }
                 }
                 else
@@ -839,9 +843,9 @@ namespace LanteNo.DastawcyDanych.Protocol
                         File.Copy(PlikKopi, plik, true);
                         if (string.IsNullOrEmpty(originalFile) == false && Path.GetExtension(originalFile) == ".esonel")
                         {
+                            SafelyCreateZipFromDirectory(Path.GetDirectoryName(PlikKopi), originalFile + "_");
                             File.Delete(originalFile);
-
-                            SafelyCreateZipFromDirectory(Path.GetDirectoryName(PlikKopi), originalFile);
+                            File.Move(originalFile + "_", originalFile);
                         }
                     }
 
@@ -849,9 +853,10 @@ namespace LanteNo.DastawcyDanych.Protocol
                     GC.Collect();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                Logger.LogInfo("Close Save file Error");
+                Logger.WriteError("Close Save file Error: " + ex.Message, true);
+                KryptonMessageBox.Show(Program.interfaceLang.ReadString("Other", "ErrorInThisFunction", "ErrorInThisFunction"));
             }
         }
 
